@@ -1,0 +1,133 @@
+namespace Normero.SupplicantManagement
+{
+    /// <summary>
+    /// Values run in blocks: path and application entries from 0, interval and policy entries from
+    /// 200, interface and feature entries from 400, and a lone entry at 600; each implicit member
+    /// counts up from its block start, so inserting one shifts the rest of that block.
+    /// </summary>
+    public enum INTEL_SETTING
+    {
+        eInstallDir = 0,
+        eBinDir,
+        eImportPath,
+        eExportPath,
+        eDefEAPSIMID,
+        eRfToggleApp,
+        eRfToggleMsg,
+        /// <summary>
+        /// Restarts the count at 200, so eAutoConnect is 201 and eItCCXv4EapFast is 225.
+        /// </summary>
+        eZCfgSvcInterval = 200,
+        eAutoConnect,
+        eMsZCfg,
+        e1xCurrCredRetries,
+        eBalloonTipTimeout,
+        eItExportOption,
+        eEOULaunchLowTime,
+        eEOULaunchHighTime,
+        eIt1xAuthType,
+        eItProfileConnectivity,
+        eItSecurityLevel,
+        eASAdhocChannel52,
+        eASAdhocChannel24,
+        eASThroughput,
+        eASMixedMode,
+        eASPowerMode,
+        eASPreferredBand,
+        eASTransmitPower,
+        eASWirelessMode,
+        eASRadioMeasurement,
+        eASPreamble,
+        eASDataRate,
+        eASQosAdhocMode,
+        eASATIMWindow,
+        eASRoamingAggressiveness,
+        eItCCXv4EapFast,
+        /// <summary>
+        /// Restarts the count at 400, so e1xMsgBox is 401.
+        /// </summary>
+        eNativeZcGui = 400,
+        e1xMsgBox,
+        e1xSkip1stReenter,
+        eXpMsgBox,
+        eAaaMsgBox,
+        eEnableTlsRejectedCertNtfy,
+        eSingleBssMode,
+        eHideTrayIcon,
+        eHideAlerts,
+        eHideInformation,		
+        eHideHotspotMsg,
+        eEnableExclusion,		
+        eCacheCred,
+        eShowListCtrlHeaders,
+        eUserEnableXp,
+        ePersistent,				
+        ePrelogon,
+        eAllowUserCreation,
+        eLockedDown,
+        eEnableAutoExclusion,
+        eAaaInControl,
+        eXpNotInControl,
+        eDisableAllUI,
+        eHideEaseOfUse,
+        eHideTaskTrayOOBE,
+        eOOBELaunchedOnce,
+        eConnectBtnFlashedOnce,
+        eDisableRfControl,
+        eAppOnRfToggle,
+        eMsgOnRfToggle,
+        eItAppAutoLaunch,
+        eItVOIP,
+        eItITAdminTool,
+        eItAdhocNetworking,
+        eItOpenAdhocNetworking,
+        eIt11aRadio,
+        eItUserExportImport,
+        eItPolicyRefreshOnBoot,
+        eItSsoCiscoMode,
+        eToolProfileOnTop,
+        eXPandIntelZCSRunTogether,
+        eItShowUserAdhocSettings,
+        eUserAdhocNetworking,
+        eUserOpenAdhocNetworking,
+        eItCCxv4_Enabled,
+        eItGlobalWiFiManager,
+        eItXpInControl,
+        eSharedFolder,
+        eAlertWhenAllPeersLeave,
+        eAlertWhenNoPeersJoining,
+        eDefaultSSID,
+        eWSCRegistrar,
+        eWSCPopUpEnable,
+        eItExportFilePath,
+        eToolTargetClientOS,
+        eItHideMaintainConnection,
+        eItWSCRegister,
+        eIt11aRadioDisable,
+        eRadioDisable,
+        eControlRFState,
+        eTurn11aRadioOff,
+        eTurnRadioOff,
+        e11nMode,
+        e11nChannelWidth,
+        eSupportPhoneNumber,
+        eSupportURL,
+        eITAAANotify,
+        eITSharedNotify,
+        eFolderPath,
+        eFileName,
+        eFileSize,
+        eCopyFile,
+        eDestPath,
+        eFrequency,
+        /// <summary>
+        /// Set to 600 explicitly; the previous block ends well below 600, so the two do not
+        /// overlap.
+        /// </summary>
+        eIwaSelectedAdapter = 600,
+        /// <summary>
+        /// 999 lies outside every block and names all settings at once.
+        /// </summary>
+        eAllSettings = 999
+    }
+}

@@ -1,0 +1,51 @@
+using Microsoft.Win32;
+
+namespace Normero.Utilities
+{
+	public class DesktopRegistrationStateProvider : IRegistrationStateProvider
+	{
+		public RegistrationState Retrieve()
+		{
+			RegistrationState result = ReadFromRegistry();
+			return result;
+		}
+
+		public void Save(RegistrationState registrationState)
+		{
+			SaveToRegistry(registrationState);
+		}
+
+		private RegistrationState ReadFromRegistry()
+		{
+			// Returned when the value is missing or any read step throws.
+			RegistrationState result = RegistrationState.Unregistered;
+
+			RegistryKey keyKey = Registry.CurrentUser.OpenSubKey(RegistryConstants.Normero.keyHotspot, false);
+
+			try
+			{
+				object registrationObject = keyKey.GetValue(RegistryConstants.Normero.valueRegistration);
+				if ( registrationObject != null )
+				{
+					// We expect a DWord registration value.
+					if ( keyKey.GetValueKind( RegistryConstants.Normero.valueRegistration ) == RegistryValueKind.DWord )
+						result = (RegistrationState)registrationObject;
+					else
+						result = RegistrationState.Registered;
+				}
+			}
+			catch
+			{ }
+
+			return result;
+		}
+
+		private void SaveToRegistry(RegistrationState registrationState)
+		{
+			RegistryKey keyKey = Registry.CurrentUser.CreateSubKey(RegistryConstants.Normero.keyHotspot);
+
+			// The enum is stored as a DWord, the kind the read path converts back directly.
+			keyKey.SetValue(RegistryConstants.Normero.valueRegistration, registrationState, RegistryValueKind.DWord);
+		}
+	}
+}

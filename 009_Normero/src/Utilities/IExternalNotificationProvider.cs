@@ -1,0 +1,11 @@
+namespace Normero.Utilities
+{
+	/// <summary>
+	/// Summary description for IExternalNotification.
+	/// </summary>
+	public interface IExternalNotificationProvider
+	{
+		void IndicateConnected();
+		void IndicateDisconnected();
+	} // IExternalNotificationProvider
+} // Normero.Utilities
