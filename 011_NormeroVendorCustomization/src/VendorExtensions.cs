@@ -47,7 +47,7 @@ namespace Normero.VendorCustomization
         {
             get
             {
-                return RegistrationType.Validation;
+                return RegistrationType.Default;
             }
         }
 

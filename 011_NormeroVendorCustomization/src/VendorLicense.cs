@@ -40,27 +40,27 @@ namespace Normero.VendorCustomization
                 return intelAppUppLicense;
             }
 
-            if (oste.Type == OsType.TypeEnum.Microsoft_Windows7)
+            if (oste.Type == OsType.TypeEnum.Windows7)
             {
                 return windows7License;
             }
 
-            if (oste.Type == OsType.TypeEnum.Microsoft_WindowsVista)
+            if (oste.Type == OsType.TypeEnum.WindowsVista)
             {
                 return windowsVistaLicense;
             }
 
-            if (oste.Type == OsType.TypeEnum.Microsoft_WindowsXP)
+            if (oste.Type == OsType.TypeEnum.WindowsXP)
             {
                 return windowsXPLicense;
             }
             // Smartphone and PocketPC are checked after the desktop types; since each type matches
             // one branch, this order does not change the result.
-            if (oste.Type == OsType.TypeEnum.Microsoft_Smartphone)
+            if (oste.Type == OsType.TypeEnum.WindowsMobileSmartPhone)
             {
                 return smartphoneLicense;
             }
-            if (oste.Type == OsType.TypeEnum.Microsoft_PocketPC)
+            if (oste.Type == OsType.TypeEnum.WindowsMobilePocketPC)
             {
                 return pocketpcLicense;
             }

@@ -84,10 +84,10 @@ namespace Normero.ConnectionHandling
             Connect.Result newState;
             switch (registrationState)
             {
-                case RegistrationState.PendingUnverified:
+                case RegistrationState.Pending:
                     newState = Connect.Result.RegistrationPending;
                     break;
-                case RegistrationState.Verified:
+                case RegistrationState.Complete:
                     newState = Connect.Result.RegistrationComplete;
                     break;
                 // Any state other than these two, including unregistered, maps to
@@ -492,6 +492,56 @@ namespace Normero.ConnectionHandling
 		return (Connect.DebugLevel) Connect.DSDebugLevel();
 	    }
 	}
+
+        // Hands the core one location record: the current network and the scan list.
+        public unsafe bool LocationLogAdd(Network network, ProfileList scanList)
+        {
+            try
+            {
+                Connect.Network[] blocks = new Connect.Network[scanList.Count];
+                int i = 0;
+                foreach (Normero.SupplicantManagement.WirelessNetworkProfile profile in scanList)
+                {
+                    Normero.SupplicantManagement.Security.Type type = profile.Security.SupportedTypes;
+                    FillNetwork(ref blocks[i++], profile.SSID, profile.BSSID, profile.SignalStrength,
+                        type != Normero.SupplicantManagement.Security.Type.None && type != Normero.SupplicantManagement.Security.Type.Unspecified);
+                }
+                Connect.LocationLog log = new Connect.LocationLog();
+                log.latitude = Connect.DS_CONNECT_LATITUDE_UNKNOWN;
+                log.longitude = Connect.DS_CONNECT_LONGITUDE_UNKNOWN;
+                log.altitude = Connect.DS_CONNECT_ALTITUDE_UNKNOWN;
+                log.timestamp = (int)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
+                FillNetwork(ref log.network, network.SSID, network.BSSID, 0, false);
+                log.scanlist_count = blocks.Length;
+                fixed (Connect.Network* list = blocks)
+                {
+                    log.scanlist = list;
+                    return Connect.DSConnectLocationLog(handle, (IntPtr)(&log)) == 0;
+                }
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        // Writes the SSID and BSSID bytes beyond the single bytes that Connect.Network declares.
+        private static unsafe void FillNetwork(ref Connect.Network block, SSID ssid, BSSID bssid, int rssi, bool secure)
+        {
+            fixed (Connect.Network* p = &block)
+            {
+                byte[] ssidBytes = ssid == null ? new byte[0] : ssid.Bytes;
+                int length = Math.Min(ssidBytes.Length, SSID.maxLength);
+                Marshal.Copy(ssidBytes, 0, (IntPtr)(&p->ssid), length);
+                p->ssid_len = length;
+                if (bssid != null && bssid.Bytes != null)
+                {
+                    Marshal.Copy(bssid.Bytes, 0, (IntPtr)(&p->bssid), Math.Min(bssid.Bytes.Length, BSSID.FixedLength));
+                }
+                p->rssi = rssi;
+                p->secure = secure ? 1 : 0;
+            }
+        }
 
         public bool LocationLogUpload()
         {

@@ -8,200 +8,12 @@ namespace Normero.ConnectionHandling
     using System.Threading;
     using System.Xml;
 
-    using Normero.Database;
     using Normero.Networking;
     using Normero.SupplicantManagement;
     using Normero.Utilities;
     using Normero.VendorCustomization;
 
     using Microsoft.Win32;
-
-    using SignalQuality = Normero.Networking.SignalQuality;
-
-    /// <summary>
-    /// Possible connection states.
-    /// </summary>
-    public enum State
-    {
-        /// <summary>
-        /// Web login failure encountered.
-        /// </summary>
-        WebLoginFailure,
-
-        /// <summary>
-        /// Web login missing credentials state.
-        /// </summary>
-        WebLoginMissingCredentials,
-
-        /// <summary>
-        /// Unknown failure.
-        /// </summary>
-        UnknownFailure,
-
-        /// <summary>
-        /// Initial connection attempt.
-        /// </summary>
-        Connecting,
-
-        /// <summary>
-        /// Connected, web login required.
-        /// </summary>
-        ConnectedWebLoginRequired = 5,
-
-        /// <summary>
-        /// Connected.
-        /// </summary>
-        Connected = 9,
-
-        /// <summary>
-        /// Attempting to log off.
-        /// </summary>
-        LogOffInProgress,
-
-        /// <summary>
-        /// Logoff successful.
-        /// </summary>
-        LogOffSucceeded,
-
-        /// <summary>
-        /// Log off failed.
-        /// </summary>
-        LogOffFailed,
-
-        /// <summary>
-        /// Connectioin complete.  No web login required.
-        /// </summary>
-        ConnectionComplete = 4,
-
-        /// <summary>
-        /// Attempting device registration.
-        /// </summary>
-        RegistrationInProgress = 6,
-
-        /// <summary>
-        /// Registration process complete due to successful registration.
-        /// </summary>
-        RegistrationComplete = 14,
-
-        /// <summary>
-        /// Registration pending.  Additional user input required.
-        /// </summary>
-        RegistrationPending,
-
-        /// <summary>
-        /// Registration failed.  Error in registration process.
-        /// </summary>
-        RegistrationError,
-
-        /// <summary>
-        /// Registration failed.  Exception in registratoin process.
-        /// </summary>
-        RegistrationException,
-
-        /// <summary>
-        /// Identity has been regenerated.  Previous registration discarded.
-        /// </summary>
-        IdentityRegenerated = 13,
-
-        /// <summary>
-        /// Has message from hotspot.
-        /// </summary>
-        HasMessage = 19,
-
-        /// <summary>
-        /// Has message from hotspot.
-        /// </summary>
-        HasUrlMessage,
-
-        /// <summary>
-        /// Has software update from hotspot.
-        /// </summary>
-        HasSoftwareUpdate = 18
-    }
-
-    /// <summary>
-    /// Connection event arguments.
-    /// </summary>
-    public class ConnectionStateEventArgs : EventArgs
-    {
-        /// <summary>
-        /// Initializes a new instance of the ConnectionStateEventArgs class.
-        /// </summary>
-        /// <param name="uiHandlingMode">The UI handling mode</param>
-        /// <param name="connectionState">The connection state</param>
-        /// <param name="network">The network being connected to</param>
-        /// <param name="message">The event message</param>
-        public ConnectionStateEventArgs(UIHandlingMode uiHandlingMode, State connectionState, Network network, String message)
-        {
-            this.UIHandlingMode = uiHandlingMode;
-            this.ConnectionState = connectionState;
-            this.Network = network;
-            this.Message = message;
-        }
-
-        /// <summary>
-        /// In the shown code, this overload is used only for RegistrationPending.
-        /// </summary>
-        public ConnectionStateEventArgs(UIHandlingMode uiHandlingMode, State connectionState, Network network, String message, String url)
-            : this(uiHandlingMode, connectionState, network, message)
-        {
-            this.Url = url;
-        }
-
-        /// <summary>
-        /// Gets or sets the UI handling mode
-        /// </summary>
-        public UIHandlingMode UIHandlingMode
-        {
-            // Unlike the other properties, the handling mode can be changed by any holder of the
-            // arguments.
-            get;
-            set;
-        }
-
-        /// <summary>
-        /// Gets the connection state of this event.
-        /// </summary>
-        public State ConnectionState
-        {
-            get;
-            private set;
-        }
-
-        /// <summary>
-        /// Gets the network.
-        /// </summary>
-        public Network Network
-        {
-            get;
-            private set;
-        }
-
-        /// <summary>
-        /// Gets the message associated with this event.
-        /// </summary>
-        public String Message
-        {
-            get;
-            private set;
-        }
-
-        /// <summary>
-        /// Gets the URL associated with this event.
-        /// </summary>
-        public String Url
-        {
-            get;
-            private set;
-        }
-    }
-
-    /// <summary>
-    /// Handles connection events.
-    /// </summary>
-    /// <param name="sender">Sending object</param>
-    /// <param name="e">Event args</param>
-    public delegate object ConnectionStateEventDelegate(object sender, ConnectionStateEventArgs e);
 
     /// <summary>
     /// Connection object.
@@ -712,7 +524,7 @@ namespace Normero.ConnectionHandling
 
             Boolean isWiredConnection = false;
 
-            Network network = wirelessNetworkProvider.FindDefaultWirelessNetwork(out isWiredConnection);
+            Network network = wirelessNetworkProvider.FindDefaultWirelessNetwork(ref isWiredConnection);
 
             // When either side lacks a BSSID, the networks are treated as different.
             if (network == null ||
@@ -832,7 +644,7 @@ namespace Normero.ConnectionHandling
                     case Connect.Result.OkNotice:
                         // Only Ok and OkNotice mark the connection as connected to the external
                         // provider. OkNoLogin results report ConnectionComplete instead.
-                        this.SignalConnectionStateEvent(UIHandlingMode.Blocking, State.Connected, network, null);
+                        this.SignalConnectionStateEvent(UIHandlingMode.Blocking, State.LoggedIn, network, null);
                         this.externalNotificationProvider.IndicateConnected();
                         login = true;
                         break;
@@ -840,7 +652,7 @@ namespace Normero.ConnectionHandling
                     case Connect.Result.OkNoLogin:
                     case Connect.Result.OkNoLoginNotice:
                         login = true;
-                        this.SignalConnectionStateEvent(UIHandlingMode.Blocking, State.ConnectionComplete, network, null);
+                        this.SignalConnectionStateEvent(UIHandlingMode.Blocking, State.Connected, network, null);
                         break;
 
                     default:
@@ -861,17 +673,17 @@ namespace Normero.ConnectionHandling
                         switch (connectResult)
                         {
                             case Connect.Result.LoginFailed:
-                                connectionState = State.WebLoginFailure;
+                                connectionState = State.DisconnectedLoginFailed;
                                 // The hotspot message is fetched only for a web-login failure.
                                 hotspotMessage = connect.GetHotspotMessage();
                                 break;
 
                             case Connect.Result.LoginFailedNoCredentials:
-                                connectionState = State.WebLoginMissingCredentials;
+                                connectionState = State.NeedBothUsernameAndPassword;
                                 break;
 
                             default:
-                                connectionState = State.UnknownFailure;
+                                connectionState = State.DisconnectedGeneralFailure;
                                 break;
                         }
 
@@ -1031,8 +843,8 @@ namespace Normero.ConnectionHandling
                 identity.CreateNewKey();
                 //update the managed key with the new key
                 connect.UpdateKey(identity.Key);
-                connect.SetRegistrationState(RegistrationState.None);
-                this.SignalConnectionStateEvent(UIHandlingMode.Concurrent, State.IdentityRegenerated, null, null);
+                connect.SetRegistrationState(RegistrationState.Unknown);
+                this.SignalConnectionStateEvent(UIHandlingMode.Concurrent, State.RegistrationUnknown, null, null);
             }
 
             // Registration is retried on every notification pass while the identity is not
@@ -1126,7 +938,7 @@ namespace Normero.ConnectionHandling
                     softwareUpdate.available = true;
                 }
 
-                this.SignalConnectionStateEvent(UIHandlingMode.Blocking, State.HasSoftwareUpdate, null, null);
+                this.SignalConnectionStateEvent(UIHandlingMode.Blocking, State.SoftwareUpdateAvailable, null, null);
             }
             catch
             {
@@ -1141,14 +953,14 @@ namespace Normero.ConnectionHandling
             // this pass. The URL text travels in Message, not in Url.
             if (urlMessage != null)
             {
-                SignalConnectionStateEvent(UIHandlingMode.Blocking, State.HasUrlMessage, null, urlMessage);
+                SignalConnectionStateEvent(UIHandlingMode.Blocking, State.URLToDisplay, null, urlMessage);
                 return;
             }
 
             String message = connect.GetMessage();
             if (message != null)
             {
-                SignalConnectionStateEvent(UIHandlingMode.Blocking, State.HasMessage, null, message);
+                SignalConnectionStateEvent(UIHandlingMode.Blocking, State.MessageToDisplay, null, message);
             }
         }
 
@@ -1274,7 +1086,7 @@ namespace Normero.ConnectionHandling
                             break;
                         case Connect.Result.RegistrationError:
                         case Connect.Result.Error:
-                            this.SignalConnectionStateEvent(UIHandlingMode.Blocking, State.RegistrationError, null, regResult.resultString);
+                            this.SignalConnectionStateEvent(UIHandlingMode.Blocking, State.RegistrationFailed, null, regResult.resultString);
                             break;
                     }
                 }
@@ -1308,10 +1120,10 @@ namespace Normero.ConnectionHandling
             {
                 // Both events are raised while connect is held, so Blocking handlers delay the
                 // event loop's TryEnter, and events arriving meanwhile are dropped.
-                this.SignalConnectionStateEvent(UIHandlingMode.Blocking, State.LogOffInProgress, null, null);
+                this.SignalConnectionStateEvent(UIHandlingMode.Blocking, State.LoggingOut, null, null);
                 logoutResult = connect.TryLogout();
-                if (logoutResult == Connect.Result.Ok) connectionState = State.LogOffSucceeded;
-                else connectionState = State.LogOffFailed;
+                if (logoutResult == Connect.Result.LogoutSucceeded) connectionState = State.LogoutSucceeded;
+                else connectionState = State.LogoutFailed;
                 this.SignalConnectionStateEvent(UIHandlingMode.Blocking, connectionState, null, null);
             }
         }

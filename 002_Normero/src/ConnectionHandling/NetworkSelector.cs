@@ -296,7 +296,7 @@ namespace Normero.ConnectionHandling
                                 WirelessNetworkProfile profile = inDbScanNetworks[scanNetwork.SSID] as WirelessNetworkProfile;
                                 Connect.Log(string.Format("SCAN: {0} has appeared in the scan list matching {1}.", scanNetwork, profile));
                                 // Compare only the bare security type, not the encryption (the supplicant will select the correct cipher).
-                                if (scanNetwork.Security.FindBestMatch(profile.Security) != Security.Type.None)
+                                if (scanNetwork.Security.FindBestMatch(profile.Security) != Security.Type.Unspecified)
                                 {
                                     Connect.Log("SCAN: Security matches.");
                                     changed = true;
@@ -708,7 +708,7 @@ namespace Normero.ConnectionHandling
                             if ((Settings.UseTheEasyWiFiNetwork && matchesProfilePersonalIDB) || (Settings.TryNewLocations && !matchesProfilePersonalIDB))
                             {
                                 // Compare only the bare security type, not the encryption (the supplicant will select the correct cipher).
-                                if (scanNetwork.Security.FindBestMatch(fullyMatchingScanProfile.Security) != Security.Type.None)
+                                if (scanNetwork.Security.FindBestMatch(fullyMatchingScanProfile.Security) != Security.Type.Unspecified)
                                 {
                                     Connect.Log("REBUILD: Security matches.");
                                     matches = true;

@@ -256,18 +256,18 @@ ORDER BY priority DESC LIMIT 1;";
 
                 if (isWep)
                 {
-                    profile.Security.Add(SupplicantManagement.Security.Type.Wep40);
+                    profile.Security.Add(SupplicantManagement.Security.Type.WEP);
                     // Both key kinds are stored as hex text and turned back into bytes here.
                     profile.Key = SupplicantManagement.ProfileStore.ParseHexString(wep_key0);
                 }
                 else if (isWpa)
                 {
-                    profile.Security.Add(SupplicantManagement.Security.Type.WpaPskPassPhrase);
+                    profile.Security.Add(SupplicantManagement.Security.Type.WPAPSKAll);
                     profile.Key = SupplicantManagement.ProfileStore.ParseHexString(psk);
                 }
                 else
                 {
-                    profile.Security.Add(SupplicantManagement.Security.Type.NoEncryption);
+                    profile.Security.Add(SupplicantManagement.Security.Type.None);
                 }
                 profileList.Add(profile);
             }

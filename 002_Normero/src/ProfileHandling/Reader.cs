@@ -4,10 +4,8 @@ using System.IO;
 using System.Threading;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using Normero.Databases.Internal;
 using Normero.Networking;
 using Normero.Utilities;
-using Normero.Databases;
 using Normero.ConnectionHandling;
 using System.Data.SQLite;
 using Normero.API;
@@ -109,7 +107,7 @@ namespace Normero.ProfileHandling
 		Logger.Do(0, string.Format("Unable to create credential: {0}",
 					   e.Message));
 		connection.SignalConnectionStateEvent(UIHandlingMode.Concurrent,
-						      State.ProfileDeltaPauseUpdateFailed,
+						      State.UpdateProfileFailed,
 						      null,
 						      e.Message);
 		return;
@@ -188,7 +186,7 @@ namespace Normero.ProfileHandling
 	    {
 		Logger.Do(0,"Stopping delta update: " + e.Message);
 		connection.SignalConnectionStateEvent(UIHandlingMode.Concurrent,
-						      State.ProfileDeltaPauseUpdateFailed,
+						      State.UpdateProfileFailed,
 						      null,
 						      e.Message);
 		return;
@@ -196,12 +194,12 @@ namespace Normero.ProfileHandling
 
 	    if (nothingUpdated)
 		connection.SignalConnectionStateEvent(UIHandlingMode.Concurrent,
-						      State.ProfileDeltaUpdateNothingDone,
+						      State.UpdateProfileNothing,
 						      null,
 						      null);
 	    else
 		connection.SignalConnectionStateEvent(UIHandlingMode.Concurrent,
-						      State.ProfileDeltaPauseUpdateDone,
+						      State.UpdateProfileCompleted,
 						      null,
 						      null);
 	}
@@ -310,7 +308,7 @@ namespace Normero.ProfileHandling
 	    update += " (" + percent.ToString("f0") + "%)";
 	    Logger.Do(5, "ProfileUpdateLoop: " + update);
 	    connection.SignalConnectionStateEvent(UIHandlingMode.Concurrent,
-						  State.ProfileDeltaUpdate,
+						  State.UpdateProfileProgress,
 						  null,
 						  update);
 	}	

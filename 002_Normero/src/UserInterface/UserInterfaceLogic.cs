@@ -13,6 +13,7 @@ using Normero.Utilities;
 using Normero.ConnectionHandling;
 
 using Normero.ProfileHandling;
+using Connect = Normero.ConnectionHandling.Connect;
 
 namespace Normero.UserInterface
 {
@@ -90,7 +91,7 @@ namespace Normero.UserInterface
             }
             else
             {
-                if (this.identity.RegistrationState != RegistrationState.Registered)
+                if (this.identity.RegistrationState != RegistrationState.Complete)
                 {
                     userInterface.RegisterLinkVisible = true;
                 }
@@ -217,7 +218,7 @@ namespace Normero.UserInterface
         {
             Connect.Log(string.Format("USERINTERFACE: AttemptProfileUpdate: RegstrationState:{0} UseEasyWifi:{1}",this.identity.RegistrationState, Settings.UseTheEasyWiFiNetwork));
 
-            if ((this.identity.RegistrationState != RegistrationState.Registered) || !Settings.UseTheEasyWiFiNetwork)
+            if ((this.identity.RegistrationState != RegistrationState.Complete) || !Settings.UseTheEasyWiFiNetwork)
             {
                 return;
             }
@@ -246,7 +247,7 @@ namespace Normero.UserInterface
             if (form.InvokeRequired)
             {
                 ConnectionStateEventDelegate del = new ConnectionStateEventDelegate(this.HandleConnectionStateEvent);
-                if (e.UIHandlingMode == ConnectionStateEventArgs.HandlingMode.Asynchronous)
+                if (e.UIHandlingMode == UIHandlingMode.Concurrent)
                 {
                     form.BeginInvoke(del, new object[] { sender, e });
                     return null;
@@ -266,7 +267,7 @@ namespace Normero.UserInterface
             {
                 switch (e.ConnectionState)
                 {
-                    case State.Scanning:
+                    case State.Connecting:
                         DisableRefresh();
                         DisableLogout();
                         userInterface.IndicateBusy("Connecting...");
@@ -306,9 +307,9 @@ namespace Normero.UserInterface
                         }
                         AttemptProfileUpdate();
                         break;
-                    case State.NeedCredentials:
-                    case State.NeedSysIntCredentials:
-                    case State.NeedBothCredentials:
+                    case State.NeedPassword:
+                    case State.NeedUsername:
+                    case State.NeedBothUsernameAndPassword:
                         EnableRefresh();
                         DisableLogout();
                         userInterface.IndicateCredentialsNeeded();
@@ -317,10 +318,10 @@ namespace Normero.UserInterface
                         bool needSystemId = false;
                         switch (e.ConnectionState)
                         {
-                            case State.NeedCredentials:
+                            case State.NeedPassword:
                                 needPassword = true;
                                 break;
-                            case State.NeedSysIntCredentials:
+                            case State.NeedUsername:
                                 needSystemId = true;
                                 break;
                             default:
@@ -328,14 +329,13 @@ namespace Normero.UserInterface
                                 needSystemId = true;
                                 break;
                         }
-                        userInterface.ShowCredentialsPrompt(e.Network.SSID, needPassword, needSystemId);
+                        userInterface.ShowCredentialsPrompt(e.Network.SSID, needSystemId, needPassword);
                         userInterface.NewVersionItemsVisible = false;
                         break;
-                    case State.NoNetwork:
-                    case State.LoginFailed:
-                    case State.NoCredentials:
-                    case State.NotConnected:
-                    case State.MaxAttempts:
+                    case State.LogoutSucceeded:
+                    case State.DisconnectedLoginFailed:
+                    case State.DisconnectedNoCredentials:
+                    case State.DisconnectedGeneralFailure:
                         DisableLogout();
                         IndicateNotConnectedOrManualMode();
                         string message = null;
@@ -351,10 +351,10 @@ namespace Normero.UserInterface
                             }
                             switch (e.ConnectionState)
                             {
-                                case State.NoCredentials:
+                                case State.DisconnectedNoCredentials:
                                     message = string.Format("No account information for {0}", e.Network.SSID);
                                     break;
-                                case State.LoginFailed:
+                                case State.DisconnectedLoginFailed:
                                     message = string.Format("Could not log into {0}", e.Network.SSID);
                                     if (e.Message != null && e.Message != "")
                                     {
@@ -387,11 +387,11 @@ namespace Normero.UserInterface
                         userInterface.ShowBalloon(vendorBranding.VendorApplicationName + " logout failed", vendorBranding.VendorApplicationName + " was unable to log out from the hotspot", false);
                         userInterface.TooltipText = Settings.Enabled ? "Logout failed" : userInterface.ManualModeTooltipString;
                         break;
-                    case State.Register:
+                    case State.RegistrationUnknown:
                         Settings.ResetRegistrationMessage();
                         this.userInterface.RegisterLinkVisible = true;
                         break;
-                    case State.RegisterUrl:
+                    case State.RegistrationPending:
                         string msg = e.Message;
                         Settings.RegistrationMessage = msg;
                         string url = e.Url;
@@ -410,7 +410,7 @@ namespace Normero.UserInterface
                             }
                         }
                         break;
-                    case State.Registered:
+                    case State.RegistrationComplete:
                         Settings.RegistrationMessage = "";
                         EnableRefresh();
                         userInterface.LogoutEnabled = connection.CanLogOut;
@@ -418,7 +418,7 @@ namespace Normero.UserInterface
                         userInterface.RegisterLinkVisible = false;
                         connection.TryConnect();
                         break;
-                    case State.RegFailure:
+                    case State.RegistrationFailed:
                         EnableRefresh();
                         userInterface.RegisterLinkVisible = true;
                         if (this.vendorExtensions.ClientRegistrationType == RegistrationType.Default)
@@ -427,13 +427,13 @@ namespace Normero.UserInterface
                         }
                         this.userInterface.ShowRegistrationFailure(e.Message);
                         break;
-                    case State.RegException:
+                    case State.RegistrationException:
                         EnableRefresh();
                         this.userInterface.RegisterLinkVisible = true;
                         this.userInterface.HandleException("An error occurred while trying to register.", e.Message);
                         this.userInterface.BringToForeground();
                         break;
-                    case State.UpdateNeeded:
+                    case State.SoftwareUpdateAvailable:
                         SoftwareUpdate update = connection.SoftwareUpdate;
                         if (showSoftwareUpdateNotification)
                         {
@@ -453,20 +453,20 @@ namespace Normero.UserInterface
                             userInterface.NewVersionItemsVisible = true;
                         }
                         break;
-                    case State.ServerMessage:
+                    case State.MessageToDisplay:
                         userInterface.ShowServerMessage(e.Message);
                         break;
-                    case State.ShowServerURLMessage:
+                    case State.URLToDisplay:
                         this.userInterface.ShowServerUrlMessage(e.Message);
                         break;
-                    case State.UIMessage:
+                    case State.UpdateProfileProgress:
                         this.userInterface.TooltipText = e.Message;
                         break;
-                    case State.ClearUIMessage:
+                    case State.UpdateProfileNothing:
                         IndicateConnectedOrManualMode();
                         this.userInterface.TooltipText = lastToolTip;
                         break;
-                    case State.UpdateSuccess:
+                    case State.UpdateProfileCompleted:
                         IndicateConnectedOrManualMode();
                         this.userInterface.TooltipText = lastToolTip;
 
@@ -475,7 +475,7 @@ namespace Normero.UserInterface
                             "Success", false);
                         connection.NetworkSelector.RebuildPreferredList(true, false);
                         break;
-                    case State.UpdateFailure:
+                    case State.UpdateProfileFailed:
                         IndicateConnectedOrManualMode();
                         this.userInterface.TooltipText = lastToolTip;
 

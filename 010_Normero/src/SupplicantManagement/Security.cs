@@ -45,6 +45,7 @@ namespace Normero.SupplicantManagement
             /// All four PSK variants combined, 0x3C; unlike All it excludes None and WEP.
             /// </summary>
             WPAPSKAll       = WPAPSKTKIP | WPA2PSKTKIP | WPAPSKAES | WPA2PSKAES,
+            WPA2            = WPA2PSKTKIP | WPA2PSKAES,
             /// <summary>
             /// One bit above All, so the enumerator starts here and yields each bit from highest
             /// down to lowest.

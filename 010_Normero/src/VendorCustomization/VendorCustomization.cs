@@ -5,8 +5,10 @@ namespace Normero.VendorCustomization
     /// </summary>
     public enum RegistrationType
     {
-        PinRegistration,
-        UserCode
+        Default,
+        UserCode,
+        AUTOREGISTER,
+        USEROPTIN
     }
 
 	/// <summary>
