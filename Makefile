@@ -18,8 +18,14 @@ $(OUT)/lib%.so: stubs/%.c stubs/world.h
 build: native
 	$(DOTNET) build tests/Normero.Tests.csproj -nologo -v q
 
+# Connection logs in only where the host name resolves to a non-loopback IPv4 address: runs that log in
+# get a private mount namespace whose /etc/hosts maps it to this machine's own address (no traffic goes there).
+HOSTS := $(CURDIR)/$(OUT)/hosts
+WITH_HOSTS = printf '127.0.0.1 localhost\n%s %s\n' "$$(hostname -I 2>/dev/null | awk '{print $$1}' | grep . || echo 192.0.2.1)" "$$(hostname)" > $(HOSTS) && \
+	unshare -m sh -c 'mount --bind $(HOSTS) /etc/hosts && exec "$$0" "$$@"'
+
 test: build
-	xvfb-run -a $(DOTNET) test tests/Normero.Tests.csproj --no-build -nologo
+	$(WITH_HOSTS) xvfb-run -a $(DOTNET) test tests/Normero.Tests.csproj --no-build -nologo
 
 clean:
 	rm -rf $(OUT) tests/out */obj */src/obj tests/obj
