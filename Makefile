@@ -1,4 +1,5 @@
 # Builds everything into bin/ (assemblies, configs, the native stand-ins of stubs/) and runs the tests.
+SHELL := /bin/bash
 OUT := bin
 NATIVE := $(patsubst stubs/%.c,$(OUT)/lib%.so,$(wildcard stubs/*.c))
 DOTNET := dotnet
@@ -25,7 +26,8 @@ WITH_HOSTS = printf '127.0.0.1 localhost\n%s %s\n' "$$(hostname -I 2>/dev/null |
 	unshare -m sh -c 'mount --bind $(HOSTS) /etc/hosts && exec "$$0" "$$@"'
 
 test: build
-	$(WITH_HOSTS) xvfb-run -a $(DOTNET) test tests/Normero.Tests.csproj --no-build -nologo
+	set -o pipefail; $(WITH_HOSTS) xvfb-run -a $(DOTNET) test tests/Normero.Tests.csproj --no-build -nologo | tee $(OUT)/test.log
+	@sed -n 's/.*Failed: *\([0-9]*\), Passed: *\([0-9]*\).*/\2 passed, \1 failed/p' $(OUT)/test.log
 
 clean:
 	rm -rf $(OUT) tests/out */obj */src/obj tests/obj
