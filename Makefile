@@ -15,6 +15,8 @@ $(OUT)/lib%.so: stubs/%.c stubs/world.h
 	@mkdir -p $(OUT)
 	gcc -shared -fPIC -O2 -Wall -o $@ $<
 
+$(OUT)/libPROSetProfileMgr.so $(OUT)/libIntelPROSetAPI.so: stubs/proset.h
+
 build: native
 	$(DOTNET) build tests/Normero.Tests.csproj -nologo -v q
 

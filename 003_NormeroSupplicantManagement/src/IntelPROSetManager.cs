@@ -389,8 +389,8 @@ namespace Normero.SupplicantManagement
 				// Guid.Empty matches every PROSet-enabled adapter in GetNetwork.
 				list.Add(Guid.Empty);
 				Network net = GetNetwork(list);
-				// An empty BSSID means no associated adapter was found.
-				return !net.BSSID.Empty;
+				// No BSSID (or an empty one) means no associated adapter was found.
+				return net.BSSID != null && !net.BSSID.Empty;
 			}
 		}
 		
@@ -462,7 +462,7 @@ namespace Normero.SupplicantManagement
 					}
 				}
 			}
-			// With no associated adapter, this returns a default Network whose BSSID is empty.
+			// With no associated adapter, this returns a default Network whose BSSID is null.
 			return net;
 		}
 		
