@@ -211,7 +211,7 @@ namespace Normero.SupplicantManagement
                     if (WindowsZeroConfigWrapper.EncryptionTypeAsBitfield.None == network.encryptionType &&
                         WindowsZeroConfigWrapper.AuthenticationTypeAsBitfield.Open == network.authenticationType)
                     {
-                        profile.Security.Add(Security.Type.Open);
+                        profile.Security.Add(Security.Type.None);
                     }
                     else if (WindowsZeroConfigWrapper.EncryptionTypeAsBitfield.WEP == network.encryptionType)
                     {
@@ -512,7 +512,7 @@ namespace Normero.SupplicantManagement
             // Only the single best type is mapped, even if the profile lists several.
             Security.Type best = security.BestAvailable;
 
-            if (Security.Type.Open == best)
+            if (Security.Type.None == best)
             {
                 info.authenticationType = WindowsZeroConfigWrapper.AuthenticationType.Open;
                 info.encryptionType = WindowsZeroConfigWrapper.EncryptionType.None;

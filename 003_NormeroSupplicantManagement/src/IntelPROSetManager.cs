@@ -191,11 +191,11 @@ namespace Normero.SupplicantManagement
 				
 				switch (sec)
 				{
-					case Security.Type.Open:
+					case Security.Type.None:
 						profile.eAuthMode = INTEL_AUTHMODE.eOpen;
 						profile.eAlgorithm = INTEL_ALGORITHM.eNoWep;
 						break;
-					case Security.Type.StaticWEP:
+					case Security.Type.WEP:
 						profile.eAuthMode = INTEL_AUTHMODE.eOpen;
 						profile.usKeyID = 1;
 						profile.szWep1 = encoding.GetString(net.Key);
@@ -210,19 +210,19 @@ namespace Normero.SupplicantManagement
 							profile.eAlgorithm = INTEL_ALGORITHM.eWep104bit;
 						}
 						break;
-					case Security.Type.WPAPSK:
+					case Security.Type.WPAPSKTKIP:
 						profile.eAuthMode = INTEL_AUTHMODE.eWpa_Psk;
 						profile.eAlgorithm = INTEL_ALGORITHM.eTkip;
 						break;
-					case Security.Type.WPAAES:
+					case Security.Type.WPAPSKAES:
 						profile.eAuthMode = INTEL_AUTHMODE.eWpa_Psk;
 						profile.eAlgorithm = INTEL_ALGORITHM.eCcmp;
 						break;
-					case Security.Type.WPA2PSK:
+					case Security.Type.WPA2PSKTKIP:
 						profile.eAuthMode = INTEL_AUTHMODE.eRsn_Psk;
 						profile.eAlgorithm = INTEL_ALGORITHM.eTkip;
 						break;
-					case Security.Type.WPA2AES:
+					case Security.Type.WPA2PSKAES:
 						profile.eAuthMode = INTEL_AUTHMODE.eRsn_Psk;
 						profile.eAlgorithm = INTEL_ALGORITHM.eCcmp;
 						break;
@@ -230,10 +230,10 @@ namespace Normero.SupplicantManagement
 				
 				switch (sec)
 				{
-					case Security.Type.WPAPSK:
-					case Security.Type.WPAAES:
-					case Security.Type.WPA2PSK:
-					case Security.Type.WPA2AES:
+					case Security.Type.WPAPSKTKIP:
+					case Security.Type.WPAPSKAES:
+					case Security.Type.WPA2PSKTKIP:
+					case Security.Type.WPA2PSKAES:
 						// Only the PSK types reach this point. Open and WEP profiles leave these
 						// fields at their defaults.
 						profile.bDot1xEnabled = 1;
@@ -482,7 +482,7 @@ namespace Normero.SupplicantManagement
 			if (encryption == IntelPROSetWrapper.IntelEncryptionBitmap.None &&
 				authentication == IntelPROSetWrapper.IntelAuthenticationBitmap.Open)
 			{
-				net.Security.Add(Security.Type.Open);
+				net.Security.Add(Security.Type.None);
 			}
 			else if ((encryption & (IntelPROSetWrapper.IntelEncryptionBitmap.WEP40 |
 			                        IntelPROSetWrapper.IntelEncryptionBitmap.WEP104)) == 0)
@@ -491,28 +491,28 @@ namespace Normero.SupplicantManagement
 				{
 					if ((encryption & IntelPROSetWrapper.IntelEncryptionBitmap.CCMP) != 0)
 					{
-						net.Security.Add(Security.Type.WPAAES);
+						net.Security.Add(Security.Type.WPAPSKAES);
 					}
 					if ((encryption & IntelPROSetWrapper.IntelEncryptionBitmap.TKIP) != 0)
 					{
-						net.Security.Add(Security.Type.WPAPSK);
+						net.Security.Add(Security.Type.WPAPSKTKIP);
 					}
 				}
 				if ((authentication & IntelPROSetWrapper.IntelAuthenticationBitmap.RSNPSK) != 0)
 				{
 					if ((encryption & IntelPROSetWrapper.IntelEncryptionBitmap.CCMP) != 0)
 					{
-						net.Security.Add(Security.Type.WPA2AES);
+						net.Security.Add(Security.Type.WPA2PSKAES);
 					}
 					if ((encryption & IntelPROSetWrapper.IntelEncryptionBitmap.TKIP) != 0)
 					{
-						net.Security.Add(Security.Type.WPA2PSK);
+						net.Security.Add(Security.Type.WPA2PSKTKIP);
 					}
 				}
 			}
 			else
 			{
-				net.Security.Add(Security.Type.StaticWEP);
+				net.Security.Add(Security.Type.WEP);
 			}
 			
 			return net;
@@ -534,7 +534,7 @@ namespace Normero.SupplicantManagement
 			if (encryption == INTEL_ALGORITHM.eNoWep &&
 				authentication == INTEL_AUTHMODE.eOpen)
 			{
-				net.Security.Add(Security.Type.Open);
+				net.Security.Add(Security.Type.None);
 			}
 			else if (encryption != INTEL_ALGORITHM.eWep40bit &&
 			         encryption != INTEL_ALGORITHM.eWep104bit)
@@ -543,28 +543,28 @@ namespace Normero.SupplicantManagement
 				{
 					if (encryption == INTEL_ALGORITHM.eCcmp)
 					{
-						net.Security.Add(Security.Type.WPAAES);
+						net.Security.Add(Security.Type.WPAPSKAES);
 					}
 					else if (encryption == INTEL_ALGORITHM.eTkip)
 					{
-						net.Security.Add(Security.Type.WPAPSK);
+						net.Security.Add(Security.Type.WPAPSKTKIP);
 					}
 				}
 				else if (authentication == INTEL_AUTHMODE.eRsn_Psk)
 				{
 					if (encryption == INTEL_ALGORITHM.eCcmp)
 					{
-						net.Security.Add(Security.Type.WPA2AES);
+						net.Security.Add(Security.Type.WPA2PSKAES);
 					}
 					else if (encryption == INTEL_ALGORITHM.eTkip)
 					{
-						net.Security.Add(Security.Type.WPA2PSK);
+						net.Security.Add(Security.Type.WPA2PSKTKIP);
 					}
 				}
 			}
 			else
 			{
-				net.Security.Add(Security.Type.StaticWEP);
+				net.Security.Add(Security.Type.WEP);
 			}
 			
 			return net;

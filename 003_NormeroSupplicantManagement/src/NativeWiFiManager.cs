@@ -75,11 +75,11 @@ namespace Normero.SupplicantManagement
 
         /// <summary>
         /// Maps the native default auth/cipher pair to Security.Type; any pair not listed, such as
-        /// enterprise authentication or WPA with WEP, falls through to Security.Type.none.
+        /// enterprise authentication or WPA with WEP, falls through to Security.Type.Unspecified.
         /// </summary>
         static Security.Type ConvertSecurity(NativeWiFiWrapper.AuthenticationAlgorithm authenticationType, NativeWiFiWrapper.CipherAlgorithm cipherAlgorithm)
         {
-            Security.Type security = Security.Type.none;
+            Security.Type security = Security.Type.Unspecified;
 
             switch (authenticationType)
             {
@@ -88,7 +88,7 @@ namespace Normero.SupplicantManagement
                     switch (cipherAlgorithm)
                     {
                         case NativeWiFiWrapper.CipherAlgorithm.None:
-                            security = Security.Type.open;
+                            security = Security.Type.None;
                             break;
                         case NativeWiFiWrapper.CipherAlgorithm.WEP40:
                         case NativeWiFiWrapper.CipherAlgorithm.WEP104:
@@ -103,10 +103,10 @@ namespace Normero.SupplicantManagement
                     switch (cipherAlgorithm)
                     {
                         case NativeWiFiWrapper.CipherAlgorithm.CCMP:
-                            security = Security.Type.WPA2_AES;
+                            security = Security.Type.WPA2PSKAES;
                             break;
                         case NativeWiFiWrapper.CipherAlgorithm.TKIP:
-                            security = Security.Type.WPA2_TKIP;
+                            security = Security.Type.WPA2PSKTKIP;
                             break;
                     }
 
@@ -116,10 +116,10 @@ namespace Normero.SupplicantManagement
                     switch (cipherAlgorithm)
                     {
                         case NativeWiFiWrapper.CipherAlgorithm.CCMP:
-                            security = Security.Type.WPA_AES;
+                            security = Security.Type.WPAPSKAES;
                             break;
                         case NativeWiFiWrapper.CipherAlgorithm.TKIP:
-                            security = Security.Type.WPA_TKIP;
+                            security = Security.Type.WPAPSKTKIP;
                             break;
                     }
 
@@ -131,11 +131,11 @@ namespace Normero.SupplicantManagement
 
         /// <summary>
         /// Same mapping for the authentication and encryption strings found in a profile XML;
-        /// matching is case-sensitive, and unknown values give Security.Type.none.
+        /// matching is case-sensitive, and unknown values give Security.Type.Unspecified.
         /// </summary>
         public Security.Type ConvertSecurity(string authenticationTypeString, string encryptionTypeString)
         {
-            Security.Type security = Security.Type.none;
+            Security.Type security = Security.Type.Unspecified;
 
             switch (authenticationTypeString)
             {
@@ -143,7 +143,7 @@ namespace Normero.SupplicantManagement
                     switch (encryptionTypeString)
                     {
                         case "none":
-                            security = Security.Type.open;
+                            security = Security.Type.None;
                             break;
                         case "WEP":
                             security = Security.Type.WEP;
@@ -155,10 +155,10 @@ namespace Normero.SupplicantManagement
                     switch (encryptionTypeString)
                     {
                         case "TKIP":
-                            security = Security.Type.WPA_TKIP;
+                            security = Security.Type.WPAPSKTKIP;
                             break;
                         case "AES":
-                            security = Security.Type.WPA_AES;
+                            security = Security.Type.WPAPSKAES;
                             break;
                     }
 
@@ -167,10 +167,10 @@ namespace Normero.SupplicantManagement
                     switch (encryptionTypeString)
                     {
                         case "TKIP":
-                            security = Security.Type.WPA2_TKIP;
+                            security = Security.Type.WPA2PSKTKIP;
                             break;
                         case "AES":
-                            security = Security.Type.WPA2_AES;
+                            security = Security.Type.WPA2PSKAES;
                             break;
                     }
 
@@ -657,7 +657,7 @@ namespace Normero.SupplicantManagement
 
             switch (type)
             {
-                case Security.Type.open:
+                case Security.Type.None:
                     authentication = "open";
                     encryption = "none";
                     break;
@@ -669,25 +669,25 @@ namespace Normero.SupplicantManagement
                     // keyType written for each.
                     keyText = ConvertToHexString(profile.Key);
                     break;
-                case Security.Type.WPA_TKIP:
+                case Security.Type.WPAPSKTKIP:
                     authentication = "WPAPSK";
                     encryption = "TKIP";
                     keyType = "passPhrase";
                     keyText = ConvertToASCIIString(profile.Key);
                     break;
-                case Security.Type.WPA2_TKIP:
+                case Security.Type.WPA2PSKTKIP:
                     authentication = "WPA2PSK";
                     encryption = "TKIP";
                     keyType = "passPhrase";
                     keyText = ConvertToASCIIString(profile.Key);
                     break;
-                case Security.Type.WPA_AES:
+                case Security.Type.WPAPSKAES:
                     authentication = "WPAPSK";
                     encryption = "AES";
                     keyType = "passPhrase";
                     keyText = ConvertToASCIIString(profile.Key);
                     break;
-                case Security.Type.WPA2_AES:
+                case Security.Type.WPA2PSKAES:
                     authentication = "WPA2PSK";
                     encryption = "AES";
                     keyType = "passPhrase";

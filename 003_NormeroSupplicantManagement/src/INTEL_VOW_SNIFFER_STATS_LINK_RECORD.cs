@@ -1,0 +1,26 @@
+namespace Normero.SupplicantManagement {
+
+using System;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// Wraps a native struct that is only reached as a member of its parent struct; the parent owns
+/// the memory, so this wrapper never frees it. No caller reads its fields.
+/// </summary>
+public class INTEL_VOW_SNIFFER_STATS_LINK_RECORD : IDisposable {
+  private HandleRef swigCPtr;
+
+  internal INTEL_VOW_SNIFFER_STATS_LINK_RECORD(IntPtr cPtr, bool cMemoryOwn) {
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  internal static HandleRef getCPtr(INTEL_VOW_SNIFFER_STATS_LINK_RECORD obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+  }
+
+  public virtual void Dispose() {
+    swigCPtr = new HandleRef(null, IntPtr.Zero);
+  }
+}
+
+}
