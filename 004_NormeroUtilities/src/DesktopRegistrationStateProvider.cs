@@ -18,7 +18,7 @@ namespace Normero.Utilities
 		private RegistrationState ReadFromRegistry()
 		{
 			// Returned when the value is missing or any read step throws.
-			RegistrationState result = RegistrationState.Unregistered;
+			RegistrationState result = RegistrationState.Unknown;
 
 			RegistryKey keyKey = Registry.CurrentUser.OpenSubKey(RegistryConstants.Normero.keyHotspot, false);
 
@@ -31,7 +31,7 @@ namespace Normero.Utilities
 					if ( keyKey.GetValueKind( RegistryConstants.Normero.valueRegistration ) == RegistryValueKind.DWord )
 						result = (RegistrationState)registrationObject;
 					else
-						result = RegistrationState.Registered;
+						result = RegistrationState.Complete;
 				}
 			}
 			catch
