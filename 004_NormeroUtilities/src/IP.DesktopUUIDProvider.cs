@@ -20,7 +20,10 @@ namespace Normero.Utilities
 		public Guid Create(IVendorLicense vendorLicense)
 		{
 			Guid machineGuid;
-			SecurityIdentifier sid = WindowsIdentity.GetCurrent().User;
+			SecurityIdentifier sid;
+			try { sid = WindowsIdentity.GetCurrent().User; }
+			// Where the platform gives no SID (Mono), the Unix user's: S-1-22-1-<uid>; Mono's Token is the uid.
+			catch (NotImplementedException) { sid = new SecurityIdentifier("S-1-22-1-" + WindowsIdentity.GetCurrent().Token); }
 
 			// Assemble the input data
 			byte[] inputData;
