@@ -6,10 +6,14 @@
  *   [adapter]  guid, index, ip, mac, api (nativewifi | wzc | ndis | proset | none), proset_version
  *   [network]  one per visible network: ssid, bssid, signal (0-100), security (open | wep | wpapsk | wpa2psk),
  *              key (pass phrase), login (none | open | click | userpass | reject), user, password, message
- *   [service]  what the vendor's service answers: registration, register_url, message, url_message,
- *              update_version, update_url, update_description
+ *   [service]  what the vendor's service answers: registration (complete | pending | error | fail),
+ *              register_url ({uuid} is replaced), message, url_message, update_version, update_url,
+ *              update_description, reregister (1: ask for a new key), profile (1), config_serial (N),
+ *              templates (login templates text), corelog_max (bytes), upload_dir (where uploads go),
+ *              internal, debug_level, iap_auth (the engine's Internal/DSDebugLevel/iap_auth answers)
  * State file: $NORMERO_STATE (default: the world path + ".state"), single-line "key=value" entries that the
- * stand-ins change (connected=SSID, loggedin=0|1, ...). */
+ * stand-ins change (connected=SSID, loggedin=0|1, user/password stored by the connect engine,
+ * message_shown/url_message_shown = the service text already delivered, ...). */
 #ifndef NORMERO_WORLD_H
 #define NORMERO_WORLD_H
 #include <stdio.h>
