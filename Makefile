@@ -24,8 +24,12 @@ HOSTS := $(CURDIR)/$(OUT)/hosts
 WITH_HOSTS = printf '127.0.0.1 localhost\n%s %s\n' "$$(hostname -I 2>/dev/null | awk '{print $$1}' | grep . || echo 192.0.2.1)" "$$(hostname)" > $(HOSTS) && \
 	unshare -m sh -c 'mount --bind $(HOSTS) /etc/hosts && exec "$$0" "$$@"'
 
+# The tests get their own HOME (Mono keeps the registry and DPAPI keys there); dotnet keeps the caller's.
+TEST_HOME := $(CURDIR)/tests/out/home
 test: build
-	$(WITH_HOSTS) xvfb-run -a $(DOTNET) test tests/Normero.Tests.csproj --no-build -nologo
+	rm -rf $(TEST_HOME) && mkdir -p $(TEST_HOME)
+	$(WITH_HOSTS) env HOME=$(TEST_HOME) DOTNET_CLI_HOME="$$HOME" NUGET_PACKAGES="$${NUGET_PACKAGES:-$$HOME/.nuget/packages}" \
+		xvfb-run -a $(DOTNET) test tests/Normero.Tests.csproj --no-build -nologo
 
 clean:
 	rm -rf $(OUT) tests/out */obj */src/obj tests/obj
