@@ -11,7 +11,8 @@
 #define ERR_ADAPTER 2     /* unknown adapter handle */
 #define ERR_PARAM 3
 
-/* Layouts as IntelPROSetWrapper's structs. */
+/* Layouts as IntelPROSetWrapper's structs. The lists live in library-owned buffers; each is built aside
+ * and copied in, so a caller copying one on another thread never sees it half filled. */
 typedef struct { unsigned hAdapter; char szAdapterName[256]; int bPROSetEnabled; } ADAPTER_ENTRY;
 typedef struct { int count; ADAPTER_ENTRY adapter[8]; } ADAPTER_LIST;
 typedef struct { int bAssociated; char szSsid[33]; unsigned char btApBssid[6]; } ASSOCIATION_INFO;
@@ -60,7 +61,8 @@ unsigned GetAPIVersion(unsigned *version)
 
 unsigned GetAdapterList(ADAPTER_LIST **list)
 {
-	static ADAPTER_LIST l;
+	static ADAPTER_LIST owned;
+	ADAPTER_LIST l;
 	if (!world_api_is("proset"))
 		return ERR_NOT_PRESENT;
 	memset(&l, 0, sizeof l);
@@ -69,7 +71,7 @@ unsigned GetAdapterList(ADAPTER_LIST **list)
 		l.adapter[0].bPROSetEnabled = 1;
 		l.count = 1;
 	}
-	*list = &l;
+	*list = memcpy(&owned, &l, sizeof l);
 	return 0;
 }
 
@@ -104,7 +106,8 @@ unsigned GetHwRadioState(unsigned h, int *on)
 /* The visible networks; signal 0-100 as -100..-50 dBm. */
 unsigned GetCachedScanList(unsigned h, SCAN_LIST **list)
 {
-	static SCAN_LIST l;
+	static SCAN_LIST owned;
+	SCAN_LIST l;
 	char sec[32], key[WORLD_MAX_VALUE];
 	int i, n = world_count("network");
 	CHECK(h)
@@ -120,7 +123,7 @@ unsigned GetCachedScanList(unsigned h, SCAN_LIST **list)
 			: !strcmp(sec, "wep") ? (strlen(key) == 5 || strlen(key) == 10 ? ENC_WEP40 : ENC_WEP104) : 0;
 	}
 	l.count = i;
-	*list = &l;
+	*list = memcpy(&owned, &l, sizeof l);
 	return 0;
 }
 
