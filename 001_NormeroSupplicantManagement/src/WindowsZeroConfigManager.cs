@@ -393,8 +393,7 @@ namespace Normero.SupplicantManagement
                         }
                     }
 
-                    // ToInt32 truncates the address to 32 bits.
-                    tempPtr = (IntPtr)(tempPtr.ToInt32() + Marshal.SizeOf(lanConfig));
+                    tempPtr = Normero.Utilities.PointerMath.OffsetPointer(tempPtr, Marshal.SizeOf(lanConfig));
                 }
 
                 int success = WindowsZeroConfigWrapper.AddNetworks(pointer, (uint)networks.Count);
@@ -443,7 +442,7 @@ namespace Normero.SupplicantManagement
                         throw new ApplicationException(string.Format("Could not marshal {0} to be removed: {1}", ssid, e.Message));
                     }
 
-                    tempPtr = (IntPtr)(tempPtr.ToInt32() + Marshal.SizeOf(unmanagedSSID));
+                    tempPtr = Normero.Utilities.PointerMath.OffsetPointer(tempPtr, Marshal.SizeOf(unmanagedSSID));
                 }
 
                 int success = WindowsZeroConfigWrapper.DeleteNetworks(pointer, (uint)ssids.Count);
