@@ -1,7 +1,7 @@
 /* Stand-in for WZC.dll, the native helper over the Windows Zero Configuration service (and its NDIS query)
  * that 001's WindowsZeroConfigWrapper imports; built as libWZC.so. Not vendor code. The adapter is the
- * simulated one of world.h: the service is present when [adapter] api=wzc (the NDIS query also works under
- * any other API but none). The preferred list lives in the state file (wzc_preferred=entries separated by
+ * simulated one of world.h: the helper initialises and answers the NDIS query when [adapter] api is wzc or
+ * ndis; the Zero Config service itself (connected network, lists, changes) answers only under wzc. The preferred list lives in the state file (wzc_preferred=entries separated by
  * ';', each "hex SSID,authentication mode,privacy,hex key"). Adding networks joins the first visible one
  * of them whose security and key fit the world; a disconnect moves on to the next such preferred network.
  * WPA keys are the PSK derived as 802.11i does (PBKDF2-HMAC-SHA1, 4096 rounds, SSID salt). */
@@ -214,6 +214,11 @@ static uint8_t *copy_ssid(const void *ssid, uint32_t len)
 }
 
 /* The connected network's SSID (malloc'd) and BSSID on the interface named by guid ("{0...0}": any). */
+static int helper_present(void)
+{
+	return world_api_is("wzc") || world_api_is("ndis");
+}
+
 static uint8_t *network_get(const uint16_t *guid, uint32_t *len, uint8_t *bssid)
 {
 	char g[64], ours[64], v[WORLD_MAX_VALUE];
@@ -233,7 +238,7 @@ static uint8_t *network_get(const uint16_t *guid, uint32_t *len, uint8_t *bssid)
 void *WzcInit(void)
 {
 	static int handle;
-	return world_api_is("wzc") ? &handle : NULL;
+	return helper_present() ? &handle : NULL;
 }
 
 void WzcDeinit(void)
@@ -254,7 +259,7 @@ uint8_t *WzcNetworkGet(const uint16_t *guid, uint32_t *len, uint8_t *bssid)
 uint8_t *NdisNetworkGet(const uint16_t *guid, uint32_t *len, uint8_t *bssid)
 {
 	*len = 0;
-	return world_api_is("none") ? NULL : network_get(guid, len, bssid);
+	return helper_present() ? network_get(guid, len, bssid) : NULL;
 }
 
 /* The visible networks: world security as authentication and cipher bits, signal 0-100 as -100..-50 dBm. */
