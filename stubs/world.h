@@ -13,7 +13,8 @@
  *              internal, debug_level, iap_auth (the engine's Internal/DSDebugLevel/iap_auth answers)
  * State file: $NORMERO_STATE (default: the world path + ".state"), single-line "key=value" entries that the
  * stand-ins change (connected=SSID, loggedin=0|1, user/password stored by the connect engine,
- * message_shown/url_message_shown = the service text already delivered, ...). */
+ * message_shown/url_message_shown = the service text already delivered, wzc_preferred = the Zero Config
+ * preferred list (stubs/WZC.c), ...). */
 #ifndef NORMERO_WORLD_H
 #define NORMERO_WORLD_H
 #include <stdio.h>
