@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using Normero.Networking;
+using Normero.SupplicantManagement;
+using Normero.VendorCustomization;
+using Xunit;
+
+namespace Normero.Tests
+{
+    /// <summary>The Zero Config and NDIS back-ends, chosen by DesktopSupplicantManager on the simulated adapter (stubs/WZC.c).</summary>
+    [Collection("world")]
+    public class ZeroConfigTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "zeroconfig-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose() { Directory.Delete(dir, true); }
+
+        const string Guid0 = "{4D36E972-E325-11CE-BFC1-08002BE10318}";
+
+        static SSID S(string ssid) { return new SSID(Encoding.ASCII.GetBytes(ssid)); }
+
+        ISupplicantManager Manager(string api, string state)
+        {
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "world.ini"), "[adapter]\nguid=" + Guid0 + "\nindex=7\nip=192.0.2.10\napi=" + api +
+                "\n[network]\nssid=Cafe\nbssid=00:1A:2B:00:00:01\nsignal=80\nsecurity=open\n" +
+                "[network]\nssid=Home\nbssid=00:1A:2B:00:00:02\nsignal=60\nsecurity=wpa2psk\nkey=homepassphrase\n" +
+                "[network]\nssid=Office\nbssid=00:1A:2B:00:00:03\nsignal=40\nsecurity=wpapsk\nkey=officepass\n");
+            File.WriteAllText(Path.Combine(dir, "world.state"), state);
+            Environment.SetEnvironmentVariable("NORMERO_WORLD", Path.Combine(dir, "world.ini"));
+            Environment.SetEnvironmentVariable("NORMERO_STATE", Path.Combine(dir, "world.state"));
+            return DesktopSupplicantManager.GetSupplicantManager(new VendorBranding());
+        }
+
+        /// <summary>The connected network as the connection loop finds it: best interface, then the manager.</summary>
+        static Network Current(ISupplicantManager manager)
+        {
+            bool same = false;
+            return new DesktopWirelessNetworkProvider(manager).FindDefaultWirelessNetwork(ref same);
+        }
+
+        [Fact]
+        public void ZeroConfigJoinsAddedNetworksAndMovesOnAtDisconnect()
+        {
+            ISupplicantManager wzc = Manager("wzc", "");
+            Assert.IsType<WindowsZeroConfigManager>(wzc);
+            Assert.False(wzc.Connected);
+            ProfileList scan = wzc.GetScanList();
+            Assert.Equal(3, scan.Count);
+            Assert.Equal(Security.Type.WPA2PSKAES, scan[S("Home")].Security.BestAvailable);
+            Assert.Equal(Security.Type.WPAPSKTKIP, scan[S("Office")].Security.BestAvailable);
+
+            scan[S("Home")].Key = Encoding.ASCII.GetBytes("homepassphrase");
+            scan[S("Office")].Key = Encoding.ASCII.GetBytes("officepass");
+            wzc.AddToPreferredList(new List<WirelessNetworkProfile> { scan[S("Home")], scan[S("Cafe")], scan[S("Office")] });
+            Assert.True(wzc.Connected);
+            Assert.Equal(S("Home"), wzc.ConnectedSSID);
+            ProfileList preferred = wzc.GetPreferredList();
+            Assert.Equal(3, preferred.Count);
+            Assert.True(preferred[S("Cafe")].Security.IsNone);
+            Assert.Equal(Security.Type.WPAPSKTKIP, preferred[S("Office")].Security.BestAvailable);
+
+            wzc.Disconnect();
+            Assert.Equal(S("Cafe"), wzc.ConnectedSSID);
+            Assert.Equal(S("Cafe"), Current(wzc).SSID);
+            wzc.Disconnect();
+            Assert.Equal(S("Office"), wzc.ConnectedSSID);
+            wzc.Disconnect();
+            Assert.False(wzc.Connected);
+        }
+
+        [Fact]
+        public void NdisReportsTheConnectedNetworkAndOffersNothingElse()
+        {
+            ISupplicantManager ndis = Manager("ndis", "connected=Office\n");
+            Assert.IsType<NDISManager>(ndis);
+            Network network = Current(ndis);
+            Assert.Equal(S("Office"), network.SSID);
+            Assert.Equal(new Guid(Guid0), network.Guid);
+            Assert.Equal(new BSSID("001A2B000003"), network.BSSID);
+            Assert.Throws<NotSupportedException>(() => ndis.GetScanList());
+            Assert.Throws<NotSupportedException>(() => ndis.GetPreferredList());
+            Assert.Throws<NotSupportedException>(() => ndis.AddToPreferredList(new List<WirelessNetworkProfile>()));
+            Assert.Throws<NotSupportedException>(() => ndis.Disconnect());
+        }
+    }
+}
