@@ -13,7 +13,7 @@ namespace Normero.API
     /// </summary>
     public class Webservices
     {
-	private static string URI = "https://api.service.example/ws/rest?method=";
+	private static string URI { get { return Normero.Utilities.Settings.WebServiceURI; } }
 	private static string provider_id = "YOUR_PROVIDER_ID";
 	private static string error = "";
 	private static int log_max = 5;

@@ -320,7 +320,7 @@ namespace Normero.ProfileHandling
 	{
 	    // When next is present it takes precedence over start. The leading "&" after "?" leaves an
 	    // empty first parameter.
-	    string url = "https://profiles.service.example/profile?";
+	    string url = Settings.ProfileFeedURI;
 
 	    if (profile.next.Length > 0)
 	        url = url + "&next=" + profile.next;

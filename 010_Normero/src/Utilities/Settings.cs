@@ -91,6 +91,10 @@ namespace Normero.Utilities
 		// Custom number of retries to IntelAppUp service
 		private static int numberOfIntelAppUpRetries = 100;
 
+		// Addresses of the provider's web service (REST API) and of its profile feed
+		private static string webServiceURI = "https://api.service.example/ws/rest?method=";
+		private static string profileFeedURI = "https://profiles.service.example/profile?";
+
 		// Synchronization handle
 		private static object settingsSyncRoot = new object();
 		/// <summary>
@@ -424,6 +428,12 @@ namespace Normero.Utilities
 
 				if (settings["FirstTimeRegister"] != null)
 					firstTimeRegister = bool.Parse(settings["FirstTimeRegister"].InnerText.Trim());
+
+				if (settings["WebServiceURI"] != null)
+					webServiceURI = settings["WebServiceURI"].InnerText.Trim();
+
+				if (settings["ProfileFeedURI"] != null)
+					profileFeedURI = settings["ProfileFeedURI"].InnerText.Trim();
 			}
 			catch (Exception e)
 			{
@@ -477,6 +487,8 @@ namespace Normero.Utilities
 					writer.WriteElementString("FirstTimeRegister", firstTimeRegister.ToString());
 					writer.WriteElementString("SucessfulAPICredential", sucessfulAPICredential.ToString());
 					writer.WriteElementString("NumberOfIntelAppUpRetries", numberOfIntelAppUpRetries.ToString());
+					writer.WriteElementString("WebServiceURI", webServiceURI);
+					writer.WriteElementString("ProfileFeedURI", profileFeedURI);
 
 					// Close "NormeroSettings" element
 					writer.WriteEndElement();
@@ -508,6 +520,38 @@ namespace Normero.Utilities
 			set
 			{
 				sucessfulAPICredential = value;
+
+				// Save the settings.
+				SaveSettings();
+			}
+		}
+
+		public static string WebServiceURI
+		{
+			get
+			{
+				return webServiceURI;
+			}
+			set
+			{
+				// Change memory cache.
+				webServiceURI = value;
+
+				// Save the settings.
+				SaveSettings();
+			}
+		}
+
+		public static string ProfileFeedURI
+		{
+			get
+			{
+				return profileFeedURI;
+			}
+			set
+			{
+				// Change memory cache.
+				profileFeedURI = value;
 
 				// Save the settings.
 				SaveSettings();
