@@ -1,9 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Text;
+using System.Threading;
+using Normero.ConnectionHandling;
 using Normero.Networking;
+using Normero.ProfileHandling;
 using Normero.SupplicantManagement;
+using Normero.Utilities;
 using Xunit;
 
 namespace Normero.Tests
@@ -12,8 +17,8 @@ namespace Normero.Tests
     [Collection("world")]
     public class SupplicantTests
     {
-        /// <summary>A fresh world with an open network and a WPA2-PSK one, its wireless API being api.</summary>
-        internal static string World(string api)
+        /// <summary>A fresh world (an open network, a WPA2-PSK one, the wireless API api) and config folder.</summary>
+        static void World(string api)
         {
             string dir = Path.Combine(Path.GetTempPath(), "supplicant-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -23,15 +28,15 @@ namespace Normero.Tests
                 "[network]\nssid=HomeNet\nbssid=00:1A:2B:00:00:03\nsignal=40\nsecurity=wpa2psk\nkey=homepassphrase\n");
             Environment.SetEnvironmentVariable("NORMERO_WORLD", world);
             Environment.SetEnvironmentVariable("NORMERO_STATE", world + ".state");
-            return dir;
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
         }
 
-        internal static SSID Ssid(string name)
+        static SSID Ssid(string name)
         {
             return new SSID(Encoding.ASCII.GetBytes(name));
         }
 
-        static WirelessNetworkProfile Profile(string name, Security.Type security, string key)
+        static WirelessNetworkProfile WlanProfile(string name, Security.Type security, string key)
         {
             WirelessNetworkProfile profile = new WirelessNetworkProfile();
             profile.SSID = Ssid(name);
@@ -66,19 +71,79 @@ namespace Normero.Tests
         {
             World("nativewifi");
             ISupplicantManager manager = DesktopSupplicantManager.GetSupplicantManager(null);
-            manager.AddToPreferredList(new List<WirelessNetworkProfile> { Profile("EasyWiFi Cafe", Security.Type.None, null) });
+            manager.AddToPreferredList(new List<WirelessNetworkProfile> { WlanProfile("EasyWiFi Cafe", Security.Type.None, null) });
             Assert.True(manager.Connected);
             Assert.Equal(Ssid("EasyWiFi Cafe"), manager.ConnectedSSID);
 
             manager.Disconnect();
             Assert.False(manager.Connected);
-            manager.AddToPreferredList(new List<WirelessNetworkProfile> { Profile("HomeNet", Security.Type.WPA2PSKAES, "homepassphrase") });
+            manager.AddToPreferredList(new List<WirelessNetworkProfile> { WlanProfile("HomeNet", Security.Type.WPA2PSKAES, "homepassphrase") });
             Assert.Equal(Ssid("HomeNet"), manager.ConnectedSSID);
+            // The connection loop asks by interface GUID: one the adapter does not have is passed over.
+            Guid adapter = new Guid("{4D36E972-E325-11CE-BFC1-08002BE10318}");
+            Network network = manager.GetNetwork(new[] { Guid.Empty, adapter });
+            Assert.Equal(adapter, network.Guid);
+            Assert.Equal(new BSSID(new byte[] { 0, 0x1A, 0x2B, 0, 0, 3 }), network.BSSID);
 
             ProfileList preferred = manager.GetPreferredList();
             Assert.Equal(2, preferred.Count);
             Assert.Contains(Security.Type.None, preferred[Ssid("EasyWiFi Cafe")].Security);
             Assert.Contains(Security.Type.WPA2PSKAES, preferred[Ssid("HomeNet")].Security);
+        }
+
+        /// <summary>
+        /// The core's NetworkSelector on the Native Wifi manager, started as the program starts it (not
+        /// connected, enabled), after the profile feed put the given entries into profile.db.
+        /// Returns the manager once the selector's rebuild is done.
+        /// </summary>
+        static ISupplicantManager Select(bool anyOpenNetwork, string feed)
+        {
+            World("nativewifi");
+            // The first start copies the seed database beside the program into place.
+            if (!File.Exists(DB.FullPathFileName))
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(DB.FullPathFileName));
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, DB.FileName), DB.FullPathFileName);
+            }
+            Profile page = new Profile();
+            Parser.Do(new MemoryStream(Encoding.UTF8.GetBytes("<profiles><deleteall cpid='9005'/>" + feed + "</profiles>")), ref page);
+            Settings.Enabled = true;
+            Settings.TryNewLocations = anyOpenNetwork;
+            Settings.UseTheEasyWiFiNetwork = !anyOpenNetwork;
+            ISupplicantManager manager = DesktopSupplicantManager.GetSupplicantManager(null);
+            NetworkSelector selector = new NetworkSelector(manager, new DesktopProfileStore(), null);
+            // The selector lives on through Settings' events and its 15 s timer; detach it from both.
+            foreach (string handler in new[] { "HandleCanMatchAnyChangedEvent", "HandleEnabledChangedEvent", "HandleUseEasyWiFiChangedEvent" })
+            {
+                Settings.SettingChangedDelegate d = (Settings.SettingChangedDelegate)Delegate.CreateDelegate(typeof(Settings.SettingChangedDelegate), selector, handler);
+                Settings.CanMatchAnyChangedEvent -= d;
+                Settings.EnabledChangedEvent -= d;
+                Settings.UseEasyWiFiChangedEvent -= d;
+            }
+            ((Timer)typeof(NetworkSelector).GetField("scanListPollingTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(selector)).Dispose();
+            Profile cleared = new Profile();
+            Parser.Do(new MemoryStream(Encoding.UTF8.GetBytes("<profiles><deleteall cpid='9005'/></profiles>")), ref cleared);
+            return manager;
+        }
+
+        [Fact]
+        public void SelectorJoinsTheBestVisibleNetworkWithAProfileInTheDatabase()
+        {
+            // HomeNet (WPA2-PSK, pass phrase homepassphrase) ranks above EasyWiFi Cafe; Elsewhere is not visible.
+            ISupplicantManager manager = Select(false,
+                "<add ssid='45617379576946692043616665' priority='20' wildcard='0' psk='' wep='' cpid='9005'/>" +
+                "<add ssid='486f6d654e6574' priority='30' wildcard='0' psk='686f6d6570617373706872617365' wep='' cpid='9005'/>" +
+                "<add ssid='456c73657768657265' priority='40' wildcard='0' psk='' wep='' cpid='9005'/>");
+            Assert.Equal(Ssid("HomeNet"), manager.ConnectedSSID);
+            Assert.Equal(2, manager.GetPreferredList().Count);
+        }
+
+        [Fact]
+        public void SelectorWithAnyOpenNetworkJoinsAnOpenNetworkThatHasNoProfile()
+        {
+            ISupplicantManager manager = Select(true, "");
+            Assert.Equal(Ssid("EasyWiFi Cafe"), manager.ConnectedSSID);
+            Assert.Single(manager.GetPreferredList());
         }
     }
 }
