@@ -40,7 +40,7 @@ namespace Normero.UserInterface {
                 
                 // Any status other than authorized shows the dialog and exits before the mutex is
                 // taken, so an unlicensed launch never blocks a later one.
-                if (code != IntelAppUpCode.AUTH_RESPONSE_AUTHORIZED)
+                if (code != IntelAppUpCode.AUTHORIZED)
                 {
                     AppUpMessage appUpMessage = new AppUpMessage();
                     appUpMessage.ShowDialog();

@@ -401,7 +401,7 @@ namespace Normero.UserInterface
             // 
             this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
             this.imageList1.TransparentColor = System.Drawing.Color.White;
-            this.imageList1.Images.SetKeyName(0, "small-banner.jpg");
+            if (this.imageList1.Images.Count > 0) this.imageList1.Images.SetKeyName(0, "small-banner.jpg");
             // 
             // labelTop
             // 
