@@ -211,7 +211,7 @@ namespace Normero.SupplicantManagement
                     if (WindowsZeroConfigWrapper.EncryptionTypeAsBitfield.None == network.encryptionType &&
                         WindowsZeroConfigWrapper.AuthenticationTypeAsBitfield.Open == network.authenticationType)
                     {
-                        profile.Security.Add(Security.Type.Open);
+                        profile.Security.Add(Security.Type.None);
                     }
                     else if (WindowsZeroConfigWrapper.EncryptionTypeAsBitfield.WEP == network.encryptionType)
                     {
@@ -393,8 +393,7 @@ namespace Normero.SupplicantManagement
                         }
                     }
 
-                    // ToInt32 truncates the address to 32 bits.
-                    tempPtr = (IntPtr)(tempPtr.ToInt32() + Marshal.SizeOf(lanConfig));
+                    tempPtr = Normero.Utilities.PointerMath.OffsetPointer(tempPtr, Marshal.SizeOf(lanConfig));
                 }
 
                 int success = WindowsZeroConfigWrapper.AddNetworks(pointer, (uint)networks.Count);
@@ -443,7 +442,7 @@ namespace Normero.SupplicantManagement
                         throw new ApplicationException(string.Format("Could not marshal {0} to be removed: {1}", ssid, e.Message));
                     }
 
-                    tempPtr = (IntPtr)(tempPtr.ToInt32() + Marshal.SizeOf(unmanagedSSID));
+                    tempPtr = Normero.Utilities.PointerMath.OffsetPointer(tempPtr, Marshal.SizeOf(unmanagedSSID));
                 }
 
                 int success = WindowsZeroConfigWrapper.DeleteNetworks(pointer, (uint)ssids.Count);
@@ -512,7 +511,7 @@ namespace Normero.SupplicantManagement
             // Only the single best type is mapped, even if the profile lists several.
             Security.Type best = security.BestAvailable;
 
-            if (Security.Type.Open == best)
+            if (Security.Type.None == best)
             {
                 info.authenticationType = WindowsZeroConfigWrapper.AuthenticationType.Open;
                 info.encryptionType = WindowsZeroConfigWrapper.EncryptionType.None;
