@@ -119,6 +119,7 @@ namespace Normero.API
 		// referenced by the response.
 		xml.XmlResolver = null;
 		xml.Load(response.GetResponseStream());
+		response.Close();
 		XmlElement xe = xml.DocumentElement;
 
 		// A missing status attribute or missing element throws NullReferenceException, which the
@@ -157,6 +158,7 @@ namespace Normero.API
 		XmlDocument xml = new XmlDocument();
 		xml.XmlResolver = null;
 		xml.Load(response.GetResponseStream());
+		response.Close();
 		XmlElement xe = xml.DocumentElement;
 
 		if (xe.Attributes["status"].Value == "fail")
@@ -202,6 +204,7 @@ namespace Normero.API
 		XmlDocument xml = new XmlDocument();
 		xml.XmlResolver = null;
 		xml.Load(response.GetResponseStream());
+		response.Close();
 		XmlElement xe = xml.DocumentElement;
 		
 		
@@ -256,6 +259,7 @@ namespace Normero.API
 		XmlDocument xml = new XmlDocument();
 		xml.XmlResolver = null;
 		xml.Load(response.GetResponseStream());
+		response.Close();
 		XmlElement xe = xml.DocumentElement;
 
 		if (xe.Attributes["status"].Value == "fail")
@@ -320,6 +324,7 @@ namespace Normero.API
 		XmlDocument xml = new XmlDocument();
 		xml.XmlResolver = null;
 		xml.Load(response.GetResponseStream());
+		response.Close();
 		XmlElement xe = xml.DocumentElement;
 
 		if (xe.Attributes["status"].Value == "fail")
@@ -373,6 +378,7 @@ namespace Normero.API
 		XmlDocument xml = new XmlDocument();
 		xml.XmlResolver = null;
 		xml.Load(response.GetResponseStream());
+		response.Close();
 		XmlElement xe = xml.DocumentElement;
 
 		if (xe.Attributes["status"].Value == "fail")
@@ -442,6 +448,7 @@ namespace Normero.API
 		XmlDocument xml = new XmlDocument();
 		xml.XmlResolver = null;
 		xml.Load(response.GetResponseStream());
+		response.Close();
 		XmlElement xe = xml.DocumentElement;
 		
 		
@@ -492,6 +499,7 @@ namespace Normero.API
 		XmlDocument xml = new XmlDocument();
 		xml.XmlResolver = null;
 		xml.Load(response.GetResponseStream());
+		response.Close();
 		XmlElement xe = xml.DocumentElement;
 		
 		
