@@ -24,8 +24,10 @@ HOSTS := $(CURDIR)/$(OUT)/hosts
 WITH_HOSTS = printf '127.0.0.1 localhost\n%s %s\n' "$$(hostname -I 2>/dev/null | awk '{print $$1}' | grep . || echo 192.0.2.1)" "$$(hostname)" > $(HOSTS) && \
 	unshare -m sh -c 'mount --bind $(HOSTS) /etc/hosts && exec "$$0" "$$@"'
 
+# The tests' application data (settings.xml, profile.db, ...) goes to a fresh folder, not the user's ~/.config.
 test: build
-	$(WITH_HOSTS) xvfb-run -a $(DOTNET) test tests/Normero.Tests.csproj --no-build -nologo
+	rm -rf $(OUT)/appdata && mkdir -p $(OUT)/appdata
+	$(WITH_HOSTS) env XDG_CONFIG_HOME=$(CURDIR)/$(OUT)/appdata xvfb-run -a $(DOTNET) test tests/Normero.Tests.csproj --no-build -nologo
 
 clean:
 	rm -rf $(OUT) tests/out */obj */src/obj tests/obj
