@@ -1,0 +1,177 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using Normero.ConnectionHandling;
+using Normero.Networking;
+using Normero.SupplicantManagement;
+using Normero.UserInterface;
+using Normero.Utilities;
+using Normero.VendorCustomization;
+using Xunit;
+
+namespace Normero.Tests
+{
+    /// <summary>The user interface as UserInterfaceLogic drives it, recording what it is asked to show.</summary>
+    public class RecordingUserInterface : Form, IUserInterface
+    {
+        readonly List<string> calls = new List<string>();
+        void R(string s) { lock (calls) { calls.Add(s); Monitor.PulseAll(calls); } }
+        public void Clear() { lock (calls) calls.Clear(); }
+        public string All { get { lock (calls) return string.Join(" / ", calls); } }
+
+        /// <summary>Waits until a call containing part is recorded and returns it.</summary>
+        public string WaitFor(string part)
+        {
+            DateTime end = DateTime.Now.AddSeconds(20);
+            lock (calls)
+                while (true)
+                {
+                    string hit = calls.Find(c => c.Contains(part));
+                    if (hit != null) return hit;
+                    Assert.True(DateTime.Now < end, "no \"" + part + "\" in: " + string.Join(" / ", calls));
+                    Monitor.Wait(calls, 200);
+                }
+        }
+
+        public void IndicateBusy(string text) { R("Busy " + text); }
+        public void StopIconAnimation() { }
+        public void StartIconAnimation() { }
+        public bool LogoutEnabled { set { R("LogoutEnabled " + value); } }
+        public bool ConnectEnabled { set { } }
+        public string TooltipText { get { return ""; } set { R("Tooltip " + value); } }
+        public string NetworkText { set { } }
+        public void HideNetworkText() { }
+        public void IndicateTrying(int index, int count) { }
+        public bool NewVersionItemsVisible { set { } }
+        public int DownloadProgressBarValue { set { } }
+        public bool DownloadUIVisible { set { } }
+        public void IndicateConnected() { R("Connected"); }
+        public void IndicateNotConnected() { R("NotConnected"); }
+        public void IndicateCredentialsNeeded() { }
+        public void IndicateManualMode() { R("Manual"); }
+        public void ShowBalloon(string title, string text, bool showOnlyTitle) { R("Balloon " + title + "|" + text); }
+        public void BringToForeground() { }
+        public void HandleException(string heading, string text) { R("Exception " + heading); }
+        public void HandleDownloadException(Exception e) { }
+        public DialogResult ShowSoftwareUpdateDialog(string version, string url) { R("Update " + version); return DialogResult.Cancel; }
+        public void ShowSettingsDialog() { }
+        public void ShowCredentialsPrompt(SSID ssid, bool user, bool password) { R("Prompt " + ssid + " user=" + user + " password=" + password); }
+        public void ShowServerMessage(string message) { R("Message " + message); }
+        public void ShowServerMessage(string message, string title) { R("Message " + message); }
+        public void ShowServerUrlMessage(string url) { R("Url " + url); }
+        public void ShowWelcomeBox() { }
+        public void OpenRegistrationUrl(string url, string message) { R("RegisterUrl " + url); }
+        public void HideCredentialsPrompt() { }
+        public bool RegisterLinkVisible { set { R("RegisterLink " + value); } }
+        public void ShowRegistrationFailure(string message) { R("RegistrationFailure " + message); }
+        public void PromptForUserCode(string message) { }
+        public void PlayConnectSound() { }
+        public void ShowOnline() { }
+        public void ShowOffline() { R("Offline"); }
+        public string FirstRunMessageHTML { get { return ""; } }
+        public string FirstRunMessageWindowTitle { get { return ""; } }
+        public string ManualModeTooltipString { get { return "Manual"; } }
+    }
+
+    [Collection("world")]
+    public class ConnectTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "connect-" + Guid.NewGuid().ToString("N"));
+        readonly RecordingUserInterface ui = new RecordingUserInterface();
+        UserInterfaceLogic logic;
+
+        /// <summary>A private copy of stubs/world.ini with the given [service] keys changed, and a fresh home.</summary>
+        void World(params string[] serviceKeys)
+        {
+            string repo = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(repo, "stubs/world.ini"))) repo = Path.GetDirectoryName(repo.TrimEnd('/'));
+            string text = File.ReadAllText(Path.Combine(repo, "stubs/world.ini"));
+            int service = text.IndexOf("[service]");
+            string tail = text.Substring(service);
+            for (int i = 0; i < serviceKeys.Length; i += 2)
+                tail = Regex.Replace(tail, "^" + serviceKeys[i] + "=.*$", serviceKeys[i] + "=" + serviceKeys[i + 1], RegexOptions.Multiline);
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "world.ini"), text.Substring(0, service) + tail);
+            Environment.SetEnvironmentVariable("NORMERO_WORLD", Path.Combine(dir, "world.ini"));
+            Environment.SetEnvironmentVariable("NORMERO_STATE", Path.Combine(dir, "world.state"));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
+        }
+
+        /// <summary>The program's start: UserInterfaceLogic with the desktop providers, as NormeroDesktop builds it.</summary>
+        Connection Start(ISupplicantManager supplicant, ProfileStore profiles)
+        {
+            Settings.DisplayFirstRunMessage = false;
+            Settings.Enabled = true;
+            Settings.UseTheEasyWiFiNetwork = false;
+            Settings.ShowRegistrationMessage = true;
+            VendorLicense license = new VendorLicense();
+            logic = new UserInterfaceLogic(ui, new DesktopNetworkEventProvider(), new DesktopWirelessNetworkProvider(supplicant),
+                supplicant, profiles, new DesktopUUIDProvider(), new DesktopKeyProvider(), new DesktopRegistrationStateProvider(),
+                new DesktopLicenseProvider(license), new DesktopExternalNotificationProvider(), new DesktopModelNameProvider(),
+                new DesktopIntelAppUp(), new VendorBranding(), new VendorExtensions(), license, false);
+            return (Connection)typeof(UserInterfaceLogic).GetField("connection", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(logic);
+        }
+
+        public void Dispose()
+        {
+            if (logic != null) logic.Dispose();
+            ui.Dispose();
+            try { Directory.Delete(dir, true); } catch (IOException) { }
+        }
+
+        [Fact]
+        public void EachRaisedStateReachesTheBranchThatShowsIt()
+        {
+            World();
+            Connection connection = Start(null, null);
+            Network network = new Network(new SSID(System.Text.Encoding.ASCII.GetBytes("Cafe")), null, Guid.Empty);
+            object[] expected = {
+                State.Connecting, "Busy Connecting...", State.Connected, "Connected", State.LoggedIn, "login successful",
+                State.NeedBothUsernameAndPassword, "Prompt Cafe user=True password=True",
+                State.DisconnectedLoginFailed, "Could not log into Cafe\n\"m\"", State.DisconnectedGeneralFailure, "Offline",
+                State.LoggingOut, "Busy Logging out...", State.LogoutSucceeded, "Offline", State.LogoutFailed, "logout failed",
+                State.RegistrationUnknown, "RegisterLink True", State.RegistrationPending, "Message m",
+                State.RegistrationComplete, "RegisterLink False", State.RegistrationFailed, "RegistrationFailure m",
+                State.RegistrationException, "Exception", State.SoftwareUpdateAvailable, "Update",
+                State.MessageToDisplay, "Message m", State.URLToDisplay, "Url m", State.UpdateProfileProgress, "Tooltip m",
+                State.UpdateProfileNothing, "Connected", State.UpdateProfileCompleted, "network update complete",
+                State.UpdateProfileFailed, "network update failed" };
+            for (int i = 0; i < expected.Length; i += 2)
+            {
+                ui.Clear();
+                connection.SignalConnectionStateEvent(UIHandlingMode.Blocking, (State)expected[i], network, "m");
+                Assert.True(ui.All.Contains((string)expected[i + 1]), expected[i] + " showed: " + ui.All);
+            }
+        }
+
+        [Fact]
+        public void StartInitialisesTheEngineWithTheDeviceIdentity()
+        {
+            World();
+            Connection connection = Start(null, null);
+            Assert.Equal(new DesktopUUIDProvider().Retrieve(), connection.Identity.UUID);
+            Assert.Matches("^[0-9a-f]{32}$", logic.Signature);
+            logic.HandleMainFormLoadEvent(null, null);
+            Assert.Contains("CONNECTION", File.ReadAllText(Path.Combine(dir, "Normero/core.log")));
+        }
+
+        [Fact]
+        public void RegistrationIsPendingWithItsUrlThenCompleteAndSaved()
+        {
+            World("registration", "pending", "register_url", "http://127.0.0.1:8080/register?uuid={uuid}");
+            new DesktopRegistrationStateProvider().Save(RegistrationState.Unknown);
+            Connection connection = Start(null, null);
+            logic.HandleRegisterItemClick();
+            ui.WaitFor("RegisterUrl http://127.0.0.1:8080/register?uuid=" + connection.Identity.UUID);
+            Assert.Equal(RegistrationState.Pending, new DesktopRegistrationStateProvider().Retrieve());
+            World("registration", "complete");
+            logic.HandleRegisterItemClick();
+            ui.WaitFor("RegisterLink False");
+            Assert.Equal(RegistrationState.Complete, new DesktopRegistrationStateProvider().Retrieve());
+        }
+    }
+}
