@@ -263,7 +263,7 @@ namespace PelriTo
 
                         if (newOS)
                         {
-                            td.RegistrationInfo.URI = new Uri("http://www.vendor.example");
+                            td.RegistrationInfo.URI = new Uri("http://www.vendor.example").ToString();
                             td.RegistrationInfo.Version = new Version(1, 0);
 
                             td.Settings.AllowDemandStart = true;
