@@ -1,6 +1,6 @@
 # Builds everything into bin/ (assemblies, configs, the native stand-ins of stubs/) and runs the tests.
 OUT := bin
-NATIVE := $(patsubst stubs/%.c,$(OUT)/lib%.so,$(wildcard stubs/*.c))
+NATIVE := $(patsubst stubs/%.c,$(OUT)/lib%.so,$(wildcard stubs/*.c)) $(OUT)/libWtsapi32.so
 DOTNET := dotnet
 export DOTNET_CLI_TELEMETRY_OPTOUT := 1
 export DOTNET_NOLOGO := 1
@@ -14,6 +14,10 @@ native: $(NATIVE)
 $(OUT)/lib%.so: stubs/%.c stubs/world.h
 	@mkdir -p $(OUT)
 	gcc -shared -fPIC -O2 -Wall -o $@ $<
+
+# 006's Users.cs imports wtsapi32 also as "Wtsapi32.dll"; library names are case-sensitive here.
+$(OUT)/libWtsapi32.so: $(OUT)/libwtsapi32.so
+	ln -sf libwtsapi32.so $@
 
 build: native
 	$(DOTNET) build tests/Normero.Tests.csproj -nologo -v q
