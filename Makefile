@@ -1,6 +1,6 @@
 # Builds everything into bin/ (assemblies, configs, the native stand-ins of stubs/) and runs the tests.
 OUT := bin
-NATIVE := $(patsubst stubs/%.c,$(OUT)/lib%.so,$(wildcard stubs/*.c)) $(OUT)/libWtsapi32.so
+NATIVE := $(patsubst stubs/%.c,$(OUT)/lib%.so,$(wildcard stubs/*.c)) $(OUT)/libWtsapi32.dll.so
 DOTNET := dotnet
 export DOTNET_CLI_TELEMETRY_OPTOUT := 1
 export DOTNET_NOLOGO := 1
@@ -15,8 +15,9 @@ $(OUT)/lib%.so: stubs/%.c stubs/world.h
 	@mkdir -p $(OUT)
 	gcc -shared -fPIC -O2 -Wall -o $@ $<
 
-# 006's Users.cs imports wtsapi32 also as "Wtsapi32.dll"; library names are case-sensitive here.
-$(OUT)/libWtsapi32.so: $(OUT)/libwtsapi32.so
+# 006's Users.cs imports wtsapi32 also as "Wtsapi32.dll" (names are case-sensitive here); Mono probes libWtsapi32.dll.so,
+# a name that a copy to tests/out (which folds case) keeps apart from libwtsapi32.so.
+$(OUT)/libWtsapi32.dll.so: $(OUT)/libwtsapi32.so
 	ln -sf libwtsapi32.so $@
 
 build: native
