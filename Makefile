@@ -33,4 +33,4 @@ test: build
 	$(WITH_HOSTS) xvfb-run -a $(DOTNET) test tests/Normero.Tests.csproj --no-build -nologo
 
 clean:
-	rm -rf $(OUT) tests/out */obj */src/obj tests/obj
+	rm -rf $(OUT) tests/out */obj */src/obj tests/obj stubs/*/obj
