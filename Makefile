@@ -1,7 +1,7 @@
 # Builds everything into bin/ (assemblies, configs, the native stand-ins of stubs/) and runs the tests.
 SHELL := /bin/bash
 OUT := bin
-NATIVE := $(patsubst stubs/%.c,$(OUT)/lib%.so,$(wildcard stubs/*.c))
+NATIVE := $(patsubst stubs/%.c,$(OUT)/lib%.so,$(wildcard stubs/*.c)) $(OUT)/libWtsapi32.dll.so
 DOTNET := dotnet
 export DOTNET_CLI_TELEMETRY_OPTOUT := 1
 export DOTNET_NOLOGO := 1
@@ -17,6 +17,10 @@ $(OUT)/lib%.so: stubs/%.c stubs/world.h
 	gcc -shared -fPIC -O2 -Wall -o $@ $<
 
 $(OUT)/libPROSetProfileMgr.so $(OUT)/libIntelPROSetAPI.so: stubs/proset.h
+# 006's Users.cs imports wtsapi32 also as "Wtsapi32.dll" (names are case-sensitive here); Mono probes libWtsapi32.dll.so,
+# a name that a copy to tests/out (which folds case) keeps apart from libwtsapi32.so.
+$(OUT)/libWtsapi32.dll.so: $(OUT)/libwtsapi32.so
+	ln -sf libwtsapi32.so $@
 
 build: native
 	$(DOTNET) build tests/Normero.Tests.csproj -nologo -v q
@@ -36,4 +40,4 @@ test: build
 	@sed -n 's/.*Failed: *\([0-9]*\), Passed: *\([0-9]*\).*/\2 passed, \1 failed/p' $(OUT)/test.log
 
 clean:
-	rm -rf $(OUT) tests/out */obj */src/obj tests/obj
+	rm -rf $(OUT) tests/out */obj */src/obj tests/obj stubs/*/obj
