@@ -373,10 +373,10 @@ namespace Normero.UserInterface
                     break;
 
                 case StateEnum.Complete:
-                    DialogResult = DialogResult.OK;
-                    // ForceClose is set before Close so that FormClosing does not ask for cancel
-                    // confirmation on a successful finish.
+                    // ForceClose is set before DialogResult and Close so that FormClosing does not ask
+                    // for cancel confirmation on a successful finish (Mono closes on DialogResult).
                     this.ForceClose = true;
+                    DialogResult = DialogResult.OK;
                     Close();
                     break;
             }
@@ -463,13 +463,13 @@ namespace Normero.UserInterface
 
         bool ConfirmClose()
         {
-            // Confirming sets the Cancel result and ForceClose before Close, so FormClosing does
+            // Confirming sets ForceClose before the Cancel result and Close, so FormClosing does
             // not ask a second time. The return value is true only if the user chose OK.
             DialogResult result = MessageBox.Show("Canceling this registration process will close Easy WiFi.\r\n\r\nAre you sure you wish to do this?", "Confirmation", MessageBoxButtons.OKCancel);
             if (result == DialogResult.OK)
             {
-                DialogResult = DialogResult.Cancel;
                 this.ForceClose = true;
+                DialogResult = DialogResult.Cancel;
                 Close();
 
                 return true;
