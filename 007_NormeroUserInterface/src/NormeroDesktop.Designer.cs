@@ -1685,6 +1685,8 @@ offIcon};
 
         private void newVersionItem_Click(object sender, EventArgs e)
         {
+            // Asked for, the offer is shown again even for the version already offered.
+            lastVersion = "";
             this.userInterfaceLogic.HandleNewVersionItemClick();
         }
 
