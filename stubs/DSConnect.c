@@ -27,7 +27,7 @@ typedef struct ds_location_log {
 typedef struct handle {
 	char name[64], uuid[64], key[256], locale[32], device[256], model[256], reg_name[64], reg_value[256];
 	char *user, *pass;                 /* credentials for the next Login (NULL: the stored ones) */
-	char signature[40], software[WORLD_MAX_VALUE];
+	char signature[40];
 	int registration, config_serial, key_rotated, profile_told;
 	unsigned long templates_hash;
 } handle;
@@ -292,7 +292,7 @@ static int notification_bits(handle *h)
 		bits |= N_REGISTER;
 	if (world_get_int("service", 0, "profile", 0) && !h->profile_told)
 		bits |= N_PROFILE;
-	if (world_get("service", "update_version", v, sizeof v) && *v && strcmp(v, h->software))
+	if (world_get("service", "update_version", v, sizeof v) && *v) /* at every check-in: after Later the program shows it as a menu item */
 		bits |= N_SOFTWARE;
 	path_in_dir(path, sizeof path, "core.log");
 	if (max > 0 && file_size(path) >= max)
@@ -350,7 +350,6 @@ void *DSConnectGetData(handle *h, const char *name, int *length)
 		out = malloc(3 * WORLD_MAX_VALUE + 128);
 		sprintf(out, "<Software><Version>%s</Version><URL>%s</URL>%s%s%s</Software>", a, b,
 			*c ? "<DescriptionURL>" : "", c, *c ? "</DescriptionURL>" : "");
-		snprintf(h->software, sizeof h->software, "%s", a);
 	} else if (!strcmp(name, "config/xml/1")) {
 		out = malloc(64);
 		sprintf(out, "<Config serial=\"%d\"/>", world_get_int("service", 0, "config_serial", 0));
