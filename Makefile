@@ -6,7 +6,7 @@ DOTNET := dotnet
 export DOTNET_CLI_TELEMETRY_OPTOUT := 1
 export DOTNET_NOLOGO := 1
 
-.PHONY: all build native test clean
+.PHONY: all build native test run clean
 
 all: build
 
@@ -17,6 +17,7 @@ $(OUT)/lib%.so: stubs/%.c stubs/world.h
 	gcc -shared -fPIC -O2 -Wall -o $@ $<
 
 $(OUT)/libPROSetProfileMgr.so $(OUT)/libIntelPROSetAPI.so: stubs/proset.h
+
 # 006's Users.cs imports wtsapi32 also as "Wtsapi32.dll" (names are case-sensitive here); Mono probes libWtsapi32.dll.so,
 # a name that a copy to tests/out (which folds case) keeps apart from libwtsapi32.so.
 $(OUT)/libWtsapi32.dll.so: $(OUT)/libwtsapi32.so
@@ -38,6 +39,19 @@ test: build
 	set -o pipefail; $(WITH_HOSTS) env HOME=$(TEST_HOME) DOTNET_CLI_HOME="$$HOME" NUGET_PACKAGES="$${NUGET_PACKAGES:-$$HOME/.nuget/packages}" \
 		xvfb-run -a $(DOTNET) test tests/Normero.Tests.csproj --no-build -nologo | tee $(OUT)/test.log
 	@sed -n 's/.*Failed: *\([0-9]*\), Passed: *\([0-9]*\).*/\2 passed, \1 failed/p' $(OUT)/test.log
+
+# The program in run/ (made afresh: HOME, world file and its state, browser log, event log), against the service
+# stand-in on 127.0.0.1 (settings.xml, written by Settings itself, points both addresses at it), under the display
+# or xvfb-run when there is none; the stand-in server stops when the program ends.
+RUN := $(CURDIR)/run
+run: build
+	rm -rf $(RUN) && mkdir -p $(RUN) && cp stubs/world.ini $(RUN)/
+	python3 stubs/service.py 0 > $(RUN)/service.port & trap "kill $$!" EXIT; \
+	while [ ! -s $(RUN)/service.port ]; do sleep 0.2; done; url=http://127.0.0.1:$$(cat $(RUN)/service.port); \
+	echo "Normero.Utilities.Settings.WebServiceURI = \"$$url/ws/rest?method=\"; Normero.Utilities.Settings.ProfileFeedURI = \"$$url/profile?\";" | \
+		env -u XDG_CONFIG_HOME HOME=$(RUN) csharp -r:$(OUT)/Normero.dll > /dev/null; \
+	cd $(RUN) && $(WITH_HOSTS) env -u XDG_CONFIG_HOME HOME=$(RUN) NORMERO_WORLD=$(RUN)/world.ini NORMERO_BROWSER_LOG=$(RUN)/browser.log \
+		MONO_EVENTLOG_TYPE=local:$(RUN)/eventlog PATH=$(CURDIR)/stubs:$$PATH $$([ -n "$$DISPLAY" ] || echo xvfb-run -a) mono $(CURDIR)/$(OUT)/EasyWiFi.exe
 
 clean:
 	rm -rf $(OUT) tests/out */obj */src/obj tests/obj stubs/*/obj
