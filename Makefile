@@ -1,4 +1,5 @@
 # Builds everything into bin/ (assemblies, configs, the native stand-ins of stubs/) and runs the tests.
+SHELL := /bin/bash
 OUT := bin
 NATIVE := $(patsubst stubs/%.c,$(OUT)/lib%.so,$(wildcard stubs/*.c))
 DOTNET := dotnet
@@ -15,6 +16,8 @@ $(OUT)/lib%.so: stubs/%.c stubs/world.h
 	@mkdir -p $(OUT)
 	gcc -shared -fPIC -O2 -Wall -o $@ $<
 
+$(OUT)/libPROSetProfileMgr.so $(OUT)/libIntelPROSetAPI.so: stubs/proset.h
+
 build: native
 	$(DOTNET) build tests/Normero.Tests.csproj -nologo -v q
 
@@ -28,8 +31,9 @@ WITH_HOSTS = printf '127.0.0.1 localhost\n%s %s\n' "$$(hostname -I 2>/dev/null |
 TEST_HOME := $(CURDIR)/tests/out/home
 test: build
 	rm -rf $(TEST_HOME) && mkdir -p $(TEST_HOME)
-	$(WITH_HOSTS) env HOME=$(TEST_HOME) DOTNET_CLI_HOME="$$HOME" NUGET_PACKAGES="$${NUGET_PACKAGES:-$$HOME/.nuget/packages}" \
-		xvfb-run -a $(DOTNET) test tests/Normero.Tests.csproj --no-build -nologo
+	set -o pipefail; $(WITH_HOSTS) env HOME=$(TEST_HOME) DOTNET_CLI_HOME="$$HOME" NUGET_PACKAGES="$${NUGET_PACKAGES:-$$HOME/.nuget/packages}" \
+		xvfb-run -a $(DOTNET) test tests/Normero.Tests.csproj --no-build -nologo | tee $(OUT)/test.log
+	@sed -n 's/.*Failed: *\([0-9]*\), Passed: *\([0-9]*\).*/\2 passed, \1 failed/p' $(OUT)/test.log
 
 clean:
 	rm -rf $(OUT) tests/out */obj */src/obj tests/obj
