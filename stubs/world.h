@@ -24,13 +24,13 @@
 
 #define WORLD_MAX_VALUE 1024
 
-static const char *world_path(void)
+static inline const char *world_path(void)
 {
 	const char *p = getenv("NORMERO_WORLD");
 	return p && *p ? p : "world.ini";
 }
 
-static const char *world_state_path(void)
+static inline const char *world_state_path(void)
 {
 	static char buf[4096];
 	const char *p = getenv("NORMERO_STATE");
@@ -40,7 +40,7 @@ static const char *world_state_path(void)
 	return buf;
 }
 
-static void world_trim(char *s)
+static inline void world_trim(char *s)
 {
 	size_t n = strlen(s);
 	while (n && (s[n - 1] == '\n' || s[n - 1] == '\r' || s[n - 1] == ' ' || s[n - 1] == '\t'))
@@ -48,7 +48,7 @@ static void world_trim(char *s)
 }
 
 /* Value of key in the nth section named section (n counts from 0); 1 when found. */
-static int world_get_nth(const char *section, int nth, const char *key, char *out, size_t outlen)
+static inline int world_get_nth(const char *section, int nth, const char *key, char *out, size_t outlen)
 {
 	FILE *f = fopen(world_path(), "r");
 	char line[WORLD_MAX_VALUE + 256];
@@ -85,19 +85,19 @@ static int world_get_nth(const char *section, int nth, const char *key, char *ou
 	return found;
 }
 
-static int world_get(const char *section, const char *key, char *out, size_t outlen)
+static inline int world_get(const char *section, const char *key, char *out, size_t outlen)
 {
 	return world_get_nth(section, 0, key, out, outlen);
 }
 
-static int world_get_int(const char *section, int nth, const char *key, int dflt)
+static inline int world_get_int(const char *section, int nth, const char *key, int dflt)
 {
 	char v[64];
 	return world_get_nth(section, nth, key, v, sizeof v) ? atoi(v) : dflt;
 }
 
 /* Number of sections named section. */
-static int world_count(const char *section)
+static inline int world_count(const char *section)
 {
 	FILE *f = fopen(world_path(), "r");
 	char line[WORLD_MAX_VALUE + 256], head[128];
@@ -115,7 +115,7 @@ static int world_count(const char *section)
 }
 
 /* Index of the [network] whose ssid is ssid, or -1. */
-static int world_find_network(const char *ssid)
+static inline int world_find_network(const char *ssid)
 {
 	char v[WORLD_MAX_VALUE];
 	int i, n = world_count("network");
@@ -125,7 +125,7 @@ static int world_find_network(const char *ssid)
 	return -1;
 }
 
-static int state_get(const char *key, char *out, size_t outlen)
+static inline int state_get(const char *key, char *out, size_t outlen)
 {
 	FILE *f = fopen(world_state_path(), "r");
 	char line[WORLD_MAX_VALUE * 8];
@@ -145,7 +145,7 @@ static int state_get(const char *key, char *out, size_t outlen)
 }
 
 /* Sets key to value (NULL removes it); value must be one line. */
-static void state_set(const char *key, const char *value)
+static inline void state_set(const char *key, const char *value)
 {
 	const char *path = world_state_path();
 	char tmp[4200], line[WORLD_MAX_VALUE * 8];
@@ -172,14 +172,14 @@ static void state_set(const char *key, const char *value)
 }
 
 /* The world's wireless API (nativewifi, wzc, ndis, proset or none); 1 when it is api. */
-static int world_api_is(const char *api)
+static inline int world_api_is(const char *api)
 {
 	char v[64];
 	return world_get("adapter", "api", v, sizeof v) && strcmp(v, api) == 0;
 }
 
 /* Joins a visible network: connected=ssid, logged out. 0 when ssid is not visible. */
-static int world_join(const char *ssid)
+static inline int world_join(const char *ssid)
 {
 	if (world_find_network(ssid) < 0)
 		return 0;
@@ -188,21 +188,21 @@ static int world_join(const char *ssid)
 	return 1;
 }
 
-static void world_leave(void)
+static inline void world_leave(void)
 {
 	state_set("connected", NULL);
 	state_set("loggedin", "0");
 }
 
 /* Index of the connected [network], or -1. */
-static int world_connected(void)
+static inline int world_connected(void)
 {
 	char v[WORLD_MAX_VALUE];
 	return state_get("connected", v, sizeof v) ? world_find_network(v) : -1;
 }
 
 /* UTF-16 (as Mono marshals Unicode strings) to UTF-8 for ASCII-range text; returns out. */
-static char *world_utf16_to_utf8(const unsigned short *in, char *out, size_t outlen)
+static inline char *world_utf16_to_utf8(const unsigned short *in, char *out, size_t outlen)
 {
 	size_t i = 0;
 	for (; in && *in && i + 4 < outlen; in++) {
