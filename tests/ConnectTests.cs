@@ -38,40 +38,29 @@ namespace Normero.Tests
         }
 
         public void IndicateBusy(string text) { R("Busy " + text); }
-        public void StopIconAnimation() { }
-        public void StartIconAnimation() { }
         public bool LogoutEnabled { set { R("LogoutEnabled " + value); } }
-        public bool ConnectEnabled { set { } }
         public string TooltipText { get { return ""; } set { R("Tooltip " + value); } }
-        public string NetworkText { set { } }
-        public void HideNetworkText() { }
-        public void IndicateTrying(int index, int count) { }
-        public bool NewVersionItemsVisible { set { } }
-        public int DownloadProgressBarValue { set { } }
-        public bool DownloadUIVisible { set { } }
         public void IndicateConnected() { R("Connected"); }
         public void IndicateNotConnected() { R("NotConnected"); }
-        public void IndicateCredentialsNeeded() { }
         public void IndicateManualMode() { R("Manual"); }
         public void ShowBalloon(string title, string text, bool showOnlyTitle) { R("Balloon " + title + "|" + text); }
-        public void BringToForeground() { }
         public void HandleException(string heading, string text) { R("Exception " + heading); }
-        public void HandleDownloadException(Exception e) { }
         public DialogResult ShowSoftwareUpdateDialog(string version, string url) { R("Update " + version); return DialogResult.Cancel; }
-        public void ShowSettingsDialog() { }
         public void ShowCredentialsPrompt(SSID ssid, bool user, bool password) { R("Prompt " + ssid + " user=" + user + " password=" + password); }
         public void ShowServerMessage(string message) { R("Message " + message); }
         public void ShowServerMessage(string message, string title) { R("Message " + message); }
         public void ShowServerUrlMessage(string url) { R("Url " + url); }
-        public void ShowWelcomeBox() { }
         public void OpenRegistrationUrl(string url, string message) { R("RegisterUrl " + url); }
-        public void HideCredentialsPrompt() { }
         public bool RegisterLinkVisible { set { R("RegisterLink " + value); } }
         public void ShowRegistrationFailure(string message) { R("RegistrationFailure " + message); }
-        public void PromptForUserCode(string message) { }
-        public void PlayConnectSound() { }
-        public void ShowOnline() { }
         public void ShowOffline() { R("Offline"); }
+        // Not recorded:
+        public void StopIconAnimation() { } public void StartIconAnimation() { } public bool ConnectEnabled { set { } }
+        public string NetworkText { set { } } public void HideNetworkText() { } public void IndicateTrying(int i, int n) { }
+        public bool NewVersionItemsVisible { set { } } public int DownloadProgressBarValue { set { } } public bool DownloadUIVisible { set { } }
+        public void IndicateCredentialsNeeded() { } public void BringToForeground() { } public void HandleDownloadException(Exception e) { }
+        public void ShowSettingsDialog() { } public void ShowWelcomeBox() { } public void HideCredentialsPrompt() { }
+        public void PromptForUserCode(string message) { } public void PlayConnectSound() { } public void ShowOnline() { }
         public string FirstRunMessageHTML { get { return ""; } }
         public string FirstRunMessageWindowTitle { get { return ""; } }
         public string ManualModeTooltipString { get { return "Manual"; } }
@@ -102,18 +91,31 @@ namespace Normero.Tests
         }
 
         /// <summary>The program's start: UserInterfaceLogic with the desktop providers, as NormeroDesktop builds it.</summary>
-        Connection Start(ISupplicantManager supplicant, ProfileStore profiles)
+        /// <remarks>Manual mode (Enabled false): the program logs in on the network the user joined and selects no other.</remarks>
+        Connection Start()
         {
+            ISupplicantManager supplicant = DesktopSupplicantManager.GetSupplicantManager(new VendorBranding());
             Settings.DisplayFirstRunMessage = false;
-            Settings.Enabled = true;
+            Settings.Enabled = false;
             Settings.UseTheEasyWiFiNetwork = false;
             Settings.ShowRegistrationMessage = true;
             VendorLicense license = new VendorLicense();
             logic = new UserInterfaceLogic(ui, new DesktopNetworkEventProvider(), new DesktopWirelessNetworkProvider(supplicant),
-                supplicant, profiles, new DesktopUUIDProvider(), new DesktopKeyProvider(), new DesktopRegistrationStateProvider(),
+                supplicant, new DesktopProfileStore(), new DesktopUUIDProvider(), new DesktopKeyProvider(), new DesktopRegistrationStateProvider(),
                 new DesktopLicenseProvider(license), new DesktopExternalNotificationProvider(), new DesktopModelNameProvider(),
                 new DesktopIntelAppUp(), new VendorBranding(), new VendorExtensions(), license, false);
             return (Connection)typeof(UserInterfaceLogic).GetField("connection", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(logic);
+        }
+
+        /// <summary>The device has joined ssid (state file), is registered, and the program starts and logs in.</summary>
+        Connection Online(string ssid, params string[] serviceKeys)
+        {
+            World(serviceKeys);
+            File.WriteAllText(Path.Combine(dir, "world.state"), "connected=" + ssid + "\n");
+            new DesktopRegistrationStateProvider().Save(RegistrationState.Complete);
+            Connection connection = Start();
+            logic.RequestConnectionRefresh();
+            return connection;
         }
 
         public void Dispose()
@@ -127,18 +129,18 @@ namespace Normero.Tests
         public void EachRaisedStateReachesTheBranchThatShowsIt()
         {
             World();
-            Connection connection = Start(null, null);
+            Connection connection = Start();
             Network network = new Network(new SSID(System.Text.Encoding.ASCII.GetBytes("Cafe")), null, Guid.Empty);
             object[] expected = {
-                State.Connecting, "Busy Connecting...", State.Connected, "Connected", State.LoggedIn, "login successful",
-                State.NeedBothUsernameAndPassword, "Prompt Cafe user=True password=True",
+                State.Connecting, "Busy Connecting...", State.Connected, "Online (Cafe)", State.LoggedIn, "login successful",
+                State.NeedBothUsernameAndPassword, "Prompt Cafe user=True password=True", State.NeedPassword, "Prompt Cafe user=False password=True",
                 State.DisconnectedLoginFailed, "Could not log into Cafe\n\"m\"", State.DisconnectedGeneralFailure, "Offline",
                 State.LoggingOut, "Busy Logging out...", State.LogoutSucceeded, "Offline", State.LogoutFailed, "logout failed",
                 State.RegistrationUnknown, "RegisterLink True", State.RegistrationPending, "Message m",
                 State.RegistrationComplete, "RegisterLink False", State.RegistrationFailed, "RegistrationFailure m",
                 State.RegistrationException, "Exception", State.SoftwareUpdateAvailable, "Update",
                 State.MessageToDisplay, "Message m", State.URLToDisplay, "Url m", State.UpdateProfileProgress, "Tooltip m",
-                State.UpdateProfileNothing, "Connected", State.UpdateProfileCompleted, "network update complete",
+                State.UpdateProfileNothing, "Manual", State.UpdateProfileCompleted, "network update complete",
                 State.UpdateProfileFailed, "network update failed" };
             for (int i = 0; i < expected.Length; i += 2)
             {
@@ -152,10 +154,10 @@ namespace Normero.Tests
         public void StartInitialisesTheEngineWithTheDeviceIdentity()
         {
             World();
-            Connection connection = Start(null, null);
+            Connection connection = Start();
             Assert.Equal(new DesktopUUIDProvider().Retrieve(), connection.Identity.UUID);
             Assert.Matches("^[0-9a-f]{32}$", logic.Signature);
-            logic.HandleMainFormLoadEvent(null, null);
+            logic.RequestConnectionRefresh();
             Assert.Contains("CONNECTION", File.ReadAllText(Path.Combine(dir, "Normero/core.log")));
         }
 
@@ -164,7 +166,7 @@ namespace Normero.Tests
         {
             World("registration", "pending", "register_url", "http://127.0.0.1:8080/register?uuid={uuid}");
             new DesktopRegistrationStateProvider().Save(RegistrationState.Unknown);
-            Connection connection = Start(null, null);
+            Connection connection = Start();
             logic.HandleRegisterItemClick();
             ui.WaitFor("RegisterUrl http://127.0.0.1:8080/register?uuid=" + connection.Identity.UUID);
             Assert.Equal(RegistrationState.Pending, new DesktopRegistrationStateProvider().Retrieve());
@@ -172,6 +174,58 @@ namespace Normero.Tests
             logic.HandleRegisterItemClick();
             ui.WaitFor("RegisterLink False");
             Assert.Equal(RegistrationState.Complete, new DesktopRegistrationStateProvider().Retrieve());
+        }
+
+        [Fact]
+        public void ClickThroughHotspotLogsIn()
+        {
+            Online("EasyWiFi Cafe");
+            ui.WaitFor("login successful");
+            string locations = Path.Combine(dir, "Normero/location.log");
+            Assert.True(SpinWait.SpinUntil(() => File.Exists(locations), 10000));
+            Assert.Matches("network=\"EasyWiFi Cafe\" .* scan=3 ", File.ReadAllText(locations));
+        }
+
+        [Fact]
+        public void UserPasswordHotspotPromptsForCredentialsThenChecksThem()
+        {
+            Online("Airport Hotspot");
+            ui.WaitFor("Prompt Airport Hotspot user=True password=True");
+            SSID ssid = new SSID(System.Text.Encoding.ASCII.GetBytes("Airport Hotspot"));
+            logic.SetCredentials(new Credentials(ssid, "traveller", "wrong"), false);
+            ui.WaitFor("Could not log into Airport Hotspot\n\"Invalid username or password\"");
+            logic.SetCredentials(new Credentials(ssid, "traveller", "secret6"), false);
+            ui.WaitFor("login successful");
+        }
+
+        [Fact]
+        public void LogoutLeavesTheHotspot()
+        {
+            Connection connection = Online("EasyWiFi Cafe");
+            ui.WaitFor("login successful");
+            Assert.True(connection.CanLogOut);
+            ui.Clear();
+            logic.RequestLogout();
+            ui.WaitFor("Offline");
+            Assert.Matches("Busy Logging out.*Offline", ui.All);
+            Assert.False(connection.CanLogOut);
+        }
+
+        [Fact]
+        public void ServiceUrlMessageThenMessageReachTheUser()
+        {
+            Online("EasyWiFi Cafe", "url_message", "http://127.0.0.1:8080/news", "message", "Welcome");
+            ui.WaitFor("Url http://127.0.0.1:8080/news");
+            logic.RequestConnectionRefresh();
+            ui.WaitFor("Message Welcome");
+        }
+
+        [Fact]
+        public void SoftwareUpdateNoticeReachesTheUser()
+        {
+            Connection connection = Online("EasyWiFi Cafe", "update_version", "2.1.0", "update_url", "http://127.0.0.1:8080/Normero-2.1.0.msi");
+            ui.WaitFor("Update 2.1.0");
+            Assert.Equal("http://127.0.0.1:8080/Normero-2.1.0.msi", connection.SoftwareUpdate.uri.ToString());
         }
     }
 }
