@@ -439,8 +439,12 @@ int DSConnectLogin(handle *h, const unsigned char *ssid, int ssid_len, const cha
 int DSConnectTestNetwork(handle *h, const unsigned char *ssid, int len, const char *bssid)
 {
 	char s[33];
+	int rc;
 	snprintf(s, sizeof s, "%.*s", len < 32 ? len : 32, ssid ? (const char *)ssid : "");
-	return !h || world_find_network(s) < 0 ? 20 : h && notification_bits(h) ? 11 : 10;
+	pthread_mutex_lock(&lock);
+	rc = !h || world_find_network(s) < 0 ? 20 : notification_bits(h) ? 11 : 10;
+	pthread_mutex_unlock(&lock);
+	return rc;
 }
 
 /* The [network] message of the connected hotspot, else a computed one. */
@@ -463,7 +467,11 @@ int DSConnectPostLogin(handle *h) { return h ? 0 : ERR; }
 int DSConnectCanLogOut(handle *h)
 {
 	char v[16];
-	return h && world_connected() >= 0 && state_get("loggedin", v, sizeof v) && !strcmp(v, "1");
+	int ok;
+	pthread_mutex_lock(&lock);
+	ok = h && world_connected() >= 0 && state_get("loggedin", v, sizeof v) && !strcmp(v, "1");
+	pthread_mutex_unlock(&lock);
+	return ok;
 }
 
 int DSConnectLogout(handle *h)
