@@ -14,6 +14,8 @@ from urllib.parse import urlsplit, parse_qs
 HERE = os.path.dirname(os.path.abspath(__file__))
 PROFILES = sys.argv[2] if len(sys.argv) > 2 else os.environ.get("NORMERO_PROFILES", os.path.join(HERE, "profiles.xml"))
 users, devices, lock = {}, {}, threading.Lock()  # email -> {password, code, creds}; uuid -> {sig, code}
+# Journal ids count on from this run's start time, so a database filled from an earlier run fetches this journal whole.
+BASE = int(time.time() * 1000)
 
 
 class Fail(Exception):
@@ -82,11 +84,11 @@ def rest(q, rsp):
 
 
 def feed(q):
-    """Journal entries after the position (start or next); a personal/dsnet entry only for its flag or no flag."""
+    """Journal entries after the position (start or next); a personal/dsnet entry only with its flag or none."""
     root = ET.parse(PROFILES).getroot()
     pos, n = int(q.get("next") or q.get("start") or 0), int(q.get("max", 0))
     flag = "personal" if "personal" in q else "dsnet" if "dsnet" in q else None
-    left = [(i, e) for i, e in enumerate(root, 1) if i > pos and (not flag or e.get("set") in (None, flag))]
+    left = [(i, e) for i, e in enumerate(root, BASE) if i > pos and (not flag or e.get("set") in (None, flag))]
     page = left[:min(n, int(root.get("page", 1000)))]
     last = page[-1][0] if page else pos  # max=0 asks for the count only
     out = ET.Element("profiles", id=str(last), count=str(len(page) if n else len(left)), total=str(len(left)),

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using Normero.API;
@@ -11,23 +12,28 @@ using Normero.ConnectionHandling;
 using Normero.Networking;
 using Normero.ProfileHandling;
 using Normero.SupplicantManagement;
+using Normero.UserInterface;
 using Normero.Utilities;
 using Normero.VendorCustomization;
 using Xunit;
 
 namespace Normero.Tests
 {
-    /// <summary>The profile feed and the REST API of the vendor's service (stubs/service.py) through the core.</summary>
+    /// <summary>The profile feed and the REST API of the vendor's service (stubs/service.py) as the program uses them.</summary>
     [Collection("world")]
     public class ProfileTests : IDisposable
     {
         static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", ".."));
-        readonly string dir = Path.Combine(Path.GetTempPath(), "profiletests-" + Guid.NewGuid().ToString("N"));
-        readonly string data;
+        readonly string dir = Path.Combine(Path.GetTempPath(), "profile-" + Guid.NewGuid().ToString("N"));
+        readonly string data, service;
         readonly Process server;
         readonly string web = Settings.WebServiceURI, feed = Settings.ProfileFeedURI;
+        readonly RecordingUserInterface ui = new RecordingUserInterface();
         readonly List<State> states = new List<State>();
+        UserInterfaceLogic logic;
         Connection connection;
+        ISupplicantManager supplicant;
+        string code = "";
 
         public ProfileTests()
         {
@@ -42,9 +48,9 @@ namespace Normero.Tests
             File.Copy(Path.Combine(Root, "stubs", "profiles.xml"), data = Path.Combine(dir, "profiles.xml"));
             server = Process.Start(new ProcessStartInfo("python3", $"\"{Root}/stubs/service.py\" 0 \"{data}\"")
                 { UseShellExecute = false, RedirectStandardOutput = true });
-            string port = server.StandardOutput.ReadLine();
-            Settings.WebServiceURI = $"http://127.0.0.1:{port}/ws/rest?method=";
-            Settings.ProfileFeedURI = $"http://127.0.0.1:{port}/profile?";
+            service = "http://127.0.0.1:" + server.StandardOutput.ReadLine();
+            Settings.WebServiceURI = service + "/ws/rest?method=";
+            Settings.ProfileFeedURI = service + "/profile?";
         }
 
         public void Dispose()
@@ -53,81 +59,160 @@ namespace Normero.Tests
             Settings.ProfileFeedURI = feed;
             server.Kill();
             server.WaitForExit();
-            if (connection != null)
-                connection.Dispose();
+            if (logic != null)
+                logic.Dispose();
+            ui.Dispose();
             Directory.Delete(dir, true);
         }
 
-        /// <summary>The program's connection with its desktop providers; the device signed up at the service as the wizard does.</summary>
-        Connection Connect(ISupplicantManager supplicant)
+        /// <summary>The program's start with registration complete and the Easy WiFi network on; the device signed up at the service as the wizard does.</summary>
+        void Start()
         {
+            new DesktopRegistrationStateProvider().Save(RegistrationState.Complete);
+            Settings.DisplayFirstRunMessage = false;
+            Settings.Enabled = true;
+            Settings.UseTheEasyWiFiNetwork = true;
+            supplicant = DesktopSupplicantManager.GetSupplicantManager(null);
             VendorLicense license = new VendorLicense();
-            DeviceIdentity identity = new DeviceIdentity(new DesktopUUIDProvider(), new DesktopKeyProvider(),
-                new DesktopRegistrationStateProvider(), new DesktopModelNameProvider(), license, new DesktopIntelAppUp());
-            connection = new Connection(new DesktopNetworkEventProvider(), new DesktopWirelessNetworkProvider(supplicant), supplicant,
-                new DesktopProfileStore(), identity, new DesktopLicenseProvider(license), new DesktopExternalNotificationProvider(),
-                new VendorExtensions(), false);
+            logic = new UserInterfaceLogic(ui, new DesktopNetworkEventProvider(), new DesktopWirelessNetworkProvider(supplicant),
+                supplicant, new DesktopProfileStore(), new DesktopUUIDProvider(), new DesktopKeyProvider(), new DesktopRegistrationStateProvider(),
+                new DesktopLicenseProvider(license), new DesktopExternalNotificationProvider(), new DesktopModelNameProvider(),
+                new DesktopIntelAppUp(), new VendorBranding(), new VendorExtensions(), license, false);
+            connection = (Connection)typeof(UserInterfaceLogic).GetField("connection", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(logic);
             connection.ConnectionStateEvent += (s, e) => { lock (states) { states.Add(e.ConnectionState); Monitor.PulseAll(states); } return null; };
-            string uuid = identity.UUID.ToString(), sig = connection.ConnectWrapper.GetSignature(), code = "";
-            Assert.Equal(0, Webservices.UserCreate(uuid, sig, "traveller@example.org", "secret6", "US", "en_US", ref code));
-            Assert.Equal(0, Webservices.DeviceAdd(uuid, sig, code));
-            return connection;
+            Assert.Equal(0, Webservices.UserCreate(logic.UUID, logic.Signature, "traveller@example.org", "secret6", "US", "en_US", ref code));
+            Assert.Equal(0, Webservices.DeviceAdd(logic.UUID, logic.Signature, code));
         }
 
-        /// <summary>Runs one profile update and returns the states it signalled, the last one ending it.</summary>
-        List<State> Update()
+        /// <summary>Waits for the end of a profile update and returns the update states signalled since the last call.</summary>
+        List<State> Updated()
         {
             lock (states)
             {
-                states.Clear();
-                Assert.True(Manager.Start(connection, connection.Identity, "Version 1.0"));
-                while (!states.Exists(s => s != State.UpdateProfileProgress))
+                while (!states.Exists(s => s >= State.UpdateProfileFailed && s <= State.UpdateProfileNothing))
                     Assert.True(Monitor.Wait(states, 30000), "no end of the profile update");
-                return new List<State>(states);
+                List<State> got = states.FindAll(s => s >= State.UpdateProfileFailed);
+                states.Clear();
+                return got;
             }
+        }
+
+        static State Last(List<State> got)
+        {
+            return got[got.Count - 1];
         }
 
         static WirelessNetworkProfile Find(string ssid, bool wild = false)
         {
-            ProfileList found = DB.FindProfiles(new SSID(Encoding.ASCII.GetBytes(ssid), wild));
-            foreach (WirelessNetworkProfile p in found)
+            foreach (WirelessNetworkProfile p in DB.FindProfiles(new SSID(Encoding.ASCII.GetBytes(ssid), wild)))
                 return p;
             return null;
         }
 
         [Fact]
-        public void FeedFillsTheDatabaseOverPagesThenNothingThenDeletes()
+        public void ConnectUpdatesTheDatabaseFromTheFeedAndTheSupplicantGetsItsNetworks()
         {
-            Connect(null);
-            List<State> got = Update();
-            Assert.Equal(State.UpdateProfileCompleted, got[got.Count - 1]);
+            Start();
+            logic.HandleMainFormLoadEvent(null, null);
+            List<State> got = Updated();
+            Assert.Equal(State.UpdateProfileCompleted, Last(got));
             Assert.True(got.FindAll(s => s == State.UpdateProfileProgress).Count > 1);
-            WirelessNetworkProfile library = Find("Library"), lounge = Find("EasyWiFi Lounge", true);
-            Assert.True(library.Security.Contains(Security.Type.WEP));
-            Assert.Equal("libwepkey0123", Encoding.ASCII.GetString(library.Key));
-            Assert.Equal(5, lounge.Priority);
-            Assert.True(lounge.SSID.Wild && lounge.Security.Contains(Security.Type.None));
-            Assert.Equal(15, Find("Airport Hotspot").Priority);
+            ui.WaitFor("network update complete");
+            Assert.Contains("Tooltip Updating Networks (", ui.All);
 
-            Assert.Equal(new List<State> { State.UpdateProfileNothing }, Update());
+            WirelessNetworkProfile library = Find("Library"), lounge = Find("EasyWiFi Lounge", true);
+            Assert.Contains(Security.Type.WEP, library.Security);
+            Assert.Equal("libwepkey0123", Encoding.ASCII.GetString(library.Key));
+            Assert.True(lounge.SSID.Wild);
+            Assert.Equal(5, lounge.Priority);
+            Assert.Contains(Security.Type.None, lounge.Security);
+            Assert.Equal(15, Find("Airport Hotspot").Priority);
+            Assert.Equal("homepassphrase", Encoding.ASCII.GetString(Find("HomeNet").Key));
+            Assert.Contains(Security.Type.WPA2PSKAES, supplicant.GetPreferredList()[SupplicantTests.Ssid("HomeNet")].Security);
+        }
+
+        [Fact]
+        public void AnUpdateWithNothingNewSaysSoAndDeletesFromTheFeedRemoveRows()
+        {
+            Start();
+            Assert.True(Manager.Start(connection, connection.Identity, logic.VersionString));
+            Assert.Equal(State.UpdateProfileCompleted, Last(Updated()));
+            Assert.True(Manager.Start(connection, connection.Identity, logic.VersionString));
+            Assert.Equal(new List<State> { State.UpdateProfileNothing }, Updated());
 
             File.WriteAllText(data, File.ReadAllText(data).Replace("</profiles>",
                 "<delete cpid=\"3\" ssid=\"4c696272617279\"/><deleteall cpid=\"1\"/></profiles>"));
-            Assert.Equal(State.UpdateProfileCompleted, Update()[1]);
+            Assert.True(Manager.Start(connection, connection.Identity, logic.VersionString));
+            Assert.Equal(State.UpdateProfileCompleted, Last(Updated()));
             Assert.Null(Find("Library"));
             Assert.Null(Find("EasyWiFi Cafe"));
             Assert.NotNull(Find("Station Free"));
         }
 
         [Fact]
-        public void UnreachableFeedFailsTheUpdate()
+        public void AnUnreachableFeedFailsTheUpdate()
         {
-            Connect(null);
+            Start();
             TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
             closed.Start();
             closed.Stop();
             Settings.ProfileFeedURI = $"http://127.0.0.1:{((IPEndPoint)closed.LocalEndpoint).Port}/profile?";
-            Assert.Equal(new List<State> { State.UpdateProfileFailed }, Update());
+            Assert.True(Manager.Start(connection, connection.Identity, logic.VersionString));
+            Assert.Equal(new List<State> { State.UpdateProfileFailed }, Updated());
+        }
+
+        [Fact]
+        public void TheServicesRefusalsReachTheWizardAsTheirMessages()
+        {
+            Start();
+            string none = "";
+            Assert.StartsWith("Sign in Failed.", Webservices.ErrorMessage(Webservices.UserGet(logic.UUID, logic.Signature, "traveller@example.org", "wrong6", ref none)));
+            Assert.Equal("The email address does not exist.", Webservices.ErrorMessage(Webservices.UserGet(logic.UUID, logic.Signature, "nobody@example.org", "secret6", ref none)));
+            Assert.StartsWith("The email address is already in use.", Webservices.ErrorMessage(Webservices.UserCreate(logic.UUID, logic.Signature, "traveller@example.org", "secret6", "US", "en_US", ref none)));
+        }
+
+        [Fact]
+        public void SwitchingTheEasyWiFiNetworkOffAndOnDeletesAndCreatesTheCredential()
+        {
+            Start();
+            Func<bool> check = () => { bool c = false; Webservices.CheckCredential(logic.UUID, logic.Signature, code, ref c); return c; };
+            Settings.UseTheEasyWiFiNetwork = false;
+            Settings.UseTheEasyWiFiNetwork = true;
+            Assert.True(SpinWait.SpinUntil(check, 10000));
+            Settings.UseTheEasyWiFiNetwork = false;
+            Assert.True(SpinWait.SpinUntil(() => !check(), 10000));
+            Settings.UseTheEasyWiFiNetwork = true;
+            Assert.True(SpinWait.SpinUntil(check, 10000));
+        }
+
+        /// <summary>Downloads the file at url with the core's WebClient into the temp folder; returns its outcome and the percentages seen.</summary>
+        static Normero.Networking.WebClient.DownloadCompleteEventArgs Download(Uri url, List<int> progress)
+        {
+            Normero.Networking.WebClient.DownloadCompleteEventArgs done = null;
+            Normero.Networking.WebClient client = new Normero.Networking.WebClient();
+            client.DownloadProgressEvent += (s, e) => progress.Add(e.Percentage);
+            client.DownloadCompleteEvent += (s, e) => done = e;
+            client.BeginDownload(url, Path.Combine(Path.GetTempPath(), url.Segments[url.Segments.Length - 1]));
+            Assert.True(SpinWait.SpinUntil(() => done != null, 20000));
+            return done;
+        }
+
+        [Fact]
+        public void AnAnnouncedUpdateDownloadsFromTheServiceWithProgressAndAMissingFileFails()
+        {
+            string world = Path.Combine(dir, "world.ini");
+            File.WriteAllText(world, File.ReadAllText(world).Replace("update_version=\n", "update_version=2.0\n")
+                .Replace("update_url=\n", "update_url=" + service + "/download/EasyWiFiSetup.sh\n"));
+            Start();
+            logic.HandleMainFormLoadEvent(null, null);
+            ui.WaitFor("Update 2.0");
+            List<int> progress = new List<int>();
+            Normero.Networking.WebClient.DownloadCompleteEventArgs done = Download(connection.SoftwareUpdate.uri, progress);
+            Assert.False(done.Cancelled);
+            Assert.Equal(File.ReadAllBytes(Path.Combine(Root, "stubs", "download", "EasyWiFiSetup.sh")), File.ReadAllBytes(done.DownloadedFilePathname));
+            Assert.True(progress.Count > 1 && progress[progress.Count - 1] == 100);
+            File.Delete(done.DownloadedFilePathname);
+            Assert.IsType<WebException>(Download(new Uri(service + "/download/none.sh"), progress).Exception);
         }
     }
 }
