@@ -60,17 +60,30 @@ namespace Normero.Tests
             server.Kill();
             server.WaitForExit();
             if (logic != null)
+            {
                 logic.Dispose();
+                // The disposed selector would go on acting on later tests' worlds through its timer and Settings' events.
+                NetworkSelector selector = connection.NetworkSelector;
+                ((IDisposable)typeof(NetworkSelector).GetField("scanListPollingTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(selector)).Dispose();
+                foreach (string handler in new[] { "HandleCanMatchAnyChangedEvent", "HandleEnabledChangedEvent", "HandleUseEasyWiFiChangedEvent" })
+                {
+                    Settings.SettingChangedDelegate d = (Settings.SettingChangedDelegate)Delegate.CreateDelegate(typeof(Settings.SettingChangedDelegate), selector, handler);
+                    Settings.CanMatchAnyChangedEvent -= d;
+                    Settings.EnabledChangedEvent -= d;
+                    Settings.UseEasyWiFiChangedEvent -= d;
+                }
+            }
             ui.Dispose();
             Directory.Delete(dir, true);
         }
 
-        /// <summary>The program's start with registration complete and the Easy WiFi network on; the device signed up at the service as the wizard does.</summary>
+        /// <summary>The program's start with registration complete, any open network and the Easy WiFi network on; the device signed up at the service as the wizard does.</summary>
         void Start()
         {
             new DesktopRegistrationStateProvider().Save(RegistrationState.Complete);
             Settings.DisplayFirstRunMessage = false;
             Settings.Enabled = true;
+            Settings.TryNewLocations = true;
             Settings.UseTheEasyWiFiNetwork = true;
             supplicant = DesktopSupplicantManager.GetSupplicantManager(null);
             VendorLicense license = new VendorLicense();
@@ -97,10 +110,7 @@ namespace Normero.Tests
             }
         }
 
-        static State Last(List<State> got)
-        {
-            return got[got.Count - 1];
-        }
+        static State Last(List<State> got) => got[got.Count - 1];
 
         static WirelessNetworkProfile Find(string ssid, bool wild = false)
         {
@@ -128,7 +138,7 @@ namespace Normero.Tests
             Assert.Contains(Security.Type.None, lounge.Security);
             Assert.Equal(15, Find("Airport Hotspot").Priority);
             Assert.Equal("homepassphrase", Encoding.ASCII.GetString(Find("HomeNet").Key));
-            Assert.Contains(Security.Type.WPA2PSKAES, supplicant.GetPreferredList()[SupplicantTests.Ssid("HomeNet")].Security);
+            Assert.Contains(Security.Type.WPA2PSKAES, supplicant.GetPreferredList()[new SSID(Encoding.ASCII.GetBytes("HomeNet"))].Security);
         }
 
         [Fact]
@@ -185,7 +195,7 @@ namespace Normero.Tests
             Assert.True(SpinWait.SpinUntil(check, 10000));
         }
 
-        /// <summary>Downloads the file at url with the core's WebClient into the temp folder; returns its outcome and the percentages seen.</summary>
+        /// <summary>Downloads url with the core's WebClient into the temp folder, as DownloadNewVersion does.</summary>
         static Normero.Networking.WebClient.DownloadCompleteEventArgs Download(Uri url, List<int> progress)
         {
             Normero.Networking.WebClient.DownloadCompleteEventArgs done = null;
