@@ -32,11 +32,12 @@ HOSTS := $(CURDIR)/$(OUT)/hosts
 WITH_HOSTS = printf '127.0.0.1 localhost\n%s %s\n' "$$(hostname -I 2>/dev/null | awk '{print $$1}' | grep . || echo 192.0.2.1)" "$$(hostname)" > $(HOSTS) && \
 	unshare -m sh -c 'mount --bind $(HOSTS) /etc/hosts && exec "$$0" "$$@"'
 
-# The tests get their own HOME (Mono keeps the registry and DPAPI keys there); dotnet keeps the caller's.
+# The tests get their own HOME (Mono keeps the registry and DPAPI keys there) and machine registry
+# (HKLM lies under $$MONO_REGISTRY_PATH, else /etc/mono/registry); dotnet keeps the caller's HOME.
 TEST_HOME := $(CURDIR)/tests/out/home
 test: build
 	rm -rf $(TEST_HOME) && mkdir -p $(TEST_HOME)
-	set -o pipefail; $(WITH_HOSTS) env HOME=$(TEST_HOME) DOTNET_CLI_HOME="$$HOME" NUGET_PACKAGES="$${NUGET_PACKAGES:-$$HOME/.nuget/packages}" \
+	set -o pipefail; $(WITH_HOSTS) env HOME=$(TEST_HOME) MONO_REGISTRY_PATH=$(TEST_HOME)/registry DOTNET_CLI_HOME="$$HOME" NUGET_PACKAGES="$${NUGET_PACKAGES:-$$HOME/.nuget/packages}" \
 		xvfb-run -a $(DOTNET) test tests/Normero.Tests.csproj --no-build -nologo | tee $(OUT)/test.log
 	@sed -n 's/.*Failed: *\([0-9]*\), Passed: *\([0-9]*\).*/\2 passed, \1 failed/p' $(OUT)/test.log
 
