@@ -852,8 +852,8 @@ offIcon};
         {
             RegistryKey autostartKey = null;
 
-            // Open the AutoStart key in read/write mode (third argument = true).
-            autostartKey = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run", true);
+            // Open the AutoStart key in read/write mode, creating it where it is missing (a fresh profile under Mono).
+            autostartKey = Registry.CurrentUser.CreateSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run");
 
             if (autostartKey != null)
             {
