@@ -219,7 +219,7 @@ namespace Normero.Tests
         }
 
         [Fact]
-        public void AboutShowsVersionAndDeviceIdThenClosingHidesToTheTrayAndExitEnds()
+        public void AboutMyAccountAndHelpThenClosingHidesToTheTrayAndExitEnds()
         {
             Start();
             string[] about = new string[2];
@@ -227,6 +227,15 @@ namespace Normero.Tests
                 d => { about[0] = d.Controls.Find("version", true)[0].Text; about[1] = d.Controls.Find("uuid", true)[0].Text; Press(d, "ok"); });
             Assert.Equal(Field<UserInterfaceLogic>("userInterfaceLogic").VersionString, about[0]);
             Assert.EndsWith(new DesktopUUIDProvider().Retrieve().ToString(), about[1]);
+
+            string log = Path.Combine(dir, "browser.log");
+            Environment.SetEnvironmentVariable("NORMERO_BROWSER_LOG", log);
+            Environment.SetEnvironmentVariable("PATH", Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../stubs")) + ":" + Environment.GetEnvironmentVariable("PATH"));
+            foreach (string item in new[] { "myNormeroMainMenuItem", "onlineHelpToolStripMenuItem" }) // not waited on: a failure shows a message box
+                desktop.BeginInvoke((Action)(() => Field<ToolStripItem>(item).PerformClick()));
+            for (DateTime end = DateTime.Now.AddSeconds(10); !File.Exists(log) || File.ReadAllLines(log).Length < 2; Thread.Sleep(100))
+                Assert.True(DateTime.Now < end, "the browser was not opened twice");
+            Assert.Equal(new[] { new VendorBranding().VendorUrl, "http://www.connect-help.example/winhelp" }, File.ReadAllLines(log));
 
             Settings.DisplayStillRunningBalloon = true;
             Ui(() => { desktop.Show(); desktop.Close(); return null; });

@@ -96,7 +96,7 @@ namespace Normero.UserInterface
             {
                 try
                 {
-                    Process.Start(descriptionURL);
+                    Program.OpenUrl(descriptionURL);
                 }
                 catch
                 {

@@ -1564,7 +1564,7 @@ offIcon};
         {
             try
             {
-                Process.Start(this.vendorBranding.VendorUrl);
+                Program.OpenUrl(this.vendorBranding.VendorUrl);
             }
             catch
             {
@@ -1605,7 +1605,7 @@ offIcon};
 
             try
             {
-                Process.Start(webUrl);
+                Program.OpenUrl(webUrl);
             }
             catch
             {
@@ -1665,7 +1665,7 @@ offIcon};
                     throw new ArgumentException("Not a web address", "displayUrl");
                 }
 
-                Process.Start(webUrl);
+                Program.OpenUrl(webUrl);
             }
             catch
             {
@@ -1898,7 +1898,7 @@ offIcon};
         {
             try
             {
-                Process.Start(HelpURL);
+                Program.OpenUrl(HelpURL);
             }
             catch
             {

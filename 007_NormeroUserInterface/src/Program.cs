@@ -120,6 +120,22 @@ namespace Normero.UserInterface {
                 new UnhandledExceptionEventHandler(NonUIExceptionHandler);
         }
         
+        /// <summary>
+        /// Opens a URL in the default browser. Mono's shell execute never runs the opener it finds
+        /// for a URL, so under Mono the opener (xdg-open) is started by name.
+        /// </summary>
+        static public void OpenUrl(string url)
+        {
+            try
+            {
+                Process.Start(url);
+            }
+            catch (System.ComponentModel.Win32Exception) when (Type.GetType("Mono.Runtime") != null)
+            {
+                Process.Start("xdg-open", "\"" + url + "\"");
+            }
+        }
+        
         static void NonUIExceptionHandler(object sender, UnhandledExceptionEventArgs e)
         {
             // ExceptionObject may not be an Exception, in which case null is passed on.

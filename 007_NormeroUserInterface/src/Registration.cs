@@ -428,17 +428,17 @@ namespace Normero.UserInterface
 
         private void linkForgot_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Process.Start("http://www.hotspot-service.example/email.do?action=forgot-password");
+            Program.OpenUrl("http://www.hotspot-service.example/email.do?action=forgot-password");
         }
 
         private void linkTOS_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Process.Start("http://www.hotspot-service.example/tos");
+            Program.OpenUrl("http://www.hotspot-service.example/tos");
         }
 
         private void linkPrivacy_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Process.Start("http://www.hotspot-service.example/privacy");
+            Program.OpenUrl("http://www.hotspot-service.example/privacy");
         }
 
         private void Registration_Load(object sender, EventArgs e)
