@@ -852,8 +852,8 @@ offIcon};
         {
             RegistryKey autostartKey = null;
 
-            // Open the AutoStart key in read/write mode (third argument = true).
-            autostartKey = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run", true);
+            // Open the AutoStart key in read/write mode, creating it where it is missing (a fresh profile under Mono).
+            autostartKey = Registry.CurrentUser.CreateSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run");
 
             if (autostartKey != null)
             {
@@ -1564,7 +1564,7 @@ offIcon};
         {
             try
             {
-                Process.Start(this.vendorBranding.VendorUrl);
+                Program.OpenUrl(this.vendorBranding.VendorUrl);
             }
             catch
             {
@@ -1605,7 +1605,7 @@ offIcon};
 
             try
             {
-                Process.Start(webUrl);
+                Program.OpenUrl(webUrl);
             }
             catch
             {
@@ -1665,7 +1665,7 @@ offIcon};
                     throw new ArgumentException("Not a web address", "displayUrl");
                 }
 
-                Process.Start(webUrl);
+                Program.OpenUrl(webUrl);
             }
             catch
             {
@@ -1900,7 +1900,7 @@ offIcon};
         {
             try
             {
-                Process.Start(HelpURL);
+                Program.OpenUrl(HelpURL);
             }
             catch
             {
