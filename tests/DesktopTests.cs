@@ -34,7 +34,7 @@ namespace Normero.Tests
                 IMethodCallMessage call = (IMethodCallMessage)message;
                 lock (calls) calls.Add(call.MethodName + " " + string.Join("|", call.Args));
                 try { return new ReturnMessage(call.MethodBase.Invoke(window, call.Args), call.Args, call.ArgCount, call.LogicalCallContext, call); }
-                catch (TargetInvocationException e) { return new ReturnMessage(e.InnerException, call); }
+                catch (TargetInvocationException e) { lock (calls) calls.Add(call.MethodName + " threw " + e.InnerException.GetType().Name); return new ReturnMessage(e.InnerException, call); }
             }
         }
 
@@ -156,8 +156,11 @@ namespace Normero.Tests
             Click("logOutMainMenuItem");
             WaitSeen("TooltipText Logging out...", "TooltipText Offline");
             Assert.Equal("Offline", Ui(() => Field<Label>("onlineStatusLabel").Text));
+            Settings.PlaySoundOnConnect = true;
+            Thread.Sleep(5000); // the sound plays at most every 5 s
             Click("connectMainMenuItem");
-            WaitSeen("TooltipText Connecting...", "TooltipText Online (EasyWiFi Cafe)", "ShowBalloon Easy WiFi login successful|Online (EasyWiFi Cafe)");
+            WaitSeen("TooltipText Connecting...", "TooltipText Online (EasyWiFi Cafe)", "ShowBalloon Easy WiFi login successful|Online (EasyWiFi Cafe)", "PlayConnectSound");
+            lock (seen) Assert.DoesNotContain(seen, s => s.Contains(" threw "));
             Assert.Equal("Online", Ui(() => Field<Label>("onlineStatusLabel").Text));
             Assert.Equal("EasyWiFi Cafe", Ui(() => Field<Label>("ssidLabel").Text));
         }

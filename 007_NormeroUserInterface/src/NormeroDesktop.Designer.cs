@@ -1131,7 +1131,7 @@ offIcon};
 
             if (Settings.UseDefaultSound)
             {
-                this.connectSoundPlayer.SoundLocation = null;
+                this.connectSoundPlayer.SoundLocation = string.Empty;
                 this.connectSoundPlayer.Stream = Resources.NormeroConnectSound;
             }
             else
