@@ -5,7 +5,8 @@
  * entries with their signal and security. Stored profiles are the WLAN profile XML as set, kept in the state
  * file in preference order as wlan_profile0, wlan_profile1, ... (newlines and backslashes escaped). Setting a
  * profile while disconnected joins its network (world_join) when that network is visible and the profile's
- * authentication, encryption and key fit it, as automatic connection would; WlanDisconnect leaves.
+ * authentication, encryption and key fit it, as automatic connection would; WlanDisconnect leaves and joins
+ * the next stored profile after the one left that fits a visible network, as the service does.
  * Handles are 32-bit, as the caller keeps them. Structures are laid out as in wlanapi.h (x64). */
 #include <stdint.h>
 #include <strings.h>
@@ -507,13 +508,28 @@ uint32_t WlanDeleteProfile(uint32_t handle, const guid_t *guid, const uint16_t *
 	return 0;
 }
 
-/* Leaves the network; automatic connection does not rejoin a network the user left. */
+/* Leaves the network; automatic connection then joins the next stored profile after the one left (never an
+ * earlier one, so it does not rejoin the network the user left) whose network is visible and fits. */
 uint32_t WlanDisconnect(uint32_t handle, const guid_t *guid, void *reserved)
 {
+	profile list[MAX_PROFILES];
+	char left[WORLD_MAX_VALUE] = "", ssid[33];
 	uint32_t r = check(handle, guid);
-	if (!r)
-		world_leave();
-	return r;
+	int n, k, i, after = 0;
+	if (r)
+		return r;
+	state_get("connected", left, sizeof left);
+	world_leave();
+	n = load_profiles(list);
+	for (k = 0; k < n; k++) {
+		profile_ssid(&list[k], ssid);
+		if (!after)
+			after = strcmp(ssid, left) == 0;
+		else if ((i = world_find_network(ssid)) >= 0 && profile_fits(&list[k], i) && world_join(ssid))
+			break;
+	}
+	free_profiles(list, n);
+	return 0;
 }
 
 uint32_t WlanReasonCodeToString(uint32_t reason, uint32_t size, uint16_t *buffer, void *reserved)
