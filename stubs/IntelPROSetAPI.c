@@ -3,7 +3,8 @@
  * computed from the simulated world (stubs/world.h). Present only where the world's [adapter] api is
  * proset; its version is [adapter] proset_version ("major[.minor]"). The one adapter is PROSet-enabled,
  * named by [adapter] guid, its handle is [adapter] index. The applied profile's name is kept in the
- * state file as proset.current. Every function returns 0 on success. Not vendor code. */
+ * state file as proset.current; leaving moves on to the next preferred profile that fits a visible network.
+ * Every function returns 0 on success. Not vendor code. */
 #include "world.h"
 #include "proset.h"
 
@@ -165,10 +166,21 @@ unsigned ApplyProfile(unsigned h, const INTEL_WLAN_PROFILE *p)
 	return 0;
 }
 
+/* Leaves the network; PROSet then applies the next preferred profile after the one left (never an earlier one,
+ * so it does not go back to the network left) whose network is visible and whose credentials fit. */
 unsigned Disassociate(unsigned h)
 {
+	INTEL_WLAN_PROFILE p;
+	char left[256] = "";
+	int i, n, after = 0;
 	CHECK(h)
+	state_get("proset.current", left, sizeof left);
 	world_leave();
 	state_set("proset.current", NULL);
+	for (i = 0; store_get(i, &p); i++)
+		if (!after)
+			after = strcmp(p.szProfileName, left) == 0;
+		else if ((n = world_find_network(p.szESSID)) >= 0 && credentials_fit(n, &p))
+			return ApplyProfile(h, &p);
 	return 0;
 }

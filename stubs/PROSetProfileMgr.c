@@ -25,51 +25,6 @@ static char *esc(char *out, const char *in)
 	return out;
 }
 
-static char *unesc(char *s)
-{
-	char *r = s, *w = s;
-	unsigned c;
-	for (; *r; w++)
-		if (*r == '%' && sscanf(r + 1, "%2x", &c) == 1)
-			*w = (char)c, r += 3;
-		else
-			*w = *r++;
-	*w = 0;
-	return s;
-}
-
-static char *key_of(int i)
-{
-	static char key[32];
-	snprintf(key, sizeof key, "proset.profile.%d", i);
-	return key;
-}
-
-/* Reads the ith stored profile into p (when p is not NULL); 1 when it exists. */
-static int store_get(int i, INTEL_WLAN_PROFILE *p)
-{
-	char v[WORLD_MAX_VALUE * 4], *s = v, *f[10], none[10][1] = { "" };
-	int n;
-	if (!state_get(key_of(i), v, sizeof v))
-		return 0;
-	if (!p)
-		return 1;
-	for (n = 0; n < 10; n++)
-		f[n] = unesc(s ? strsep(&s, "\t") : none[n]);
-	memset(p, 0, sizeof *p);
-	snprintf(p->szProfileName, sizeof p->szProfileName, "%s", f[0]);
-	snprintf(p->szESSID, sizeof p->szESSID, "%s", f[1]);
-	p->eAuthMode = atoi(f[2]);
-	p->eAlgorithm = atoi(f[3]);
-	p->usKeyID = (unsigned short)atoi(f[4]);
-	snprintf(p->szWep1, sizeof p->szWep1, "%s", f[5]);
-	p->bDot1xEnabled = atoi(f[6]);
-	snprintf(p->szPsk, sizeof p->szPsk, "%s", f[7]);
-	snprintf(p->szPskPassphrase, sizeof p->szPskPassphrase, "%s", f[8]);
-	p->sPskUserAlgorithm = atoi(f[9]);
-	return 1;
-}
-
 static void store_put(int i, const INTEL_WLAN_PROFILE *p)
 {
 	char v[WORLD_MAX_VALUE * 4], a[800], b[120], c[200], d[200], e[200];
