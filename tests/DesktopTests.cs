@@ -38,16 +38,20 @@ namespace Normero.Tests
             }
         }
 
-        /// <summary>Starts the window on its own UI thread in a copy of stubs/world.ini, then taps what the core asks it to show.</summary>
-        void Start()
+        /// <summary>Starts the window on its own UI thread in stubs/world.ini (changed by world), then taps what the core asks it to show.</summary>
+        void Start(Func<string, string> world = null)
         {
             Directory.CreateDirectory(dir);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../stubs/world.ini"), Path.Combine(dir, "world.ini"));
+            string ini = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../stubs/world.ini"));
+            File.WriteAllText(Path.Combine(dir, "world.ini"), world == null ? ini : world(ini));
             Environment.SetEnvironmentVariable("NORMERO_WORLD", Path.Combine(dir, "world.ini"));
             Environment.SetEnvironmentVariable("NORMERO_STATE", Path.Combine(dir, "world.state"));
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
             Directory.CreateDirectory(Path.Combine(dir, "Normero"));
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "profile.db"), Normero.ProfileHandling.DB.FullPathFileName);
+            // ProfileStore keeps the added list's path of the first start in the process (one per program): this start's own.
+            typeof(Normero.SupplicantManagement.ProfileStore).GetField("addedProfilesFilePathname", BindingFlags.NonPublic | BindingFlags.Static)
+                .SetValue(null, Path.Combine(dir, "Normero", "added.xml"));
             DropSettingsSubscribers();
             Settings.DisplayFirstRunMessage = false;
             Settings.UseTheEasyWiFiNetwork = false;
@@ -162,14 +166,9 @@ namespace Normero.Tests
             Assert.Equal("EasyWiFi Cafe", Ui(() => Field<Label>("ssidLabel").Text));
         }
 
-        /// <summary>Starts joined to the hotspot that wants an account, logs in, clicks the balloon and answers the dialog.</summary>
+        /// <summary>Waits for the prompt of the hotspot that wants an account, clicks its balloon and answers the dialog.</summary>
         void AnswerCredentials(Action<CredentialsDialog> answer)
         {
-            Settings.Enabled = false; // manual mode, so that a login that wants an account does not move on by itself
-            Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "world.state"), "connected=Airport Hotspot\n");
-            Start();
-            Click("connectMainMenuItem");
             Until(() => Field<NotifyIcon>("notifyIcon").BalloonTipText == "If you have an account for Airport Hotspot, click here", "the credentials balloon");
             MethodInfo clicked = typeof(NormeroDesktop).GetMethod("notifyIcon_BalloonTipClicked", BindingFlags.NonPublic | BindingFlags.Instance);
             Modal(() => clicked.Invoke(desktop, new object[] { null, EventArgs.Empty }), answer);
@@ -178,16 +177,31 @@ namespace Normero.Tests
         [Fact]
         public void CredentialsOkWithTheRightPairLogsIn()
         {
+            Settings.Enabled = false; // manual mode: with auto login on, the core leaves a hotspot whose login wants an account
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "world.state"), "connected=Airport Hotspot\n");
+            Start();
+            Click("connectMainMenuItem");
             AnswerCredentials(d => Press(d, "ok", "username", "traveller", "password", "secret6"));
             WaitSeen("TooltipText Online (Airport Hotspot)", "ShowBalloon Easy WiFi login successful");
         }
 
+        /// <summary>
+        /// Auto login on, the hotspot that wants an account the strongest known network: the program puts it first in
+        /// the preferred list and joins it. Its failed login makes the core itself leave it (it reselects on every
+        /// failure), and the wireless service joins the next preferred network; Cancel on the prompt stays there.
+        /// </summary>
         [Fact]
-        public void CredentialsCancelLeavesTheHotspot()
+        public void CredentialsCancelMovesOnToTheNextNetwork()
         {
+            Start(world => world.Replace("signal=60", "signal=90"));
             AnswerCredentials(d => Press(d, "cancel"));
-            Until(() => Field<Label>("onlineStatusLabel").Text == "Offline" &&
-                !File.ReadAllText(Path.Combine(dir, "world.state")).Contains("connected=Airport Hotspot"), "the hotspot left");
+            Until(() => File.ReadAllText(Path.Combine(dir, "world.state")).Contains("connected=EasyWiFi Cafe"), "the next network joined");
+            // Windows reports the new network by a network-change event, which Mono does not raise for the simulated
+            // adapter: Login asks instead, once Cancel's selection (on the pool, holding the connect lock) is done.
+            Thread.Sleep(1000);
+            Click("connectMainMenuItem");
+            WaitSeen("TooltipText Online (EasyWiFi Cafe)");
         }
 
         [Fact]
