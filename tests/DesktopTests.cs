@@ -252,7 +252,7 @@ namespace Normero.Tests
                 desktop.BeginInvoke((Action)(() => Field<ToolStripItem>(item).PerformClick()));
             for (DateTime end = DateTime.Now.AddSeconds(10); !File.Exists(log) || File.ReadAllLines(log).Length < 2; Thread.Sleep(100))
                 Assert.True(DateTime.Now < end, "the browser was not opened twice");
-            Assert.Equal(new[] { new VendorBranding().VendorUrl, "http://www.connect-help.example/winhelp" }, File.ReadAllLines(log));
+            Assert.Equal(new[] { "http://www.connect-help.example/winhelp", new VendorBranding().VendorUrl }, File.ReadAllLines(log).OrderBy(url => url)); // the two browsers run at once
 
             Settings.DisplayStillRunningBalloon = true;
             Ui(() => { desktop.Show(); desktop.Close(); return null; });
