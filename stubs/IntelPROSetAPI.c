@@ -30,17 +30,6 @@ static unsigned adapter_handle(void) { return (unsigned)world_get_int("adapter",
 	if ((h) != adapter_handle()) \
 		return ERR_ADAPTER;
 
-static void network_bssid(int n, unsigned char *out)
-{
-	char v[64];
-	unsigned b[6] = { 0 };
-	int i;
-	if (world_get_nth("network", n, "bssid", v, sizeof v))
-		sscanf(v, "%x:%x:%x:%x:%x:%x", &b[0], &b[1], &b[2], &b[3], &b[4], &b[5]);
-	for (i = 0; i < 6; i++)
-		out[i] = (unsigned char)b[i];
-}
-
 static void network_security(int n, char *sec, size_t len, char *key, size_t keylen)
 {
 	snprintf(sec, len, "open");
@@ -92,7 +81,7 @@ unsigned GetAssociationInfo(unsigned h, ASSOCIATION_INFO *info)
 	if ((n = world_connected()) >= 0) {
 		info->bAssociated = 1;
 		world_get_nth("network", n, "ssid", info->szSsid, sizeof info->szSsid);
-		network_bssid(n, info->btApBssid);
+		world_get_mac("network", n, "bssid", info->btApBssid);
 	}
 	return 0;
 }
@@ -116,7 +105,7 @@ unsigned GetCachedScanList(unsigned h, SCAN_LIST **list)
 	for (i = 0; i < n && i < 64; i++) {
 		SCAN_ENTRY *e = &l.network[i];
 		world_get_nth("network", i, "ssid", e->szSsid, sizeof e->szSsid);
-		network_bssid(i, e->btBssid);
+		world_get_mac("network", i, "bssid", e->btBssid);
 		e->sRssi = (short)(-100 + world_get_int("network", i, "signal", 0) / 2);
 		network_security(i, sec, sizeof sec, key, sizeof key);
 		e->authLevel = !strcmp(sec, "wpapsk") ? AUTH_WPAPSK : !strcmp(sec, "wpa2psk") ? AUTH_RSNPSK : AUTH_OPEN;

@@ -88,9 +88,6 @@ static void addr(IpAddr *a, uint32_t ip, uint32_t mask)
 int GetAdaptersInfo(AdapterInfo *info, uint32_t *size)
 {
 	uint32_t index, ip, mask, gw;
-	unsigned m[6] = { 0 };
-	char mac[64] = "";
-	int i;
 	if (!size)
 		return 87;
 	if (!adapter(&index, &ip, &mask, &gw))
@@ -103,10 +100,7 @@ int GetAdaptersInfo(AdapterInfo *info, uint32_t *size)
 	info->combo = info->index = index;
 	world_get("adapter", "guid", info->name, sizeof info->name);
 	snprintf(info->description, sizeof info->description, "Wireless network adapter %u", index);
-	world_get("adapter", "mac", mac, sizeof mac);
-	info->addrlen = sscanf(mac, "%x:%x:%x:%x:%x:%x", &m[0], &m[1], &m[2], &m[3], &m[4], &m[5]) == 6 ? 6 : 0;
-	for (i = 0; i < 6; i++)
-		info->addr[i] = (uint8_t)m[i];
+	info->addrlen = world_get_mac("adapter", 0, "mac", info->addr) ? 6 : 0;
 	info->type = 71; /* IF_TYPE_IEEE80211 */
 	info->dhcp = 1;
 	info->current = &info->ip;

@@ -200,12 +200,6 @@ static int find_pref(const pref *p, int n, const uint8_t *ssid, uint32_t len)
 	return -1;
 }
 
-static void put_bssid(const char *text, uint8_t *out)
-{
-	memset(out, 0, 6);
-	sscanf(text, "%hhx:%hhx:%hhx:%hhx:%hhx:%hhx", &out[0], &out[1], &out[2], &out[3], &out[4], &out[5]);
-}
-
 static uint8_t *copy_ssid(const void *ssid, uint32_t len)
 {
 	uint8_t *s = malloc(len ? len : 1);
@@ -230,8 +224,8 @@ static uint8_t *network_get(const uint16_t *guid, uint32_t *len, uint8_t *bssid)
 		return NULL;
 	world_get_nth("network", i, "ssid", v, sizeof v);
 	*len = strlen(v);
-	if (bssid && world_get_nth("network", i, "bssid", g, sizeof g))
-		put_bssid(g, bssid);
+	if (bssid)
+		world_get_mac("network", i, "bssid", bssid);
 	return copy_ssid(v, *len);
 }
 
@@ -277,8 +271,7 @@ wzc_network *WzcScanListGet(int32_t *count)
 		world_get_nth("network", i, "ssid", v, sizeof v);
 		w->ssidLength = strlen(v);
 		w->ssid = copy_ssid(v, w->ssidLength);
-		if (world_get_nth("network", i, "bssid", v, sizeof v))
-			put_bssid(v, w->bssid);
+		world_get_mac("network", i, "bssid", w->bssid);
 		world_get_nth("network", i, "security", v, sizeof v);
 		if (!strcmp(v, "wep"))
 			w->enc = 1;

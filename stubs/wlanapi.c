@@ -104,17 +104,13 @@ static uint32_t check(uint32_t handle, const guid_t *guid)
 static void network_info(int i, dot11_ssid *ssid, uint8_t *bssid, uint32_t *quality, uint32_t *auth, uint32_t *cipher)
 {
 	char v[WORLD_MAX_VALUE];
-	unsigned b[6] = { 0 };
 	int k;
 	memset(ssid, 0, sizeof *ssid);
 	if (world_get_nth("network", i, "ssid", v, sizeof v)) {
 		ssid->len = (uint32_t)(strlen(v) > 32 ? 32 : strlen(v));
 		memcpy(ssid->ssid, v, ssid->len);
 	}
-	if (world_get_nth("network", i, "bssid", v, sizeof v))
-		sscanf(v, "%x:%x:%x:%x:%x:%x", &b[0], &b[1], &b[2], &b[3], &b[4], &b[5]);
-	for (k = 0; k < 6; k++)
-		bssid[k] = (uint8_t)b[k];
+	world_get_mac("network", i, "bssid", bssid);
 	k = world_get_int("network", i, "signal", 50);
 	*quality = k < 0 ? 0 : k > 100 ? 100 : (uint32_t)k;
 	*auth = AUTH_OPEN, *cipher = CIPHER_NONE;

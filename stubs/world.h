@@ -96,6 +96,16 @@ static inline int world_get_int(const char *section, int nth, const char *key, i
 	return world_get_nth(section, nth, key, v, sizeof v) ? atoi(v) : dflt;
 }
 
+/* The MAC address "00:1A:2B:00:00:01" of key in the nth section as six bytes, zeros where it does not parse;
+ * 1 when all six parse. */
+static inline int world_get_mac(const char *section, int nth, const char *key, unsigned char *out)
+{
+	char v[64] = "";
+	memset(out, 0, 6);
+	world_get_nth(section, nth, key, v, sizeof v);
+	return sscanf(v, "%hhx:%hhx:%hhx:%hhx:%hhx:%hhx", &out[0], &out[1], &out[2], &out[3], &out[4], &out[5]) == 6;
+}
+
 /* Number of sections named section. */
 static inline int world_count(const char *section)
 {
