@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Normero.ConnectionHandling;
@@ -76,17 +75,7 @@ namespace Normero.Tests
         /// <summary>A private copy of stubs/world.ini with the given [service] keys changed, and a fresh home.</summary>
         void World(params string[] serviceKeys)
         {
-            string repo = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(repo, "stubs/world.ini"))) repo = Path.GetDirectoryName(repo.TrimEnd('/'));
-            string text = File.ReadAllText(Path.Combine(repo, "stubs/world.ini"));
-            int service = text.IndexOf("[service]");
-            string tail = text.Substring(service);
-            for (int i = 0; i < serviceKeys.Length; i += 2)
-                tail = Regex.Replace(tail, "^" + serviceKeys[i] + "=.*$", serviceKeys[i] + "=" + serviceKeys[i + 1], RegexOptions.Multiline);
-            Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "world.ini"), text.Substring(0, service) + tail);
-            Environment.SetEnvironmentVariable("NORMERO_WORLD", Path.Combine(dir, "world.ini"));
-            Environment.SetEnvironmentVariable("NORMERO_STATE", Path.Combine(dir, "world.state"));
+            TestWorld.Use(dir, TestWorld.Stock(serviceKeys));
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
         }
 

@@ -41,14 +41,9 @@ namespace Normero.Tests
         /// <summary>Starts the window on its own UI thread in stubs/world.ini (changed by world), then taps what the core asks it to show.</summary>
         void Start(Func<string, string> world = null)
         {
-            Directory.CreateDirectory(dir);
-            string ini = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../stubs/world.ini"));
-            File.WriteAllText(Path.Combine(dir, "world.ini"), world == null ? ini : world(ini));
-            Environment.SetEnvironmentVariable("NORMERO_WORLD", Path.Combine(dir, "world.ini"));
-            Environment.SetEnvironmentVariable("NORMERO_STATE", Path.Combine(dir, "world.state"));
+            TestWorld.Use(dir, world == null ? TestWorld.Stock() : world(TestWorld.Stock()));
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
-            Directory.CreateDirectory(Path.Combine(dir, "Normero"));
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "profile.db"), Normero.ProfileHandling.DB.FullPathFileName);
+            TestWorld.SeedProfileDatabase();
             // ProfileStore keeps the added list's path of the first start in the process (one per program): this start's own.
             typeof(Normero.SupplicantManagement.ProfileStore).GetField("addedProfilesFilePathname", BindingFlags.NonPublic | BindingFlags.Static)
                 .SetValue(null, Path.Combine(dir, "Normero", "added.xml"));
@@ -247,7 +242,7 @@ namespace Normero.Tests
 
             string log = Path.Combine(dir, "browser.log");
             Environment.SetEnvironmentVariable("NORMERO_BROWSER_LOG", log);
-            Environment.SetEnvironmentVariable("PATH", Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../stubs")) + ":" + Environment.GetEnvironmentVariable("PATH"));
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(TestWorld.Root, "stubs") + ":" + Environment.GetEnvironmentVariable("PATH"));
             foreach (string item in new[] { "myNormeroMainMenuItem", "onlineHelpToolStripMenuItem" }) // not waited on: a failure shows a message box
                 desktop.BeginInvoke((Action)(() => Field<ToolStripItem>(item).PerformClick()));
             for (DateTime end = DateTime.Now.AddSeconds(10); !File.Exists(log) || File.ReadAllLines(log).Length < 2; Thread.Sleep(100))

@@ -65,7 +65,7 @@ namespace Normero.Tests
 		[Fact]
 		public void UninstallOpensTheSurveyDeletesLeftoverFilesAndTheStoredKey()
 		{
-			string log = Path.Combine(dir, "browser.log"), stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../stubs"));
+			string log = Path.Combine(dir, "browser.log"), stubs = Path.Combine(TestWorld.Root, "stubs");
 			Environment.SetEnvironmentVariable("NORMERO_BROWSER_LOG", log);
 			Environment.SetEnvironmentVariable("PATH", stubs + ":" + Environment.GetEnvironmentVariable("PATH"));
 			string[] leftovers = { "System.Data.SQLite.lib", "System.Data.SQLite.exp", "SQLite.Interop.065.lib", "SQLite.Interop.065.exp", "SQLite.Interop.065.DLL" };

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Text;
 using Normero.Networking;
 using Normero.SupplicantManagement;
 using Xunit;
@@ -12,31 +11,12 @@ namespace Normero.Tests
     [Collection("world")]
     public class ProSetTests
     {
-        const string Networks = "[network]\nssid=EasyWiFi Cafe\nbssid=00:1A:2B:00:00:01\nsignal=80\nsecurity=open\n" +
-            "[network]\nssid=HomeNet\nbssid=00:1A:2B:00:00:03\nsignal=40\nsecurity=wpa2psk\nkey=homepassphrase\n";
-
         /// <summary>A fresh world where PROSet of the given version owns the adapter; returns the manager chosen there.</summary>
         static ISupplicantManager Start(string version, string state = "")
         {
             string dir = Path.Combine(Path.GetTempPath(), "proset-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "world.ini"), "[adapter]\nguid={4D36E972-E325-11CE-BFC1-08002BE10318}\nindex=7\n" +
-                "api=proset\nproset_version=" + version + "\n" + Networks);
-            File.WriteAllText(Path.Combine(dir, "world.state"), state);
-            Environment.SetEnvironmentVariable("NORMERO_WORLD", Path.Combine(dir, "world.ini"));
-            Environment.SetEnvironmentVariable("NORMERO_STATE", Path.Combine(dir, "world.state"));
+            TestWorld.Use(dir, TestWorld.OpenAndWpa2("api=proset\nproset_version=" + version), state);
             return DesktopSupplicantManager.GetSupplicantManager(null);
-        }
-
-        static SSID Ssid(string text) { return new SSID(Encoding.ASCII.GetBytes(text)); }
-
-        static WirelessNetworkProfile Profile(string ssid, Security.Type security, string key)
-        {
-            WirelessNetworkProfile profile = new WirelessNetworkProfile();
-            profile.SSID = Ssid(ssid);
-            profile.Security.Add(security);
-            profile.Key = key == null ? null : Encoding.ASCII.GetBytes(key);
-            return profile;
         }
 
         [Fact]
@@ -60,7 +40,7 @@ namespace Normero.Tests
         {
             ProfileList scan = Start("11").GetScanList();
             Assert.Equal(2, scan.Count);
-            WirelessNetworkProfile cafe = scan[Ssid("EasyWiFi Cafe")], home = scan[Ssid("HomeNet")];
+            WirelessNetworkProfile cafe = scan[TestWorld.Ssid("EasyWiFi Cafe")], home = scan[TestWorld.Ssid("HomeNet")];
             Assert.Equal(Security.Type.None, cafe.Security.SupportedTypes);
             Assert.Equal(Security.Type.WPA2PSKAES, home.Security.SupportedTypes);
             Assert.Equal("001A2B000003", home.BSSID.ToString());
@@ -72,14 +52,14 @@ namespace Normero.Tests
         {
             ISupplicantManager manager = Start("11");
             manager.AddToPreferredList(new List<WirelessNetworkProfile> {
-                Profile("HomeNet", Security.Type.WPA2PSKAES, "homepassphrase"), Profile("EasyWiFi Cafe", Security.Type.None, null) });
+                TestWorld.Profile("HomeNet", Security.Type.WPA2PSKAES, "homepassphrase"), TestWorld.Profile("EasyWiFi Cafe", Security.Type.None, null) });
 
             Assert.True(manager.Connected);
             Assert.Equal("HomeNet", manager.ConnectedSSID.ToString());
             ProfileList preferred = manager.GetPreferredList();
             Assert.Equal(2, preferred.Count);
-            Assert.Equal(Security.Type.WPA2PSKAES, preferred[Ssid("HomeNet")].Security.SupportedTypes);
-            Assert.Equal(Security.Type.None, preferred[Ssid("EasyWiFi Cafe")].Security.SupportedTypes);
+            Assert.Equal(Security.Type.WPA2PSKAES, preferred[TestWorld.Ssid("HomeNet")].Security.SupportedTypes);
+            Assert.Equal(Security.Type.None, preferred[TestWorld.Ssid("EasyWiFi Cafe")].Security.SupportedTypes);
         }
 
         [Fact]

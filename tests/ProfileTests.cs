@@ -23,7 +23,6 @@ namespace Normero.Tests
     [Collection("world")]
     public class ProfileTests : IDisposable
     {
-        static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", ".."));
         readonly string dir = Path.Combine(Path.GetTempPath(), "profile-" + Guid.NewGuid().ToString("N"));
         readonly string data, service;
         readonly Process server;
@@ -37,16 +36,10 @@ namespace Normero.Tests
 
         public ProfileTests()
         {
-            Directory.CreateDirectory(dir);
-            File.Copy(Path.Combine(Root, "stubs", "world.ini"), Path.Combine(dir, "world.ini"));
-            Environment.SetEnvironmentVariable("NORMERO_WORLD", Path.Combine(dir, "world.ini"));
-            Environment.SetEnvironmentVariable("NORMERO_STATE", Path.Combine(dir, "world.state"));
-            // As Program.Main does on first start: the seed database, unless one is there.
-            Directory.CreateDirectory(Path.GetDirectoryName(DB.FullPathFileName));
-            if (!File.Exists(DB.FullPathFileName))
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, DB.FileName), DB.FullPathFileName);
-            File.Copy(Path.Combine(Root, "stubs", "profiles.xml"), data = Path.Combine(dir, "profiles.xml"));
-            server = Process.Start(new ProcessStartInfo("python3", $"\"{Root}/stubs/service.py\" 0 \"{data}\"")
+            TestWorld.Use(dir, TestWorld.Stock());
+            TestWorld.SeedProfileDatabase();
+            File.Copy(Path.Combine(TestWorld.Root, "stubs", "profiles.xml"), data = Path.Combine(dir, "profiles.xml"));
+            server = Process.Start(new ProcessStartInfo("python3", $"\"{TestWorld.Root}/stubs/service.py\" 0 \"{data}\"")
                 { UseShellExecute = false, RedirectStandardOutput = true });
             service = "http://127.0.0.1:" + server.StandardOutput.ReadLine();
             Settings.WebServiceURI = service + "/ws/rest?method=";
@@ -138,7 +131,7 @@ namespace Normero.Tests
             Assert.Contains(Security.Type.None, lounge.Security);
             Assert.Equal(15, Find("Airport Hotspot").Priority);
             Assert.Equal("homepassphrase", Encoding.ASCII.GetString(Find("HomeNet").Key));
-            Assert.Contains(Security.Type.WPA2PSKAES, supplicant.GetPreferredList()[new SSID(Encoding.ASCII.GetBytes("HomeNet"))].Security);
+            Assert.Contains(Security.Type.WPA2PSKAES, supplicant.GetPreferredList()[TestWorld.Ssid("HomeNet")].Security);
         }
 
         [Fact]
@@ -210,16 +203,14 @@ namespace Normero.Tests
         [Fact]
         public void AnAnnouncedUpdateDownloadsFromTheServiceWithProgressAndAMissingFileFails()
         {
-            string world = Path.Combine(dir, "world.ini");
-            File.WriteAllText(world, File.ReadAllText(world).Replace("update_version=\n", "update_version=2.0\n")
-                .Replace("update_url=\n", "update_url=" + service + "/download/EasyWiFiSetup.sh\n"));
+            TestWorld.Use(dir, TestWorld.Stock("update_version", "2.0", "update_url", service + "/download/EasyWiFiSetup.sh"));
             Start();
             logic.HandleMainFormLoadEvent(null, null);
             ui.WaitFor("Update 2.0");
             List<int> progress = new List<int>();
             Normero.Networking.WebClient.DownloadCompleteEventArgs done = Download(connection.SoftwareUpdate.uri, progress);
             Assert.False(done.Cancelled);
-            Assert.Equal(File.ReadAllBytes(Path.Combine(Root, "stubs", "download", "EasyWiFiSetup.sh")), File.ReadAllBytes(done.DownloadedFilePathname));
+            Assert.Equal(File.ReadAllBytes(Path.Combine(TestWorld.Root, "stubs", "download", "EasyWiFiSetup.sh")), File.ReadAllBytes(done.DownloadedFilePathname));
             Assert.True(progress.Count > 1 && progress[progress.Count - 1] == 100);
             File.Delete(done.DownloadedFilePathname);
             Assert.IsType<WebException>(Download(new Uri(service + "/download/none.sh"), progress).Exception);

@@ -3,11 +3,9 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Normero.API;
-using Normero.ProfileHandling;
 using Normero.UserInterface;
 using Normero.Utilities;
 using Xunit;
@@ -19,9 +17,8 @@ namespace Normero.Tests
     [Collection("world")]
     public abstract class ProgramTests : IDisposable
     {
-        protected static readonly string Root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../");
-        readonly string world = Path.GetTempFileName(), web = Settings.WebServiceURI;
-        readonly Process server = Process.Start(new ProcessStartInfo("python3", Root + "stubs/service.py 0") { UseShellExecute = false, RedirectStandardOutput = true });
+        readonly string dir = Path.Combine(Path.GetTempPath(), "program-" + Guid.NewGuid().ToString("N")), web = Settings.WebServiceURI;
+        readonly Process server = Process.Start(new ProcessStartInfo("python3", Path.Combine(TestWorld.Root, "stubs", "service.py") + " 0") { UseShellExecute = false, RedirectStandardOutput = true });
         Thread thread;
         protected string Service;
         protected NormeroDesktop Desktop;
@@ -31,13 +28,9 @@ namespace Normero.Tests
             Service = "http://127.0.0.1:" + server.StandardOutput.ReadLine();
             Settings.WebServiceURI = Service + "/ws/rest?method=";
             World(keys);
-            Environment.SetEnvironmentVariable("NORMERO_WORLD", world);
-            Environment.SetEnvironmentVariable("NORMERO_STATE", world + ".state");
             // The application data under HOME, as the program keeps it (the core keeps its profile database open).
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
-            Directory.CreateDirectory(Path.GetDirectoryName(DB.FullPathFileName));
-            if (!File.Exists(DB.FullPathFileName))
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, DB.FileName), DB.FullPathFileName);
+            TestWorld.SeedProfileDatabase();
             new DesktopRegistrationStateProvider().Save(registration);
             Settings.DisplayFirstRunMessage = Settings.ShowRegistrationMessage = false;
             Settings.Enabled = Settings.TryNewLocations = true;
@@ -49,10 +42,7 @@ namespace Normero.Tests
 
         protected void World(params string[] keys)
         {
-            string text = File.ReadAllText(Root + "stubs/world.ini");
-            for (int i = 0; i < keys.Length; i += 2)
-                text = Regex.Replace(text, "^" + keys[i] + "=.*$", keys[i] + "=" + keys[i + 1].Replace("{service}", Service), RegexOptions.Multiline);
-            File.WriteAllText(world, text);
+            TestWorld.Use(dir, TestWorld.Stock(keys.Select(k => k.Replace("{service}", Service)).ToArray()));
         }
 
         protected static void Until(Func<bool> done, string what)
@@ -102,8 +92,7 @@ namespace Normero.Tests
             Settings.WebServiceURI = web;
             server.Kill();
             server.WaitForExit();
-            File.Delete(world);
-            File.Delete(world + ".state");
+            Directory.Delete(dir, true);
         }
     }
 

@@ -21,28 +21,8 @@ namespace Normero.Tests
         static void World(string api)
         {
             string dir = Path.Combine(Path.GetTempPath(), "supplicant-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            string world = Path.Combine(dir, "world.ini");
-            File.WriteAllText(world, "[adapter]\nguid={4D36E972-E325-11CE-BFC1-08002BE10318}\nindex=7\napi=" + api +
-                "\n[network]\nssid=EasyWiFi Cafe\nbssid=00:1A:2B:00:00:01\nsignal=80\nsecurity=open\n" +
-                "[network]\nssid=HomeNet\nbssid=00:1A:2B:00:00:03\nsignal=40\nsecurity=wpa2psk\nkey=homepassphrase\n");
-            Environment.SetEnvironmentVariable("NORMERO_WORLD", world);
-            Environment.SetEnvironmentVariable("NORMERO_STATE", world + ".state");
+            TestWorld.Use(dir, TestWorld.OpenAndWpa2("api=" + api));
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
-        }
-
-        static SSID Ssid(string name)
-        {
-            return new SSID(Encoding.ASCII.GetBytes(name));
-        }
-
-        static WirelessNetworkProfile WlanProfile(string name, Security.Type security, string key)
-        {
-            WirelessNetworkProfile profile = new WirelessNetworkProfile();
-            profile.SSID = Ssid(name);
-            profile.Security.Add(security);
-            profile.Key = key == null ? null : Encoding.ASCII.GetBytes(key);
-            return profile;
         }
 
         [Fact]
@@ -60,10 +40,10 @@ namespace Normero.Tests
             World("nativewifi");
             ProfileList scan = DesktopSupplicantManager.GetSupplicantManager(null).GetScanList();
             Assert.Equal(2, scan.Count);
-            Assert.Contains(Security.Type.None, scan[Ssid("EasyWiFi Cafe")].Security);
-            Assert.Equal(-60, scan[Ssid("EasyWiFi Cafe")].SignalStrength);
-            Assert.Contains(Security.Type.WPA2PSKAES, scan[Ssid("HomeNet")].Security);
-            Assert.Equal(new BSSID(new byte[] { 0, 0x1A, 0x2B, 0, 0, 3 }), scan[Ssid("HomeNet")].BSSID);
+            Assert.Contains(Security.Type.None, scan[TestWorld.Ssid("EasyWiFi Cafe")].Security);
+            Assert.Equal(-60, scan[TestWorld.Ssid("EasyWiFi Cafe")].SignalStrength);
+            Assert.Contains(Security.Type.WPA2PSKAES, scan[TestWorld.Ssid("HomeNet")].Security);
+            Assert.Equal(new BSSID(new byte[] { 0, 0x1A, 0x2B, 0, 0, 3 }), scan[TestWorld.Ssid("HomeNet")].BSSID);
         }
 
         [Fact]
@@ -71,14 +51,14 @@ namespace Normero.Tests
         {
             World("nativewifi");
             ISupplicantManager manager = DesktopSupplicantManager.GetSupplicantManager(null);
-            manager.AddToPreferredList(new List<WirelessNetworkProfile> { WlanProfile("EasyWiFi Cafe", Security.Type.None, null) });
+            manager.AddToPreferredList(new List<WirelessNetworkProfile> { TestWorld.Profile("EasyWiFi Cafe", Security.Type.None, null) });
             Assert.True(manager.Connected);
-            Assert.Equal(Ssid("EasyWiFi Cafe"), manager.ConnectedSSID);
+            Assert.Equal(TestWorld.Ssid("EasyWiFi Cafe"), manager.ConnectedSSID);
 
             manager.Disconnect();
             Assert.False(manager.Connected);
-            manager.AddToPreferredList(new List<WirelessNetworkProfile> { WlanProfile("HomeNet", Security.Type.WPA2PSKAES, "homepassphrase") });
-            Assert.Equal(Ssid("HomeNet"), manager.ConnectedSSID);
+            manager.AddToPreferredList(new List<WirelessNetworkProfile> { TestWorld.Profile("HomeNet", Security.Type.WPA2PSKAES, "homepassphrase") });
+            Assert.Equal(TestWorld.Ssid("HomeNet"), manager.ConnectedSSID);
             // The connection loop asks by interface GUID: one the adapter does not have is passed over.
             Guid adapter = new Guid("{4D36E972-E325-11CE-BFC1-08002BE10318}");
             Network network = manager.GetNetwork(new[] { Guid.Empty, adapter });
@@ -87,8 +67,8 @@ namespace Normero.Tests
 
             ProfileList preferred = manager.GetPreferredList();
             Assert.Equal(2, preferred.Count);
-            Assert.Contains(Security.Type.None, preferred[Ssid("EasyWiFi Cafe")].Security);
-            Assert.Contains(Security.Type.WPA2PSKAES, preferred[Ssid("HomeNet")].Security);
+            Assert.Contains(Security.Type.None, preferred[TestWorld.Ssid("EasyWiFi Cafe")].Security);
+            Assert.Contains(Security.Type.WPA2PSKAES, preferred[TestWorld.Ssid("HomeNet")].Security);
         }
 
         /// <summary>
@@ -99,12 +79,7 @@ namespace Normero.Tests
         static ISupplicantManager Select(bool anyOpenNetwork, string feed)
         {
             World("nativewifi");
-            // The first start copies the seed database beside the program into place.
-            if (!File.Exists(DB.FullPathFileName))
-            {
-                Directory.CreateDirectory(Path.GetDirectoryName(DB.FullPathFileName));
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, DB.FileName), DB.FullPathFileName);
-            }
+            TestWorld.SeedProfileDatabase();
             Profile page = new Profile();
             Parser.Do(new MemoryStream(Encoding.UTF8.GetBytes("<profiles><deleteall cpid='9005'/>" + feed + "</profiles>")), ref page);
             Settings.Enabled = true;
@@ -134,7 +109,7 @@ namespace Normero.Tests
                 "<add ssid='45617379576946692043616665' priority='20' wildcard='0' psk='' wep='' cpid='9005'/>" +
                 "<add ssid='486f6d654e6574' priority='30' wildcard='0' psk='686f6d6570617373706872617365' wep='' cpid='9005'/>" +
                 "<add ssid='456c73657768657265' priority='40' wildcard='0' psk='' wep='' cpid='9005'/>");
-            Assert.Equal(Ssid("HomeNet"), manager.ConnectedSSID);
+            Assert.Equal(TestWorld.Ssid("HomeNet"), manager.ConnectedSSID);
             Assert.Equal(2, manager.GetPreferredList().Count);
         }
 
@@ -142,7 +117,7 @@ namespace Normero.Tests
         public void SelectorWithAnyOpenNetworkJoinsAnOpenNetworkThatHasNoProfile()
         {
             ISupplicantManager manager = Select(true, "");
-            Assert.Equal(Ssid("EasyWiFi Cafe"), manager.ConnectedSSID);
+            Assert.Equal(TestWorld.Ssid("EasyWiFi Cafe"), manager.ConnectedSSID);
             Assert.Single(manager.GetPreferredList());
         }
     }

@@ -39,7 +39,7 @@ namespace Normero.Tests
             Choose(offer, true);
             Shown<Form>("download complete");
             Assert.Equal(100, On(() => Field<ProgressBar>("downloadProgressBar").Value));
-            Assert.Equal(File.ReadAllText(Root + "stubs/download/EasyWiFiSetup.sh"), File.ReadAllText(file));
+            Assert.Equal(File.ReadAllText(Path.Combine(TestWorld.Root, "stubs", "download", "EasyWiFiSetup.sh")), File.ReadAllText(file));
             Answer("download complete", DialogResult.Cancel);
             Until(NewVersionItems, "the New version items");
         }

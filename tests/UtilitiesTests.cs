@@ -64,12 +64,10 @@ namespace Normero.Tests
         [Fact]
         public void TheDefaultWirelessNetworkIsTheConnectedOneOnTheBestInterface()
         {
-            string world = Path.Combine(Path.GetTempPath(), "utilities-" + Guid.NewGuid().ToString("N") + ".ini");
-            File.WriteAllText(world, "[adapter]\nguid={4D36E972-E325-11CE-BFC1-08002BE10318}\nindex=7\nip=192.0.2.10\n" +
-                "mac=00:1B:77:10:20:30\napi=nativewifi\n[network]\nssid=HomeNet\nbssid=00:1A:2B:00:00:03\nsignal=40\nsecurity=open\n");
-            File.WriteAllText(world + ".state", "connected=HomeNet\n");
-            Environment.SetEnvironmentVariable("NORMERO_WORLD", world);
-            Environment.SetEnvironmentVariable("NORMERO_STATE", world + ".state");
+            string dir = Path.Combine(Path.GetTempPath(), "utilities-" + Guid.NewGuid().ToString("N"));
+            TestWorld.Use(dir, "[adapter]\nguid={4D36E972-E325-11CE-BFC1-08002BE10318}\nindex=7\nip=192.0.2.10\n" +
+                "mac=00:1B:77:10:20:30\napi=nativewifi\n[network]\nssid=HomeNet\nbssid=00:1A:2B:00:00:03\nsignal=40\nsecurity=open\n",
+                "connected=HomeNet\n");
             try
             {
                 DesktopWirelessNetworkProvider provider = new DesktopWirelessNetworkProvider(DesktopSupplicantManager.GetSupplicantManager(new VendorBranding()));
@@ -82,7 +80,7 @@ namespace Normero.Tests
                 Assert.True(same);
 
                 // Disassociated, the adapter has no address and no default route: the interface set changes.
-                File.Delete(world + ".state");
+                File.Delete(Path.Combine(dir, "world.state"));
                 network = provider.FindDefaultWirelessNetwork(ref same);
                 Assert.False(same);
                 Assert.Null(network.SSID);
@@ -91,8 +89,7 @@ namespace Normero.Tests
             {
                 Environment.SetEnvironmentVariable("NORMERO_WORLD", null);
                 Environment.SetEnvironmentVariable("NORMERO_STATE", null);
-                File.Delete(world);
-                File.Delete(world + ".state");
+                Directory.Delete(dir, true);
             }
         }
     }

@@ -19,18 +19,12 @@ namespace Normero.Tests
 
         const string Guid0 = "{4D36E972-E325-11CE-BFC1-08002BE10318}";
 
-        static SSID S(string ssid) { return new SSID(Encoding.ASCII.GetBytes(ssid)); }
-
         ISupplicantManager Manager(string api, string state)
         {
-            Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "world.ini"), "[adapter]\nguid=" + Guid0 + "\nindex=7\nip=192.0.2.10\napi=" + api +
+            TestWorld.Use(dir, "[adapter]\nguid=" + Guid0 + "\nindex=7\nip=192.0.2.10\napi=" + api +
                 "\n[network]\nssid=Cafe\nbssid=00:1A:2B:00:00:01\nsignal=80\nsecurity=open\n" +
                 "[network]\nssid=Home\nbssid=00:1A:2B:00:00:02\nsignal=60\nsecurity=wpa2psk\nkey=homepassphrase\n" +
-                "[network]\nssid=Office\nbssid=00:1A:2B:00:00:03\nsignal=40\nsecurity=wpapsk\nkey=officepass\n");
-            File.WriteAllText(Path.Combine(dir, "world.state"), state);
-            Environment.SetEnvironmentVariable("NORMERO_WORLD", Path.Combine(dir, "world.ini"));
-            Environment.SetEnvironmentVariable("NORMERO_STATE", Path.Combine(dir, "world.state"));
+                "[network]\nssid=Office\nbssid=00:1A:2B:00:00:03\nsignal=40\nsecurity=wpapsk\nkey=officepass\n", state);
             return DesktopSupplicantManager.GetSupplicantManager(new VendorBranding());
         }
 
@@ -49,24 +43,24 @@ namespace Normero.Tests
             Assert.False(wzc.Connected);
             ProfileList scan = wzc.GetScanList();
             Assert.Equal(3, scan.Count);
-            Assert.Equal(Security.Type.WPA2PSKAES, scan[S("Home")].Security.BestAvailable);
-            Assert.Equal(Security.Type.WPAPSKTKIP, scan[S("Office")].Security.BestAvailable);
+            Assert.Equal(Security.Type.WPA2PSKAES, scan[TestWorld.Ssid("Home")].Security.BestAvailable);
+            Assert.Equal(Security.Type.WPAPSKTKIP, scan[TestWorld.Ssid("Office")].Security.BestAvailable);
 
-            scan[S("Home")].Key = Encoding.ASCII.GetBytes("homepassphrase");
-            scan[S("Office")].Key = Encoding.ASCII.GetBytes("officepass");
-            wzc.AddToPreferredList(new List<WirelessNetworkProfile> { scan[S("Home")], scan[S("Cafe")], scan[S("Office")] });
+            scan[TestWorld.Ssid("Home")].Key = Encoding.ASCII.GetBytes("homepassphrase");
+            scan[TestWorld.Ssid("Office")].Key = Encoding.ASCII.GetBytes("officepass");
+            wzc.AddToPreferredList(new List<WirelessNetworkProfile> { scan[TestWorld.Ssid("Home")], scan[TestWorld.Ssid("Cafe")], scan[TestWorld.Ssid("Office")] });
             Assert.True(wzc.Connected);
-            Assert.Equal(S("Home"), wzc.ConnectedSSID);
+            Assert.Equal(TestWorld.Ssid("Home"), wzc.ConnectedSSID);
             ProfileList preferred = wzc.GetPreferredList();
             Assert.Equal(3, preferred.Count);
-            Assert.True(preferred[S("Cafe")].Security.IsNone);
-            Assert.Equal(Security.Type.WPAPSKTKIP, preferred[S("Office")].Security.BestAvailable);
+            Assert.True(preferred[TestWorld.Ssid("Cafe")].Security.IsNone);
+            Assert.Equal(Security.Type.WPAPSKTKIP, preferred[TestWorld.Ssid("Office")].Security.BestAvailable);
 
             wzc.Disconnect();
-            Assert.Equal(S("Cafe"), wzc.ConnectedSSID);
-            Assert.Equal(S("Cafe"), Current(wzc).SSID);
+            Assert.Equal(TestWorld.Ssid("Cafe"), wzc.ConnectedSSID);
+            Assert.Equal(TestWorld.Ssid("Cafe"), Current(wzc).SSID);
             wzc.Disconnect();
-            Assert.Equal(S("Office"), wzc.ConnectedSSID);
+            Assert.Equal(TestWorld.Ssid("Office"), wzc.ConnectedSSID);
             wzc.Disconnect();
             Assert.False(wzc.Connected);
         }
@@ -77,7 +71,7 @@ namespace Normero.Tests
             ISupplicantManager ndis = Manager("ndis", "connected=Office\n");
             Assert.IsType<NDISManager>(ndis);
             Network network = Current(ndis);
-            Assert.Equal(S("Office"), network.SSID);
+            Assert.Equal(TestWorld.Ssid("Office"), network.SSID);
             Assert.Equal(new Guid(Guid0), network.Guid);
             Assert.Equal(new BSSID("001A2B000003"), network.BSSID);
             Assert.Throws<NotSupportedException>(() => ndis.GetScanList());
