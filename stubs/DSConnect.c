@@ -1,8 +1,7 @@
 /* Stand-in for DSConnect.dll, the vendor's closed native connect engine (hotspot web login and the
  * client of the vendor's service), built as libDSConnect.so. Not vendor code: every answer is computed
  * from the arguments, the handle and the simulated world/state files of world.h (see its top comment).
- * Signatures, ownership and result codes: shared/gaps/connect-core.md sections 0-2. Strings the C# side
- * frees are malloc'd; Signature is owned by the handle, Version is static. */
+ * Strings the C# side frees are malloc'd; Signature is owned by the handle, Version is static. */
 #define _GNU_SOURCE
 #include "world.h"
 #include <pthread.h>
@@ -75,27 +74,25 @@ static long file_size(const char *path)
 }
 
 /* Copies (or moves) a file from the log directory to [service] upload_dir; 0 on success. */
-static int upload(const char *file, int move)
+static int upload(handle *h, const char *file, int move)
 {
 	char dir[WORLD_MAX_VALUE], src[2100], dst[WORLD_MAX_VALUE + 64], buf[4096];
 	FILE *in, *out;
 	size_t n;
+	int rc = 1;
+	pthread_mutex_lock(&lock);
 	path_in_dir(src, sizeof src, file);
-	if (!world_get("service", "upload_dir", dir, sizeof dir) || !*dir || file_size(src) <= 0)
-		return 1;
-	snprintf(dst, sizeof dst, "%s/%ld-%s", dir, (long)time(NULL), file);
-	if (!(in = fopen(src, "rb")))
-		return 1;
-	if (!(out = fopen(dst, "wb"))) {
+	if (h && world_get("service", "upload_dir", dir, sizeof dir) && *dir && file_size(src) > 0 && (in = fopen(src, "rb"))) {
+		snprintf(dst, sizeof dst, "%s/%ld-%s", dir, (long)time(NULL), file);
+		if ((out = fopen(dst, "wb"))) {
+			while ((n = fread(buf, 1, sizeof buf, in)) > 0)
+				fwrite(buf, 1, n, out);
+			rc = fclose(out) != 0 || (move && remove(src) != 0);
+		}
 		fclose(in);
-		return 1;
 	}
-	while ((n = fread(buf, 1, sizeof buf, in)) > 0)
-		fwrite(buf, 1, n, out);
-	fclose(in);
-	if (fclose(out) != 0)
-		return 1;
-	return move ? remove(src) != 0 : 0;
+	pthread_mutex_unlock(&lock);
+	return rc;
 }
 
 /* ---- static entry points ---- */
@@ -107,8 +104,7 @@ void DSConnectCoreLogDir(const char *dir)
 	pthread_mutex_unlock(&lock);
 }
 
-/* UTF-16 in (surrogate pairs included), one UTF-8 line out to <dir>/core.log; before CoreLogDir to
- * $NORMERO_CORELOG or stderr. */
+/* UTF-16 in (surrogate pairs included), one UTF-8 line out to <dir>/core.log; before CoreLogDir to stderr. */
 void DSConnectLogLF(const uint16_t *msg)
 {
 	char path[2100];
@@ -134,11 +130,8 @@ void DSConnectLogLF(const uint16_t *msg)
 	}
 	line[n] = 0;
 	pthread_mutex_lock(&lock);
-	if (*logdir)
-		path_in_dir(path, sizeof path, "core.log");
-	else
-		snprintf(path, sizeof path, "%s", getenv("NORMERO_CORELOG") ? getenv("NORMERO_CORELOG") : "");
-	if ((f = *path ? fopen(path, "a") : stderr)) {
+	path_in_dir(path, sizeof path, "core.log");
+	if ((f = *logdir ? fopen(path, "a") : stderr)) {
 		fprintf(f, "%s\n", line);
 		if (f != stderr)
 			fclose(f);
@@ -178,9 +171,9 @@ char *DSConnectUUIDGen(const unsigned int *license, const unsigned char *unique,
 
 const char *DSConnectVersion(void) { return "DSConnect stand-in 1.0"; }
 int Internal(void) { return world_get_int("service", 0, "internal", 0); }
-int DSDebugLevel(void) { return world_get_int("service", 0, "debug_level", 0); }
-/* Intel AppUp authorisation: the world's answer, NOT_AVAILABLE (2) unless it says otherwise. */
-int iap_auth(int debug, int robust, int retries) { return world_get_int("service", 0, "iap_auth", 2); }
+int DSDebugLevel(void) { return 0; }
+/* Intel AppUp authorisation: always NOT_AUTHORIZED (6), the app is not paid for. */
+int iap_auth(int debug, int robust, int retries) { return 6; }
 void Free(void *p) { free(p); }
 int StrLen(const char *s) { return s ? (int)strlen(s) : 0; }
 
@@ -395,8 +388,9 @@ int DSConnectUpdateLoginCache(handle *h, const char *templates)
 /* ---- login ---- */
 
 /* The web login of the connected network (state connected=) by its [network] login rule:
- * none/open -> OkNoLogin, click -> Ok, userpass -> credentials checked against user/password,
- * reject -> LoginFailed. Success with notifications pending gives the Notice variant. */
+ * none/open -> OkNoLogin, click -> Ok, userpass -> credentials checked against user/password (rejected
+ * ones are forgotten, so the next Login asks for new ones), reject -> LoginFailed. Success with
+ * notifications pending gives the Notice variant. */
 int DSConnectLogin(handle *h, const unsigned char *ssid, int ssid_len, const char *bssid)
 {
 	char rule[32], su[256], sp[256], wu[256], wp[256], cur[WORLD_MAX_VALUE];
@@ -426,6 +420,10 @@ int DSConnectLogin(handle *h, const unsigned char *ssid, int ssid_len, const cha
 			*wp = 0;
 		rc = !*u && !*p ? NEED_BOTH : !*p ? NEED_PASS : !*u ? NEED_USER
 			: strcmp(u, wu) || strcmp(p, wp) ? LOGIN_FAILED : OK;
+		if (rc == LOGIN_FAILED) {
+			free(h->user); free(h->pass); h->user = h->pass = NULL;
+			state_set("user", NULL); state_set("password", NULL);
+		}
 	} else
 		rc = OK_NOLOGIN;
 	state_set("loggedin", rc == OK ? "1" : "0");
@@ -529,14 +527,7 @@ char *DSConnectSignature(handle *h) { return h ? h->signature : NULL; }
 
 /* ---- core log and location log ---- */
 
-int DSConnectCoreLogUpload(handle *h)
-{
-	int rc;
-	pthread_mutex_lock(&lock);
-	rc = h ? upload("core.log", 0) : 1;
-	pthread_mutex_unlock(&lock);
-	return rc;
-}
+int DSConnectCoreLogUpload(handle *h) { return upload(h, "core.log", 0); }
 
 int DSConnectCoreLogClear(handle *h)
 {
@@ -584,11 +575,4 @@ int DSConnectLocationLog(handle *h, const ds_location_log *log)
 	return f ? 0 : 1;
 }
 
-int DSConnectLocationLogUpload(handle *h)
-{
-	int rc;
-	pthread_mutex_lock(&lock);
-	rc = h ? upload("location.log", 1) : 1;
-	pthread_mutex_unlock(&lock);
-	return rc;
-}
+int DSConnectLocationLogUpload(handle *h) { return upload(h, "location.log", 1); }

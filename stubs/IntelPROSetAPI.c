@@ -3,8 +3,8 @@
  * computed from the simulated world (stubs/world.h). Present only where the world's [adapter] api is
  * proset; its version is [adapter] proset_version ("major[.minor]"). The one adapter is PROSet-enabled,
  * named by [adapter] guid, its handle is [adapter] index. The applied profile's name is kept in the
- * state file as proset.current; leaving moves on to the next preferred profile that fits a visible network.
- * Every function returns 0 on success. Not vendor code. */
+ * state file as proset.current; leaving, or applying one that cannot associate, moves on to the next
+ * preferred profile that fits a visible network. Every function returns 0 on success. Not vendor code. */
 #include "world.h"
 #include "proset.h"
 
@@ -138,8 +138,10 @@ static int credentials_fit(int n, const INTEL_WLAN_PROFILE *p)
 	return p->eAuthMode == eOpen && p->eAlgorithm == eNoWep;
 }
 
+unsigned Disassociate(unsigned h);
+
 /* Makes p the adapter's profile: it joins p's network when that is visible and p's credentials fit, and
- * is left unassociated otherwise. */
+ * otherwise gives way as Disassociate does. */
 unsigned ApplyProfile(unsigned h, const INTEL_WLAN_PROFILE *p)
 {
 	int n;
@@ -151,7 +153,7 @@ unsigned ApplyProfile(unsigned h, const INTEL_WLAN_PROFILE *p)
 	if (n >= 0 && credentials_fit(n, p))
 		world_join(p->szESSID);
 	else
-		world_leave();
+		Disassociate(h);
 	return 0;
 }
 

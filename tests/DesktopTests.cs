@@ -164,21 +164,31 @@ namespace Normero.Tests
             Assert.Equal("EasyWiFi Cafe", Ui(() => Field<Label>("ssidLabel").Text));
         }
 
-        /// <summary>Waits for the prompt of the hotspot that wants an account, clicks its balloon and answers the dialog.</summary>
+        /// <summary>Waits for the next prompt of the hotspot that wants an account, clicks its balloon and answers the dialog.</summary>
         void AnswerCredentials(Action<CredentialsDialog> answer)
         {
-            Until(() => Field<NotifyIcon>("notifyIcon").BalloonTipText == "If you have an account for Airport Hotspot, click here", "the credentials balloon");
+            WaitSeen("ShowCredentialsPrompt Airport Hotspot");
+            lock (seen) seen.RemoveAll(s => s.StartsWith("ShowCredentialsPrompt"));
             MethodInfo clicked = typeof(NormeroDesktop).GetMethod("notifyIcon_BalloonTipClicked", BindingFlags.NonPublic | BindingFlags.Instance);
             Modal(() => clicked.Invoke(desktop, new object[] { null, EventArgs.Empty }), answer);
         }
 
+        /// <summary>
+        /// Manual mode: each prompt after the first is a live balloon too; an empty password prompts again, a wrong one
+        /// shows the hotspot's message and Login is offered again, which prompts anew (the rejected pair is forgotten).
+        /// </summary>
         [Fact]
-        public void CredentialsOkWithTheRightPairLogsIn()
+        public void CredentialsArePromptedAgainUntilTheRightPairLogsIn()
         {
             Settings.Enabled = false; // manual mode: with auto login on, the core leaves a hotspot whose login wants an account
             Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "world.state"), "connected=Airport Hotspot\n");
             Start();
+            Click("connectMainMenuItem");
+            AnswerCredentials(d => Press(d, "ok", "username", "traveller", "password", ""));
+            AnswerCredentials(d => Press(d, "ok", "username", "traveller", "password", "wrong"));
+            WaitSeen("ShowBalloon Easy WiFi login failed|Could not log into Airport Hotspot\n\"Invalid username or password\"");
+            Until(() => Field<ToolStripItem>("connectMainMenuItem").Enabled && Field<ToolStripItem>("loginToolStripButton").Enabled, "Login offered again");
             Click("connectMainMenuItem");
             AnswerCredentials(d => Press(d, "ok", "username", "traveller", "password", "secret6"));
             WaitSeen("TooltipText Online (Airport Hotspot)", "ShowBalloon Easy WiFi login successful");

@@ -9,30 +9,27 @@ namespace Normero.Tests
 {
     // The Intel PROSet back-end on the simulated adapter (stubs/IntelPROSetAPI.c, stubs/PROSetProfileMgr.c).
     [Collection("world")]
-    public class ProSetTests
+    public class ProSetTests : IDisposable
     {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "proset-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose() { Directory.Delete(dir, true); }
+
         /// <summary>A fresh world where PROSet of the given version owns the adapter; returns the manager chosen there.</summary>
-        static ISupplicantManager Start(string version, string state = "")
+        ISupplicantManager Start(string version, string state = "")
         {
-            string dir = Path.Combine(Path.GetTempPath(), "proset-" + Guid.NewGuid().ToString("N"));
             TestWorld.Use(dir, TestWorld.OpenAndWpa2("api=proset\nproset_version=" + version), state);
             return DesktopSupplicantManager.GetSupplicantManager(null);
         }
 
         [Fact]
-        public void IntelPROSetIsTriedFirstAndReportsNoConnectionWhileUnassociated()
+        public void IntelPROSetFromVersion11IsTriedFirstAndReportsNoConnectionWhileUnassociated()
         {
+            Assert.Null(Start("10.9")); // no other API answers in this world
             ISupplicantManager manager = Start("11.2");
             Assert.Equal("Intel PROSet", manager.ToString());
             Assert.False(manager.Connected);
             Assert.Null(manager.ConnectedSSID);
-        }
-
-        [Fact]
-        public void AnOlderPROSetFallsThroughToTheNextManager()
-        {
-            ISupplicantManager manager = Start("10.9");
-            Assert.NotEqual("Intel PROSet", manager == null ? null : manager.ToString());
         }
 
         [Fact]
@@ -60,6 +57,15 @@ namespace Normero.Tests
             Assert.Equal(2, preferred.Count);
             Assert.Equal(Security.Type.WPA2PSKAES, preferred[TestWorld.Ssid("HomeNet")].Security.SupportedTypes);
             Assert.Equal(Security.Type.None, preferred[TestWorld.Ssid("EasyWiFi Cafe")].Security.SupportedTypes);
+        }
+
+        [Fact]
+        public void AProfileThatCannotAssociateGivesWayToTheNextFittingOne()
+        {
+            ISupplicantManager manager = Start("11");
+            manager.AddToPreferredList(new List<WirelessNetworkProfile> {
+                TestWorld.Profile("HomeNet", Security.Type.WPA2PSKAES, "oldpassphrase"), TestWorld.Profile("EasyWiFi Cafe", Security.Type.None, null) });
+            Assert.Equal("EasyWiFi Cafe", manager.ConnectedSSID.ToString());
         }
 
         [Fact]

@@ -67,6 +67,8 @@ namespace Normero.Tests
                 }
             }
             ui.Dispose();
+            // The database stays open for the process (one per program): later tests find it empty, as at first start.
+            typeof(DB).Assembly.GetType("Normero.ProfileHandling.InternalDB").GetMethod("DropNetworks").Invoke(null, null);
             Directory.Delete(dir, true);
         }
 
@@ -105,9 +107,9 @@ namespace Normero.Tests
 
         static State Last(List<State> got) => got[got.Count - 1];
 
-        static WirelessNetworkProfile Find(string ssid, bool wild = false)
+        static WirelessNetworkProfile Find(string ssid)
         {
-            foreach (WirelessNetworkProfile p in DB.FindProfiles(new SSID(Encoding.ASCII.GetBytes(ssid), wild)))
+            foreach (WirelessNetworkProfile p in DB.FindProfiles(TestWorld.Ssid(ssid)))
                 return p;
             return null;
         }
@@ -123,7 +125,9 @@ namespace Normero.Tests
             ui.WaitFor("network update complete");
             Assert.Contains("Tooltip Updating Networks (", ui.All);
 
-            WirelessNetworkProfile library = Find("Library"), lounge = Find("EasyWiFi Lounge", true);
+            ProfileList scanned = new ProfileList(); // a network in range whose name only a wildcard row fits, as the selector asks
+            scanned.Add(TestWorld.Profile("EasyWiFi Lounge", Security.Type.None, null));
+            WirelessNetworkProfile library = Find("Library"), lounge = DB.FindProfiles(scanned)[TestWorld.Ssid("EasyWiFi Lounge"), false];
             Assert.Contains(Security.Type.WEP, library.Security);
             Assert.Equal("libwepkey0123", Encoding.ASCII.GetString(library.Key));
             Assert.True(lounge.SSID.Wild);

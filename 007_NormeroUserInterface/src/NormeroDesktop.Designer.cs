@@ -1056,11 +1056,11 @@ offIcon};
                 this.credentialsPromptInfo.usernameNeeded = usernameNeeded;
                 this.credentialsPromptInfo.passwordNeeded = passwordNeeded;
 
-                this.balloonType = BalloonType.CredentialsPrompt;
                 notifyIcon.BalloonTipIcon = ToolTipIcon.Info;
                 notifyIcon.BalloonTipTitle = this.vendorBranding.VendorApplicationName;
                 notifyIcon.BalloonTipText = String.Format("If you have an account for {0}, click here", ssid);
                 notifyIcon.ShowBalloonTip(10000);
+                this.balloonType = BalloonType.CredentialsPrompt;
                 this.balloonTimeoutTimer.Enabled = true;
             }
         }

@@ -19,8 +19,8 @@ namespace Normero.ProfileHandling
             }
         }
         /// <summary>
-        /// Exact names are looked up first. A wildcard query is then searched only when no exact
-        /// result already matches it. Wildcard hits are added after the exact ones, so exact
+        /// Exact names are looked up first. Each name without an exact result is then searched
+        /// among the wildcard patterns. Wildcard hits are added after the exact ones, so exact
         /// matches come first.
         /// </summary>
         public static ProfileList FindProfiles(ProfileList queryList)
@@ -40,7 +40,7 @@ namespace Normero.ProfileHandling
                     ProfileList wildcardProfileList = new ProfileList(true);
                     foreach (Normero.SupplicantManagement.WirelessNetworkProfile wnp in queryList)
                     {
-                        if (wnp.SSID.Wild && !profileList.ContainsMatch(wnp.SSID))
+                        if (!profileList.ContainsMatch(wnp.SSID, false))
                         {
                             // Returns at most one row, the highest priority pattern that matches
                             // this name.

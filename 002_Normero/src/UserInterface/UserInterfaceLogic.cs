@@ -512,6 +512,7 @@ namespace Normero.UserInterface
             }
             else
             {
+                EnableRefresh();
                 userInterface.IndicateManualMode();
             }
             userInterface.ShowOffline();
