@@ -12,7 +12,7 @@ from http.server import ThreadingHTTPServer, BaseHTTPRequestHandler
 from urllib.parse import urlsplit, parse_qs
 
 HERE = os.path.dirname(os.path.abspath(__file__))
-PROFILES = sys.argv[2] if len(sys.argv) > 2 else os.environ.get("NORMERO_PROFILES", os.path.join(HERE, "profiles.xml"))
+PROFILES = sys.argv[2] if len(sys.argv) > 2 else os.path.join(HERE, "profiles.xml")
 users, devices, lock = {}, {}, threading.Lock()  # email -> {password, code, creds}; uuid -> {sig, code}
 # Journal ids count on from this run's start time, so a database filled from an earlier run fetches this journal whole.
 BASE = int(time.time() * 1000)
@@ -132,6 +132,6 @@ class Handler(BaseHTTPRequestHandler):
 
 
 if __name__ == "__main__":
-    server = ThreadingHTTPServer(("127.0.0.1", int(sys.argv[1] if len(sys.argv) > 1 else os.environ.get("NORMERO_SERVICE_PORT", 8765))), Handler)
+    server = ThreadingHTTPServer(("127.0.0.1", int(sys.argv[1] if len(sys.argv) > 1 else 8765)), Handler)
     print(server.server_address[1], flush=True)
     server.serve_forever()

@@ -178,6 +178,13 @@ static int load_profiles(profile *list)
 	}
 }
 
+/* The stored profiles into list once check() passes: their number, or minus check()'s error. */
+static int check_load_profiles(uint32_t handle, const guid_t *guid, profile *list)
+{
+	uint32_t r = check(handle, guid);
+	return r ? -(int)r : load_profiles(list);
+}
+
 /* Writes the list back in order and frees it; old holds how many were stored before. */
 static void save_profiles(profile *list, int n, int old)
 {
@@ -386,11 +393,9 @@ uint32_t WlanGetAvailableNetworkList(uint32_t handle, const guid_t *guid, uint32
 uint32_t WlanGetProfileList(uint32_t handle, const guid_t *guid, void *reserved, void **list)
 {
 	profile profiles[MAX_PROFILES];
-	uint32_t r = check(handle, guid);
-	int n, k;
-	if (r)
-		return r;
-	n = load_profiles(profiles);
+	int k, n = check_load_profiles(handle, guid, profiles);
+	if (n < 0)
+		return (uint32_t)-n;
 	uint8_t *buf = list_alloc(8, sizeof(profile_info), n);
 	((uint32_t *)buf)[0] = (uint32_t)n;
 	for (k = 0; k < n; k++)
@@ -469,11 +474,9 @@ uint32_t WlanSetProfile(uint32_t handle, const guid_t *guid, uint32_t flags, con
 uint32_t WlanSetProfilePosition(uint32_t handle, const guid_t *guid, const uint16_t *name, uint32_t position, void *reserved)
 {
 	profile profiles[MAX_PROFILES], p;
-	uint32_t r = check(handle, guid);
-	int n, k;
-	if (r)
-		return r;
-	n = load_profiles(profiles);
+	int k, n = check_load_profiles(handle, guid, profiles);
+	if (n < 0)
+		return (uint32_t)-n;
 	if ((k = find_profile(profiles, n, name)) < 0 || position >= (uint32_t)n) {
 		free_profiles(profiles, n);
 		return k < 0 ? ERROR_NOT_FOUND : ERROR_INVALID_PARAMETER;
@@ -489,11 +492,9 @@ uint32_t WlanSetProfilePosition(uint32_t handle, const guid_t *guid, const uint1
 uint32_t WlanDeleteProfile(uint32_t handle, const guid_t *guid, const uint16_t *name, void *reserved)
 {
 	profile profiles[MAX_PROFILES];
-	uint32_t r = check(handle, guid);
-	int n, k;
-	if (r)
-		return r;
-	n = load_profiles(profiles);
+	int k, n = check_load_profiles(handle, guid, profiles);
+	if (n < 0)
+		return (uint32_t)-n;
 	if ((k = find_profile(profiles, n, name)) < 0) {
 		free_profiles(profiles, n);
 		return ERROR_NOT_FOUND;

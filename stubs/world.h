@@ -1,5 +1,5 @@
 /* Stand-in support: reads the simulated world (stubs/world.ini) and its state file for the native
- * stand-ins of stubs/ (DSConnect, wlanapi, WZC, IpHlpApi, PROSet, wtsapi32). Not vendor code.
+ * stand-ins of stubs/ (DSConnect, wlanapi, WZC, IpHlpApi, PROSet). Not vendor code.
  *
  * World file: path in $NORMERO_WORLD (default "world.ini" in the current folder), re-read on each call.
  * Lines "key=value" under "[section]" headers; '#' starts a comment line. Sections:
@@ -10,7 +10,7 @@
  *              register_url ({uuid} is replaced), message, url_message, update_version, update_url,
  *              update_description, reregister (1: ask for a new key), profile (1), config_serial (N),
  *              templates (login templates text), corelog_max (bytes), upload_dir (where uploads go),
- *              internal, debug_level, iap_auth (the engine's Internal/DSDebugLevel/iap_auth answers)
+ *              internal (the engine's Internal answer)
  * State file: $NORMERO_STATE (default: the world path + ".state"), single-line "key=value" entries that the
  * stand-ins change (connected=SSID, loggedin=0|1, user/password stored by the connect engine,
  * message_shown/url_message_shown = the service text already delivered, proset.profile.N/proset.current =
