@@ -117,6 +117,10 @@ namespace Normero.Tests
         [Fact]
         public void ConnectUpdatesTheDatabaseFromTheFeedAndTheSupplicantGetsItsNetworks()
         {
+            // A WPA2 network in range whose name only a wildcard row of the feed ("Vb2 Wild%", with its key) fits.
+            TestWorld.Use(dir, TestWorld.Stock() + "[network]\nssid=Vb2 Wild Garden\nbssid=00:1A:2B:00:00:09\nsignal=20\nsecurity=wpa2psk\nkey=gardenpass\n");
+            File.WriteAllText(data, File.ReadAllText(data).Replace("</profiles>",
+                "<add ssid=\"5662322057696c64%\" priority=\"12\" wildcard=\"1\" psk=\"67617264656e70617373\" wep=\"\" cpid=\"5\"/></profiles>"));
             Start();
             logic.HandleMainFormLoadEvent(null, null);
             List<State> got = Updated();
@@ -125,17 +129,13 @@ namespace Normero.Tests
             ui.WaitFor("network update complete");
             Assert.Contains("Tooltip Updating Networks (", ui.All);
 
-            ProfileList scanned = new ProfileList(); // a network in range whose name only a wildcard row fits, as the selector asks
-            scanned.Add(TestWorld.Profile("EasyWiFi Lounge", Security.Type.None, null));
-            WirelessNetworkProfile library = Find("Library"), lounge = DB.FindProfiles(scanned)[TestWorld.Ssid("EasyWiFi Lounge"), false];
+            WirelessNetworkProfile library = Find("Library");
             Assert.Contains(Security.Type.WEP, library.Security);
             Assert.Equal("libwepkey0123", Encoding.ASCII.GetString(library.Key));
-            Assert.True(lounge.SSID.Wild);
-            Assert.Equal(5, lounge.Priority);
-            Assert.Contains(Security.Type.None, lounge.Security);
             Assert.Equal(15, Find("Airport Hotspot").Priority);
             Assert.Equal("homepassphrase", Encoding.ASCII.GetString(Find("HomeNet").Key));
-            Assert.Contains(Security.Type.WPA2PSKAES, supplicant.GetPreferredList()[TestWorld.Ssid("HomeNet")].Security);
+            foreach (string ssid in new[] { "HomeNet", "Vb2 Wild Garden" })
+                Assert.Contains(Security.Type.WPA2PSKAES, supplicant.GetPreferredList()[TestWorld.Ssid(ssid)].Security);
         }
 
         [Fact]
