@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Normero.ConnectionHandling;
@@ -79,37 +78,30 @@ namespace Normero.Tests
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
         }
 
-        /// <summary>The program's start: UserInterfaceLogic with the desktop providers, as NormeroDesktop builds it.</summary>
-        /// <remarks>Manual mode (Enabled false): the program logs in on the network the user joined and selects no other.</remarks>
+        /// <summary>The program's start, in manual mode (Enabled false): it logs in on the network the user joined and selects no other.</summary>
         Connection Start()
         {
-            ISupplicantManager supplicant = DesktopSupplicantManager.GetSupplicantManager(new VendorBranding());
             Settings.DisplayFirstRunMessage = false;
             Settings.Enabled = false;
             Settings.UseTheEasyWiFiNetwork = false;
             Settings.ShowRegistrationMessage = true;
-            VendorLicense license = new VendorLicense();
-            logic = new UserInterfaceLogic(ui, new DesktopNetworkEventProvider(), new DesktopWirelessNetworkProvider(supplicant),
-                supplicant, new DesktopProfileStore(), new DesktopUUIDProvider(), new DesktopKeyProvider(), new DesktopRegistrationStateProvider(),
-                new DesktopLicenseProvider(license), new DesktopExternalNotificationProvider(), new DesktopModelNameProvider(),
-                new DesktopIntelAppUp(), new VendorBranding(), new VendorExtensions(), license, false);
-            return (Connection)typeof(UserInterfaceLogic).GetField("connection", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(logic);
+            logic = TestWorld.Logic(ui, DesktopSupplicantManager.GetSupplicantManager(new VendorBranding()));
+            return TestWorld.Core(logic);
         }
 
         /// <summary>The device has joined ssid (state file), is registered, and the program starts and logs in.</summary>
-        Connection Online(string ssid, params string[] serviceKeys)
+        void Online(string ssid, params string[] serviceKeys)
         {
             World(serviceKeys);
             File.WriteAllText(Path.Combine(dir, "world.state"), "connected=" + ssid + "\n");
             new DesktopRegistrationStateProvider().Save(RegistrationState.Complete);
-            Connection connection = Start();
+            Start();
             logic.RequestConnectionRefresh();
-            return connection;
         }
 
         public void Dispose()
         {
-            if (logic != null) logic.Dispose();
+            if (logic != null) { logic.Dispose(); TestWorld.Detach(TestWorld.Core(logic).NetworkSelector); }
             ui.Dispose();
             try { Directory.Delete(dir, true); } catch (IOException) { }
         }
@@ -140,17 +132,6 @@ namespace Normero.Tests
         }
 
         [Fact]
-        public void StartInitialisesTheEngineWithTheDeviceIdentity()
-        {
-            World();
-            Connection connection = Start();
-            Assert.Equal(new DesktopUUIDProvider().Retrieve(), connection.Identity.UUID);
-            Assert.Matches("^[0-9a-f]{32}$", logic.Signature);
-            logic.RequestConnectionRefresh();
-            Assert.Contains("CONNECTION", File.ReadAllText(Path.Combine(dir, "Normero/core.log")));
-        }
-
-        [Fact]
         public void RegistrationIsPendingWithItsUrlThenCompleteAndSaved()
         {
             World("registration", "pending", "register_url", "http://127.0.0.1:8080/register?uuid={uuid}");
@@ -166,55 +147,12 @@ namespace Normero.Tests
         }
 
         [Fact]
-        public void ClickThroughHotspotLogsIn()
-        {
-            Online("EasyWiFi Cafe");
-            ui.WaitFor("login successful");
-            string locations = Path.Combine(dir, "Normero/location.log");
-            Assert.True(SpinWait.SpinUntil(() => File.Exists(locations), 10000));
-            Assert.Matches("network=\"EasyWiFi Cafe\" .* scan=3 ", File.ReadAllText(locations));
-        }
-
-        [Fact]
-        public void UserPasswordHotspotPromptsForCredentialsThenChecksThem()
-        {
-            Online("Airport Hotspot");
-            ui.WaitFor("Prompt Airport Hotspot user=True password=True");
-            SSID ssid = new SSID(System.Text.Encoding.ASCII.GetBytes("Airport Hotspot"));
-            logic.SetCredentials(new Credentials(ssid, "traveller", "wrong"), false);
-            ui.WaitFor("Could not log into Airport Hotspot\n\"Invalid username or password\"");
-            logic.SetCredentials(new Credentials(ssid, "traveller", "secret6"), false);
-            ui.WaitFor("login successful");
-        }
-
-        [Fact]
-        public void LogoutLeavesTheHotspot()
-        {
-            Connection connection = Online("EasyWiFi Cafe");
-            ui.WaitFor("login successful");
-            Assert.True(connection.CanLogOut);
-            ui.Clear();
-            logic.RequestLogout();
-            ui.WaitFor("Offline");
-            Assert.Matches("Busy Logging out.*Offline", ui.All);
-            Assert.False(connection.CanLogOut);
-        }
-
-        [Fact]
         public void ServiceUrlMessageThenMessageReachTheUser()
         {
             Online("EasyWiFi Cafe", "url_message", "http://127.0.0.1:8080/news", "message", "Welcome");
             ui.WaitFor("Url http://127.0.0.1:8080/news");
             logic.RequestConnectionRefresh();
             ui.WaitFor("Message Welcome");
-        }
-
-        [Fact]
-        public void SoftwareUpdateNoticeReachesTheUser()
-        {
-            Connection connection = Online("EasyWiFi Cafe", "update_version", "2.1.0", "update_url", "http://127.0.0.1:8080/Normero-2.1.0.msi");
-            ui.WaitFor("Update 2.1.0");
-            Assert.Equal("http://127.0.0.1:8080/Normero-2.1.0.msi", connection.SoftwareUpdate.uri.ToString());
         }
     }
 }

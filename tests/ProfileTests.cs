@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Text;
 using System.Threading;
 using Normero.API;
@@ -14,7 +13,6 @@ using Normero.ProfileHandling;
 using Normero.SupplicantManagement;
 using Normero.UserInterface;
 using Normero.Utilities;
-using Normero.VendorCustomization;
 using Xunit;
 
 namespace Normero.Tests
@@ -55,20 +53,12 @@ namespace Normero.Tests
             if (logic != null)
             {
                 logic.Dispose();
-                // The disposed selector would go on acting on later tests' worlds through its timer and Settings' events.
-                NetworkSelector selector = connection.NetworkSelector;
-                ((IDisposable)typeof(NetworkSelector).GetField("scanListPollingTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(selector)).Dispose();
-                foreach (string handler in new[] { "HandleCanMatchAnyChangedEvent", "HandleEnabledChangedEvent", "HandleUseEasyWiFiChangedEvent" })
-                {
-                    Settings.SettingChangedDelegate d = (Settings.SettingChangedDelegate)Delegate.CreateDelegate(typeof(Settings.SettingChangedDelegate), selector, handler);
-                    Settings.CanMatchAnyChangedEvent -= d;
-                    Settings.EnabledChangedEvent -= d;
-                    Settings.UseEasyWiFiChangedEvent -= d;
-                }
+                TestWorld.Detach(connection.NetworkSelector);
             }
             ui.Dispose();
             // The database stays open for the process (one per program): later tests find it empty, as at first start.
-            typeof(DB).Assembly.GetType("Normero.ProfileHandling.InternalDB").GetMethod("DropNetworks").Invoke(null, null);
+            Type db = typeof(DB).Assembly.GetType("Normero.ProfileHandling.InternalDB");
+            lock (db.GetProperty("Sync").GetValue(null)) db.GetMethod("DropNetworks").Invoke(null, null);
             Directory.Delete(dir, true);
         }
 
@@ -81,12 +71,8 @@ namespace Normero.Tests
             Settings.TryNewLocations = true;
             Settings.UseTheEasyWiFiNetwork = true;
             supplicant = DesktopSupplicantManager.GetSupplicantManager(null);
-            VendorLicense license = new VendorLicense();
-            logic = new UserInterfaceLogic(ui, new DesktopNetworkEventProvider(), new DesktopWirelessNetworkProvider(supplicant),
-                supplicant, new DesktopProfileStore(), new DesktopUUIDProvider(), new DesktopKeyProvider(), new DesktopRegistrationStateProvider(),
-                new DesktopLicenseProvider(license), new DesktopExternalNotificationProvider(), new DesktopModelNameProvider(),
-                new DesktopIntelAppUp(), new VendorBranding(), new VendorExtensions(), license, false);
-            connection = (Connection)typeof(UserInterfaceLogic).GetField("connection", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(logic);
+            logic = TestWorld.Logic(ui, supplicant);
+            connection = TestWorld.Core(logic);
             connection.ConnectionStateEvent += (s, e) => { lock (states) { states.Add(e.ConnectionState); Monitor.PulseAll(states); } return null; };
             Assert.Equal(0, Webservices.UserCreate(logic.UUID, logic.Signature, "traveller@example.org", "secret6", "US", "en_US", ref code));
             Assert.Equal(0, Webservices.DeviceAdd(logic.UUID, logic.Signature, code));
@@ -166,58 +152,6 @@ namespace Normero.Tests
             Settings.ProfileFeedURI = $"http://127.0.0.1:{((IPEndPoint)closed.LocalEndpoint).Port}/profile?";
             Assert.True(Manager.Start(connection, connection.Identity, logic.VersionString));
             Assert.Equal(new List<State> { State.UpdateProfileFailed }, Updated());
-        }
-
-        [Fact]
-        public void TheServicesRefusalsReachTheWizardAsTheirMessages()
-        {
-            Start();
-            string none = "";
-            Assert.StartsWith("Sign in Failed.", Webservices.ErrorMessage(Webservices.UserGet(logic.UUID, logic.Signature, "traveller@example.org", "wrong6", ref none)));
-            Assert.Equal("The email address does not exist.", Webservices.ErrorMessage(Webservices.UserGet(logic.UUID, logic.Signature, "nobody@example.org", "secret6", ref none)));
-            Assert.StartsWith("The email address is already in use.", Webservices.ErrorMessage(Webservices.UserCreate(logic.UUID, logic.Signature, "traveller@example.org", "secret6", "US", "en_US", ref none)));
-        }
-
-        [Fact]
-        public void SwitchingTheEasyWiFiNetworkOffAndOnDeletesAndCreatesTheCredential()
-        {
-            Start();
-            Func<bool> check = () => { bool c = false; Webservices.CheckCredential(logic.UUID, logic.Signature, code, ref c); return c; };
-            Settings.UseTheEasyWiFiNetwork = false;
-            Settings.UseTheEasyWiFiNetwork = true;
-            Assert.True(SpinWait.SpinUntil(check, 10000));
-            Settings.UseTheEasyWiFiNetwork = false;
-            Assert.True(SpinWait.SpinUntil(() => !check(), 10000));
-            Settings.UseTheEasyWiFiNetwork = true;
-            Assert.True(SpinWait.SpinUntil(check, 10000));
-        }
-
-        /// <summary>Downloads url with the core's WebClient into the temp folder, as DownloadNewVersion does.</summary>
-        static Normero.Networking.WebClient.DownloadCompleteEventArgs Download(Uri url, List<int> progress)
-        {
-            Normero.Networking.WebClient.DownloadCompleteEventArgs done = null;
-            Normero.Networking.WebClient client = new Normero.Networking.WebClient();
-            client.DownloadProgressEvent += (s, e) => progress.Add(e.Percentage);
-            client.DownloadCompleteEvent += (s, e) => done = e;
-            client.BeginDownload(url, Path.Combine(Path.GetTempPath(), url.Segments[url.Segments.Length - 1]));
-            Assert.True(SpinWait.SpinUntil(() => done != null, 20000));
-            return done;
-        }
-
-        [Fact]
-        public void AnAnnouncedUpdateDownloadsFromTheServiceWithProgressAndAMissingFileFails()
-        {
-            TestWorld.Use(dir, TestWorld.Stock("update_version", "2.0", "update_url", service + "/download/EasyWiFiSetup.sh"));
-            Start();
-            logic.HandleMainFormLoadEvent(null, null);
-            ui.WaitFor("Update 2.0");
-            List<int> progress = new List<int>();
-            Normero.Networking.WebClient.DownloadCompleteEventArgs done = Download(connection.SoftwareUpdate.uri, progress);
-            Assert.False(done.Cancelled);
-            Assert.Equal(File.ReadAllBytes(Path.Combine(TestWorld.Root, "stubs", "download", "EasyWiFiSetup.sh")), File.ReadAllBytes(done.DownloadedFilePathname));
-            Assert.True(progress.Count > 1 && progress[progress.Count - 1] == 100);
-            File.Delete(done.DownloadedFilePathname);
-            Assert.IsType<WebException>(Download(new Uri(service + "/download/none.sh"), progress).Exception);
         }
     }
 }

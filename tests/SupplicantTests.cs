@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Text;
-using System.Threading;
 using Normero.ConnectionHandling;
 using Normero.Networking;
 using Normero.ProfileHandling;
@@ -15,14 +13,16 @@ namespace Normero.Tests
 {
     /// <summary>The supplicant managers on the simulated adapter of a world file (stubs/world.h).</summary>
     [Collection("world")]
-    public class SupplicantTests
+    public class SupplicantTests : IDisposable
     {
-        /// <summary>A fresh world (an open network, a WPA2-PSK one, the wireless API api) and config folder.</summary>
-        static void World(string api)
+        readonly string dir = Path.Combine(Path.GetTempPath(), "supplicant-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose() { Directory.Delete(dir, true); }
+
+        /// <summary>A world: an open network, a WPA2-PSK one, the wireless API api.</summary>
+        void World(string api)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "supplicant-" + Guid.NewGuid().ToString("N"));
             TestWorld.Use(dir, TestWorld.OpenAndWpa2("api=" + api));
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
         }
 
         [Fact]
@@ -76,7 +76,7 @@ namespace Normero.Tests
         /// connected, enabled), after the profile feed put the given entries into profile.db.
         /// Returns the manager once the selector's rebuild is done.
         /// </summary>
-        static ISupplicantManager Select(bool anyOpenNetwork, string feed)
+        ISupplicantManager Select(bool anyOpenNetwork, string feed)
         {
             World("nativewifi");
             TestWorld.SeedProfileDatabase();
@@ -87,15 +87,7 @@ namespace Normero.Tests
             Settings.UseTheEasyWiFiNetwork = !anyOpenNetwork;
             ISupplicantManager manager = DesktopSupplicantManager.GetSupplicantManager(null);
             NetworkSelector selector = new NetworkSelector(manager, new DesktopProfileStore(), null);
-            // The selector lives on through Settings' events and its 15 s timer; detach it from both.
-            foreach (string handler in new[] { "HandleCanMatchAnyChangedEvent", "HandleEnabledChangedEvent", "HandleUseEasyWiFiChangedEvent" })
-            {
-                Settings.SettingChangedDelegate d = (Settings.SettingChangedDelegate)Delegate.CreateDelegate(typeof(Settings.SettingChangedDelegate), selector, handler);
-                Settings.CanMatchAnyChangedEvent -= d;
-                Settings.EnabledChangedEvent -= d;
-                Settings.UseEasyWiFiChangedEvent -= d;
-            }
-            ((Timer)typeof(NetworkSelector).GetField("scanListPollingTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(selector)).Dispose();
+            TestWorld.Detach(selector);
             Profile cleared = new Profile();
             Parser.Do(new MemoryStream(Encoding.UTF8.GetBytes("<profiles><deleteall cpid='9005'/></profiles>")), ref cleared);
             return manager;

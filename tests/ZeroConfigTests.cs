@@ -70,10 +70,19 @@ namespace Normero.Tests
         {
             ISupplicantManager ndis = Manager("ndis", "connected=Office\n");
             Assert.IsType<NDISManager>(ndis);
-            Network network = Current(ndis);
+            DesktopWirelessNetworkProvider provider = new DesktopWirelessNetworkProvider(ndis);
+            bool same = false;
+            Network network = provider.FindDefaultWirelessNetwork(ref same);
             Assert.Equal(TestWorld.Ssid("Office"), network.SSID);
             Assert.Equal(new Guid(Guid0), network.Guid);
             Assert.Equal(new BSSID("001A2B000003"), network.BSSID);
+            provider.FindDefaultWirelessNetwork(ref same);
+            Assert.True(same);
+            // Disassociated, the adapter has no address and no default route: the interface set changes.
+            File.Delete(Path.Combine(dir, "world.state"));
+            network = provider.FindDefaultWirelessNetwork(ref same);
+            Assert.False(same);
+            Assert.Null(network.SSID);
             Assert.Throws<NotSupportedException>(() => ndis.GetScanList());
             Assert.Throws<NotSupportedException>(() => ndis.GetPreferredList());
             Assert.Throws<NotSupportedException>(() => ndis.AddToPreferredList(new List<WirelessNetworkProfile>()));

@@ -628,7 +628,7 @@ namespace Normero.ConnectionHandling
 
                 Connect.Log("CONNECTION: ConnectResult:" + connectResult);
                 // The three credential results are folded into LoginFailedNoCredentials so that
-                // the failure switch below maps them all to WebLoginMissingCredentials.
+                // the failure switch below maps them all to NeedBothUsernameAndPassword.
                 switch (connectResult)
                 {
                     case (Connect.Result.NeedUsername):
@@ -643,7 +643,7 @@ namespace Normero.ConnectionHandling
                     case Connect.Result.Ok:
                     case Connect.Result.OkNotice:
                         // Only Ok and OkNotice mark the connection as connected to the external
-                        // provider. OkNoLogin results report ConnectionComplete instead.
+                        // provider. OkNoLogin results report Connected instead.
                         this.SignalConnectionStateEvent(UIHandlingMode.Blocking, State.LoggedIn, network, null);
                         this.externalNotificationProvider.IndicateConnected();
                         login = true;
@@ -916,7 +916,7 @@ namespace Normero.ConnectionHandling
                 {
                     // A missing Software, Version or URL element throws NullReferenceException,
                     // and a malformed URL throws UriFormatException. The outer catch then drops
-                    // the notification, and no HasSoftwareUpdate event is raised.
+                    // the notification, and no SoftwareUpdateAvailable event is raised.
                     XmlNode profileNode = xmldoc.SelectSingleNode("/Software");
 
                     softwareUpdate.version = profileNode["Version"].InnerText.Trim();

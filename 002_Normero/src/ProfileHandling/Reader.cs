@@ -41,7 +41,7 @@ namespace Normero.ProfileHandling
 		};
 	/// <summary>
 	/// Thread entry point. Any failure while registering the credential signals
-	/// ProfileDeltaPauseUpdateFailed and returns before any profile download starts.
+	/// UpdateProfileFailed and returns before any profile download starts.
 	/// </summary>
 	public void Entry()
 	{
