@@ -128,7 +128,9 @@ namespace Normero.Tests
             File.WriteAllText(Path.Combine(dir, "world.state"), "connected=Airport Hotspot\n");
             Start();
             Click("connectMainMenuItem");
-            AnswerCredentials(d => Press(d, "ok", "username", "traveller", "password", ""));
+            MethodInfo closed = typeof(NormeroDesktop).GetMethod("notifyIcon_BalloonTipClosed", BindingFlags.NonPublic | BindingFlags.Instance);
+            // Mono closes a clicked balloon after its dialog: its timeout may come first, while the dialog is open.
+            AnswerCredentials(d => { closed.Invoke(Desktop, new object[] { null, EventArgs.Empty }); Press(d, "ok", "username", "traveller", "password", ""); });
             AnswerCredentials(d => Press(d, "ok", "username", "traveller", "password", "wrong"));
             WaitSeen("ShowBalloon Easy WiFi login failed|Could not log into Airport Hotspot\n\"Invalid username or password\"");
             Until(() => On(() => Field<ToolStripItem>("connectMainMenuItem").Enabled && Field<ToolStripItem>("loginToolStripButton").Enabled), "Login offered again");

@@ -1549,6 +1549,11 @@ offIcon};
             switch (currentBalloonType)
             {
                 case BalloonType.CredentialsPrompt:
+                    if (this.credentialsDialog != null)
+                    {
+                        // Mono closes a clicked balloon only after the click is handled, and its timeout can come while the dialog is open.
+                        break;
+                    }
                     this.balloonTimeoutTimer.Enabled = false;
                     this.IndicateNotConnected();
                     this.userInterfaceLogic.SelectNetwork(this.credentialsPromptInfo.ssid);
