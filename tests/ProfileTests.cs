@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -22,9 +21,8 @@ namespace Normero.Tests
     public class ProfileTests : IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "profile-" + Guid.NewGuid().ToString("N"));
-        readonly string data, service;
-        readonly Process server;
-        readonly string web = Settings.WebServiceURI, feed = Settings.ProfileFeedURI;
+        readonly string data;
+        readonly ServiceStandIn service;
         readonly RecordingUserInterface ui = new RecordingUserInterface();
         readonly List<State> states = new List<State>();
         UserInterfaceLogic logic;
@@ -37,19 +35,12 @@ namespace Normero.Tests
             TestWorld.Use(dir, TestWorld.Stock());
             TestWorld.SeedProfileDatabase();
             File.Copy(Path.Combine(TestWorld.Root, "stubs", "profiles.xml"), data = Path.Combine(dir, "profiles.xml"));
-            server = Process.Start(new ProcessStartInfo("python3", $"\"{TestWorld.Root}/stubs/service.py\" 0 \"{data}\"")
-                { UseShellExecute = false, RedirectStandardOutput = true });
-            service = "http://127.0.0.1:" + server.StandardOutput.ReadLine();
-            Settings.WebServiceURI = service + "/ws/rest?method=";
-            Settings.ProfileFeedURI = service + "/profile?";
+            service = new ServiceStandIn(data);
         }
 
         public void Dispose()
         {
-            Settings.WebServiceURI = web;
-            Settings.ProfileFeedURI = feed;
-            server.Kill();
-            server.WaitForExit();
+            service.Dispose();
             if (logic != null)
             {
                 logic.Dispose();

@@ -102,16 +102,41 @@ namespace Normero.Tests
         }
     }
 
+    /// <summary>A fresh stubs/service.py (serving the given profile feed, else stubs/profiles.xml), both service
+    /// addresses pointed at it until Dispose.</summary>
+    sealed class ServiceStandIn : IDisposable
+    {
+        readonly string web = Settings.WebServiceURI, feed = Settings.ProfileFeedURI;
+        readonly Process server;
+        public readonly string Address;
+
+        public ServiceStandIn(string profiles = null)
+        {
+            server = Process.Start(new ProcessStartInfo("python3", $"\"{TestWorld.Root}/stubs/service.py\" 0" + (profiles == null ? "" : $" \"{profiles}\""))
+                { UseShellExecute = false, RedirectStandardOutput = true });
+            Address = "http://127.0.0.1:" + server.StandardOutput.ReadLine();
+            Settings.WebServiceURI = Address + "/ws/rest?method=";
+            Settings.ProfileFeedURI = Address + "/profile?";
+        }
+
+        public void Dispose()
+        {
+            Settings.WebServiceURI = web;
+            Settings.ProfileFeedURI = feed;
+            server.Kill();
+            server.WaitForExit();
+        }
+    }
+
     /// <summary>The program as Program.Main runs it (NormeroDesktop in Application.Run on its own UI thread), its
     /// service a fresh stubs/service.py, its world stubs/world.ini with the given keys ({service}: the server's address).</summary>
     [Collection("world")]
     public abstract class ProgramTests : IDisposable
     {
         protected readonly string dir = Path.Combine(Path.GetTempPath(), "program-" + Guid.NewGuid().ToString("N"));
-        readonly string web = Settings.WebServiceURI, feed = Settings.ProfileFeedURI;
-        readonly Process server = Process.Start(new ProcessStartInfo("python3", Path.Combine(TestWorld.Root, "stubs", "service.py") + " 0") { UseShellExecute = false, RedirectStandardOutput = true });
+        readonly ServiceStandIn service = new ServiceStandIn();
         Thread thread;
-        protected string Service;
+        protected string Service { get { return service.Address; } }
         protected NormeroDesktop Desktop;
         /// <summary>Auto login at the start; off (manual mode), the program logs in only on the network the user joined.</summary>
         protected bool AutoLogin = true;
@@ -120,9 +145,6 @@ namespace Normero.Tests
 
         protected void Start(RegistrationState registration, params string[] keys)
         {
-            Service = "http://127.0.0.1:" + server.StandardOutput.ReadLine();
-            Settings.WebServiceURI = Service + "/ws/rest?method=";
-            Settings.ProfileFeedURI = Service + "/profile?";
             World(keys);
             // The application data under HOME, as the program keeps it (the core keeps its profile database open).
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
@@ -187,10 +209,7 @@ namespace Normero.Tests
                 Logic.Dispose();
             Assert.True(thread.Join(30000), "the program did not end");
             TestWorld.Detach(TestWorld.Core(Logic).NetworkSelector);
-            Settings.WebServiceURI = web;
-            Settings.ProfileFeedURI = feed;
-            server.Kill();
-            server.WaitForExit();
+            service.Dispose();
             Directory.Delete(dir, true);
         }
     }
