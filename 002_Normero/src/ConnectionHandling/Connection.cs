@@ -605,7 +605,7 @@ namespace Normero.ConnectionHandling
 
                 Connect.Log(String.Format("CONNECTION: have IP address = {0}", ipFound));
 
-                if (ipFound)
+                if (ipFound && network != null)
                 {
                     Connect.Log(String.Format("CONNECTION: Attempting to connect ({0}).", network.ToString(true)));
                     connectResult = connect.TryLogin(network.SSID, network.BSSID);
@@ -734,7 +734,7 @@ namespace Normero.ConnectionHandling
                 // one.
                 if (Settings.Enabled)
                 {
-                    this.networkSelector.SelectNetwork(network.SSID);
+                    this.networkSelector.SelectNetwork(network == null ? null : network.SSID);
                 }
             }
 
@@ -758,13 +758,13 @@ namespace Normero.ConnectionHandling
                 // look like a successful connect (avoid selecting
                 // another network etc. in FIPS configuration, we
                 // must not log these.
-                Connect.Log(string.Format("CONNECTION: LocationLogAdd connectResult:{0} network:{1}", connectResult, network.ToString(true)));
+                Connect.Log(string.Format("CONNECTION: LocationLogAdd connectResult:{0} network:{1}", connectResult, network == null ? "NULL" : network.ToString(true)));
                 bool logAdd = ConnectWrapper.LocationLogAdd(network, NetworkSelector.SupplicantManager.GetScanList());
                 Connect.Log("CONNECTION: LocationLogAdd?" + logAdd);
             }
             else
             {
-                Connect.Log(string.Format("CONNECTION: LocationLogAdd Not logging: connectResult:{0} network:{1}", connectResult, network.ToString(true)));
+                Connect.Log(string.Format("CONNECTION: LocationLogAdd Not logging: connectResult:{0} network:{1}", connectResult, network == null ? "NULL" : network.ToString(true)));
             }
 
             if (login)
@@ -775,7 +775,7 @@ namespace Normero.ConnectionHandling
             }
             else
             {
-                Connect.Log(string.Format("CONNECTION: LocationLogUpload Not uploading: connectResult:{0} network:{1}", connectResult, network.ToString(true)));
+                Connect.Log(string.Format("CONNECTION: LocationLogUpload Not uploading: connectResult:{0} network:{1}", connectResult, network == null ? "NULL" : network.ToString(true)));
             }
         }
 
