@@ -951,6 +951,13 @@ namespace Normero.ConnectionHandling
         private void Dispose(bool disposing)
         {
             if (disposing) {
+                if (this.scanListPollingTimer != null)
+                {
+                    this.scanListPollingTimer.Dispose();
+                }
+                Settings.CanMatchAnyChangedEvent -= new Settings.SettingChangedDelegate(this.HandleCanMatchAnyChangedEvent);
+                Settings.EnabledChangedEvent -= new Settings.SettingChangedDelegate(this.HandleEnabledChangedEvent);
+                Settings.UseEasyWiFiChangedEvent -= new Settings.SettingChangedDelegate(this.HandleUseEasyWiFiChangedEvent);
                 // This purges added networks even when connected. RebuildPreferredList handles its
                 // own exceptions, so SuppressFinalize is still reached.
                 this.RebuildPreferredList(true, true);
