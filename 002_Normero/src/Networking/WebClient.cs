@@ -54,6 +54,7 @@ namespace Normero.Networking
 
         public void BeginDownload(Uri uri, string destinationPathname)
         {
+            cancel = false;
             ThreadPool.QueueUserWorkItem(DownloadThread, new DownloadThreadData(uri, destinationPathname));
         }
 
@@ -173,8 +174,8 @@ namespace Normero.Networking
         public delegate void DownloadProgressEventDelegate(object sender, DownloadProgressEventArgs e);
 
         /// <summary>
-        /// Never reset to false, so after one CancelDownload every later download on this instance
-        /// fails at its first loop pass.
+        /// Reset to false by each BeginDownload, so a CancelDownload affects only the download
+        /// already running.
         /// </summary>
         private bool cancel = false;
 
@@ -190,6 +191,9 @@ namespace Normero.Networking
         /// </summary>
         private void DownloadThread(object downloadThreadData)
         {
+            HttpWebResponse response = null;
+            Stream stream = null;
+            FileStream fileStream = null;
             try
             {
                 Uri uri = ((DownloadThreadData)downloadThreadData).Uri;
@@ -198,7 +202,7 @@ namespace Normero.Networking
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(uri);
                 request.Method = "GET";
 
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                response = (HttpWebResponse)request.GetResponse();
                 long responseLength = response.ContentLength;
 
                 // A response without Content-Length gives -1; progress needs a known total, so
@@ -208,7 +212,7 @@ namespace Normero.Networking
                     throw new ApplicationException("Unable to get file size.");
                 }
 
-                Stream stream = response.GetResponseStream();
+                stream = response.GetResponseStream();
                 if (stream.CanTimeout)
                 {
                     // Half-second read timeout keeps the loop returning to the cancel check; a
@@ -221,7 +225,7 @@ namespace Normero.Networking
 
                 // FileMode.Create truncates any existing file at the destination before the first
                 // byte arrives.
-                FileStream fileStream = new FileStream(destinationPathname, FileMode.Create);
+                fileStream = new FileStream(destinationPathname, FileMode.Create);
 
                 while (downloadedBytes < responseLength)
                 {
@@ -261,6 +265,21 @@ namespace Normero.Networking
                 // Cancellation, missing length, short reads and network errors all arrive here as
                 // Exception.
                 downloadCompleteEvent(this, new DownloadCompleteEventArgs(ex));
+            }
+            finally
+            {
+                if (fileStream != null)
+                {
+                    fileStream.Close();
+                }
+                if (stream != null)
+                {
+                    stream.Close();
+                }
+                if (response != null)
+                {
+                    response.Close();
+                }
             }
         }
     }
