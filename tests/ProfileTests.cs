@@ -134,13 +134,21 @@ namespace Normero.Tests
         }
 
         [Fact]
-        public void AnUnreachableFeedFailsTheUpdate()
+        public void AnUnreachableFeedOrAnAnswerThatIsNotAFeedFailsTheUpdate()
         {
             Start();
             TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
             closed.Start();
             closed.Stop();
             Settings.ProfileFeedURI = $"http://127.0.0.1:{((IPEndPoint)closed.LocalEndpoint).Port}/profile?";
+            Assert.True(Manager.Start(connection, connection.Identity, logic.VersionString));
+            Assert.Equal(new List<State> { State.UpdateProfileFailed }, Updated());
+
+            // After the first load, each batch is stored in a transaction of its own.
+            Settings.ProfileFeedURI = service.Address + "/profile?";
+            Assert.True(Manager.Start(connection, connection.Identity, logic.VersionString));
+            Assert.Equal(State.UpdateProfileCompleted, Last(Updated()));
+            Settings.ProfileFeedURI = service.Address + "/download/EasyWiFiSetup.sh?";
             Assert.True(Manager.Start(connection, connection.Identity, logic.VersionString));
             Assert.Equal(new List<State> { State.UpdateProfileFailed }, Updated());
         }

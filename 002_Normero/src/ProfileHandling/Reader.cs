@@ -224,8 +224,8 @@ namespace Normero.ProfileHandling
 					   requestSize,
 					   personal,
 					   dsnet);
-		// With useTransaction, a batch that fails to parse is rolled back and logged, and the loop
-		// keeps going. Without it, a parse error reaches the caller, whose transaction then rolls
+		// With useTransaction, a batch that fails to parse is rolled back and logged, and the error
+		// reaches the caller. Without it, a parse error reaches the caller, whose transaction then rolls
 		// back.
 		if (useTransaction)
 		{
@@ -247,7 +247,9 @@ namespace Normero.ProfileHandling
 			    {
 				Logger.Do(0,"ProfileUpdateLoop: Exception in ProfileUpdateLoop with transaction : " + e.Message); 
 				transaction.Rollback();
-				// Don't rethrow here.  Otherwise, it will die from anywhere.
+				// Rethrown so the caller signals the failure instead of requesting the same batch again.
+				stream.Close();
+				throw;
 			    }
 			}
 		    }
