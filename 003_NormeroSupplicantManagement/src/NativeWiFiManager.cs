@@ -211,9 +211,9 @@ namespace Normero.SupplicantManagement
                     IntPtr reasonString = Marshal.AllocHGlobal(512);
                     result = NativeWiFiWrapper.ReasonCodeToString(reasonCode, 256, reasonString, IntPtr.Zero);
                     string reason = Marshal.PtrToStringUni(reasonString);
-                    // The buffer came from AllocHGlobal but is released with the WLAN FreeMemory;
+                    // The buffer came from AllocHGlobal and is released with FreeHGlobal;
                     // the two allocators have to match here.
-                    NativeWiFiWrapper.FreeMemory(reasonString);
+                    Marshal.FreeHGlobal(reasonString);
                     throw new ApplicationException(String.Format("Unable to add {0} to preferred list.  {1}", network, reason));
                 }
 
