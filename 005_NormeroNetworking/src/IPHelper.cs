@@ -22,8 +22,7 @@ namespace Normero.Networking
 
             Byte[] addressBytes = destination.GetAddressBytes();
 
-            UInt32 destinationAddress = (((UInt32)addressBytes[0]) << 24) | (((UInt32)addressBytes[1]) << 16) |
-                                        (((UInt32)addressBytes[2]) << 8) | ((UInt32)addressBytes[3]);
+            UInt32 destinationAddress = BitConverter.ToUInt32(addressBytes, 0);
 
             Int32 returnValue = IPHelperWrapper.GetBestInterface(destinationAddress, out interfaceIndex);
             if (returnValue != 0)
