@@ -63,11 +63,10 @@ namespace Normero.Tests
 		}
 
 		[Fact]
-		public void UninstallOpensTheSurveyDeletesLeftoverFilesAndTheStoredKey()
+		public void UninstallSchedulesTheSurveyForTheSignedInUserDeletesLeftoverFilesAndTheStoredKey()
 		{
-			string log = Path.Combine(dir, "browser.log"), stubs = Path.Combine(TestWorld.Root, "stubs");
-			Environment.SetEnvironmentVariable("NORMERO_BROWSER_LOG", log);
-			Environment.SetEnvironmentVariable("PATH", stubs + ":" + Environment.GetEnvironmentVariable("PATH"));
+			string tasks = Path.Combine(dir, "tasks.txt");
+			Environment.SetEnvironmentVariable("NORMERO_TASKS", tasks);
 			string[] leftovers = { "System.Data.SQLite.lib", "System.Data.SQLite.exp", "SQLite.Interop.065.lib", "SQLite.Interop.065.exp", "SQLite.Interop.065.DLL" };
 			foreach (string f in leftovers)
 				File.WriteAllText(Path.Combine(appDir, f), "");
@@ -77,8 +76,10 @@ namespace Normero.Tests
 
 			Assert.DoesNotContain(leftovers, f => File.Exists(Path.Combine(appDir, f)));
 			Assert.Null(Registry.CurrentUser.OpenSubKey(@"Software\Normero\Hotspot"));
-			Assert.True(SpinWait.SpinUntil(() => File.Exists(log), 5000));
-			Assert.Equal("http://www.vendor.example/uninstall", File.ReadAllText(log).Trim());
+			string[] task = File.ReadAllLines(tasks).Single().Split('\t');
+			Assert.Equal("Normero_" + Environment.UserName + "_UninstallInDefaultBrowser", task[0]);
+			Assert.Equal("InteractiveToken", task[2]);
+			Assert.Equal("IExplore.exe http://www.vendor.example/uninstall", task[4]);
 		}
 	}
 }

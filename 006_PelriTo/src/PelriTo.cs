@@ -568,11 +568,9 @@ namespace PelriTo
                 MessageBox.Show("Starting IE", "Debug");
             }
 
-            // Started under the installer's account directly, not through a scheduled task for a
-            // signed-in user.
-            ProcessStartInfo s = new ProcessStartInfo("IExplore.exe", UnistallURI);
-            Process.Start(s);
-            s = null;
+            // Started through a scheduled task for each signed-in user, not under the installer's
+            // account.
+            ScheduleInstance(Instance.UninstallInDefaultBrowser);
 
             //Delete the installer/uninstaller files
             String[] FileList =
