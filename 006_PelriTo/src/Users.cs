@@ -152,7 +152,7 @@ namespace PelriTo
 
                         // Sessions without a user, such as the services or listener sessions,
                         // return an empty name and are skipped.
-                        if (ud.User.Length > 0)
+                        if (!string.IsNullOrEmpty(ud.User))
                         {
                             uds.Add(ud);
                         }
