@@ -113,6 +113,8 @@ namespace Normero.UserInterface
 
         private bool isInitialized = false;
 
+        private Thread uiThread;
+
         private Registration registration;
         private System.Diagnostics.EventLog applicationEventLog = new System.Diagnostics.EventLog("Application");
         private enum BalloonType { None, StillRunning, Connected, LoginFailed, CredentialsPrompt };
@@ -723,6 +725,7 @@ offIcon};
         public NormeroDesktop()
         {
             Thread.CurrentThread.Name = "UI thread";
+            this.uiThread = Thread.CurrentThread;
 
             foreach (string arg in Environment.GetCommandLineArgs())
             {
@@ -1147,7 +1150,10 @@ offIcon};
 
         public void JoinUIThread()
         {
-            Thread.CurrentThread.Join();
+            if (this.uiThread != Thread.CurrentThread)
+            {
+                this.uiThread.Join();
+            }
         }
 
         public void ShowErrorAlert(string errorString, string captionString)
