@@ -35,10 +35,14 @@ namespace Normero.Utilities
 			this.registrationStateProvider = registrationStateProvider;
 			this.modelNameProvider = modelNameProvider;
 
-			// All three reads share one try, so if the UUID read throws the key and state are
-			// never read and a new key is created below.
+			// The UUID is read in its own try, so if its read throws the key and state are
+			// still read.
 			try {
 				uuid = uuidProvider.Retrieve();
+			} catch (Exception) {
+				// Ignoring this error and falling back to creating a UUID
+			}
+			try {
 				key = keyProvider.Retrieve();
 				registrationState = registrationStateProvider.Retrieve();
 			} catch (Exception) {
