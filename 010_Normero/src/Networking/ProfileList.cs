@@ -263,8 +263,13 @@ namespace Normero.Networking
             SSID ssid = profile.SSID;
             if (ssid.Wild)
             {
-                // Removing a wild profile leaves the visible count unchanged.
-                return this.wildProfiles.Remove(profile);
+                // Removing a visible wild profile lowers the visible count.
+                bool removed = this.wildProfiles.Remove(profile);
+                if (removed && !profile.HiddenSSID)
+                {
+                    --this.visibleCount;
+                }
+                return removed;
             }
 
             return this.Remove(ssid);
