@@ -99,9 +99,12 @@ namespace Normero.UserInterface
 
         EventLog applicationEventLog = new EventLog("Application");
 
+        private System.Threading.Thread uiThread;
+
         public NormeroDesktop()
         {
             System.Threading.Thread.CurrentThread.Name = "UI thread";
+            uiThread = System.Threading.Thread.CurrentThread;
 
             vendorBranding = new VendorBranding();
 
@@ -433,7 +436,10 @@ namespace Normero.UserInterface
 
         public void JoinUIThread()
         {
-            System.Threading.Thread.CurrentThread.Join();
+            if (System.Threading.Thread.CurrentThread != uiThread)
+            {
+                uiThread.Join();
+            }
         }
 
         public void ShowErrorAlert(string errorString, string captionString)
