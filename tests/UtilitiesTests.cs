@@ -33,6 +33,12 @@ namespace Normero.Tests
                 Assert.Equal(first.UUID, second.UUID);
                 Assert.Equal(first.Key, second.Key);
                 Assert.Equal(RegistrationState.Pending, second.RegistrationState);
+                // An unreadable UUID is made again; the stored key and state are still read.
+                Registry.CurrentUser.CreateSubKey(RegistryConstants.Normero.keyCommon).SetValue(RegistryConstants.Normero.valueUUID, "unreadable");
+                DeviceIdentity third = Start();
+                Assert.Equal(first.UUID, third.UUID);
+                Assert.Equal(first.Key, third.Key);
+                Assert.Equal(RegistrationState.Pending, third.RegistrationState);
                 // The UUID stands for this user on this machine; the key is kept only DPAPI-protected.
                 Assert.Equal(first.UUID, new DesktopUUIDProvider().Create(new VendorLicense()));
                 byte[] stored = (byte[])Registry.CurrentUser.OpenSubKey(RegistryConstants.Normero.keyHotspot).GetValue("key");

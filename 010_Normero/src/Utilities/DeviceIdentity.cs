@@ -65,11 +65,18 @@ namespace Normero.Utilities
             this.modelNameProvider = modelNameProvider;
             this.intelAppUp = intelAppUp;
 
-            // One try covers all three reads, so when the UUID read throws, the key and
-            // registration state are never read and keep their defaults.
+            // The UUID is read in its own try, so when its read throws, the key and registration
+            // state are still read.
             try
             {
                 this.uuid = uuidProvider.Retrieve();
+            }
+            catch (Exception ex)
+            {
+                Connect.Log(String.Format("DesktopIdentity.Constructor Exception (Okay, it may mean that a UUID needs to be made.): {0}", ex));
+            }
+            try
+            {
                 this.key = keyProvider.Retrieve();
                 this.registrationState = registrationStateProvider.Retrieve();
             }
