@@ -242,12 +242,11 @@ namespace Normero.Networking
                 return false;
             }
 
-            // Despite its name this is true when the removed profile was visible, which is the
-            // case that must lower the visible count.
-            bool isHidden = !existing.HiddenSSID;
+            // Only a visible profile lowers the visible count.
+            bool isVisible = !existing.HiddenSSID;
             bool removed = this.nonWildProfiles.Remove(ssid);
 
-            if (isHidden && removed)
+            if (isVisible && removed)
             {
                 --this.visibleCount;
             }
