@@ -356,9 +356,9 @@ namespace Normero.ConnectionHandling
                     {
                         Connect.Log("SCAN: Checking tried list.");
                         DateTime now = DateTime.Now;
-                        foreach (WirelessNetworkProfile addedNetwork in this.triedNetworks)
+                        foreach (WirelessNetworkProfile triedNetwork in this.triedNetworks)
                         {
-                            if (addedNetwork.RetryTime < now)
+                            if (triedNetwork.RetryTime < now)
                             {
                                 Connect.Log("SCAN: Expired profile found.");
                                 changed = true;
@@ -967,9 +967,9 @@ namespace Normero.ConnectionHandling
 
         private string FormatBooleanList(params object[] booleanAndStringList)
         {
-            // comma stays true until the first label is written. It decides between the opening "
+            // first stays true until the first label is written. It decides between the opening "
             // (" and ", ", and whether a closing ")" is needed.
-            Boolean comma = true;
+            Boolean first = true;
             StringBuilder sb = new StringBuilder();
             try
             {
@@ -981,10 +981,10 @@ namespace Normero.ConnectionHandling
                     Boolean append = (Boolean)booleanAndStringList[i++];
                     if (append)
                     {
-                        if (comma)
+                        if (first)
                         {
                             sb.Append(" (");
-                            comma = false;
+                            first = false;
                         }
                         else
                         {
@@ -994,7 +994,7 @@ namespace Normero.ConnectionHandling
                     }
                 }
 
-                if (!comma)
+                if (!first)
                 {
                     sb.Append(")");
                 }

@@ -62,7 +62,7 @@ namespace Normero.UserInterface
             IVendorBranding vendorBranding,
             IVendorExtensions vendorExtensions,
             IVendorLicense vendorLicense,
-            bool networkSeletionSingleShot)
+            bool networkSelectionSingleShot)
         {
             this.userInterface = userInterface;
             this.vendorBranding = vendorBranding;
@@ -72,7 +72,7 @@ namespace Normero.UserInterface
             this.form = userInterface as Form;
             this.identity = new DeviceIdentity(uuidProvider, keyProvider, registrationStateProvider, modelNameProvider, vendorLicense, intelAppUp);
                 
-            this.connection = new Connection(networkEventProvider, networkProvider, supplicantManager, profileStore, identity, licenseProvider, externalNotificationProvider, vendorExtensions, networkSeletionSingleShot);
+            this.connection = new Connection(networkEventProvider, networkProvider, supplicantManager, profileStore, identity, licenseProvider, externalNotificationProvider, vendorExtensions, networkSelectionSingleShot);
             this.connection.ConnectionStateEvent += new ConnectionStateEventDelegate(HandleConnectionStateEvent);
 
             if (!Settings.Enabled)
@@ -315,21 +315,21 @@ namespace Normero.UserInterface
                         userInterface.IndicateCredentialsNeeded();
                         userInterface.TooltipText = Settings.Enabled ? "No credentials" : userInterface.ManualModeTooltipString;
                         bool needPassword = false;
-                        bool needSystemId = false;
+                        bool needUsername = false;
                         switch (e.ConnectionState)
                         {
                             case State.NeedPassword:
                                 needPassword = true;
                                 break;
                             case State.NeedUsername:
-                                needSystemId = true;
+                                needUsername = true;
                                 break;
                             default:
                                 needPassword = true;
-                                needSystemId = true;
+                                needUsername = true;
                                 break;
                         }
-                        userInterface.ShowCredentialsPrompt(e.Network.SSID, needSystemId, needPassword);
+                        userInterface.ShowCredentialsPrompt(e.Network.SSID, needUsername, needPassword);
                         userInterface.NewVersionItemsVisible = false;
                         break;
                     case State.LogoutSucceeded:
