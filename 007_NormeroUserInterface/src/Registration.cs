@@ -392,7 +392,7 @@ namespace Normero.UserInterface
         {
             if (serverSync)
             {
-                // r28091: Add refresh call before user actions
+                // Add refresh call before user actions
                 ServerSync();
             }
 

@@ -834,7 +834,7 @@ namespace Normero.ConnectionHandling
             Connect.Log("ProcessNotifications: " + bits);
 
             // The server's re-register request is honoured only once registration is Complete. The
-            // new key is pushed into connect before the state is reset to None, so connect never
+            // new key is pushed into connect before the state is reset to Unknown, so connect never
             // pairs the old key with the reset state.
             if ((bits & Connect.Notification.Register) != 0 &&
                 identity.RegistrationState == RegistrationState.Complete)

@@ -840,7 +840,7 @@ namespace Normero.ConnectionHandling
                         Connect.Log(string.Format("REBUILD: Unable to add to preferred list:  {0}", e.Message));
                     }
 
-                    // Prevent rebuild of preferred list following purge during scan list polling (§1.4.15 MUST)
+                    // Prevent rebuild of preferred list following purge during scan list polling
                     notThisScan = true;
 
                     // Log a note that we are done adding/removing with the supplicant.
@@ -868,8 +868,7 @@ namespace Normero.ConnectionHandling
 
         /// <summary>
         /// fix security settings after the upgrade to wpapsk or pure wpa
-        /// protocol if found in the profile db,
-        /// addresses customer problem GITHUB-44 
+        /// protocol if found in the profile db.
         /// The supplicant is unable to determine whether a profile is GTC or
         /// open, only OPEN or GTC.  What appears to be happening is that
         /// supplicant sees a WPA with no cypher, and glibly fills in cyphers for
