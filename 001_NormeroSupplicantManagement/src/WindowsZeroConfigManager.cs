@@ -21,7 +21,7 @@ namespace Normero.SupplicantManagement
             // so no other call runs without WZC.
             handle = WindowsZeroConfigWrapper.Init();
 
-            if ((IntPtr)0 == handle)
+            if (IntPtr.Zero == handle)
             {
                 throw new ApplicationException("Couldn't initialize WZC.");
             }
@@ -115,7 +115,7 @@ namespace Normero.SupplicantManagement
                 // non-zero value is used afterwards.
                 WindowsZeroConfigWrapper.FreeMemory(networkPtr);
 
-                return (IntPtr)0 != networkPtr;
+                return IntPtr.Zero != networkPtr;
             }
         }
 
@@ -133,7 +133,7 @@ namespace Normero.SupplicantManagement
                 Guid interfaceGuid = Guid.Empty;
                 IntPtr ssidPtr = WindowsZeroConfigWrapper.GetNetwork(interfaceGuid.ToString("B"), out actual, null);
 
-                if (ssidPtr != (IntPtr)0)
+                if (ssidPtr != IntPtr.Zero)
                 {
                     // actual is the SSID length reported by the native call; only that many bytes
                     // are copied before the buffer is freed.
@@ -157,7 +157,7 @@ namespace Normero.SupplicantManagement
             int networkCount;
             IntPtr pointer = WindowsZeroConfigWrapper.GetScanList(out networkCount);
 
-            if ((IntPtr)0 == pointer)
+            if (IntPtr.Zero == pointer)
             {
                 throw new ApplicationException("WZC manager unable to get scan list.");
             }
@@ -275,7 +275,7 @@ namespace Normero.SupplicantManagement
             int networkCount;
             IntPtr pointer = WindowsZeroConfigWrapper.GetPreferredList(out networkCount);
 
-            if ((IntPtr)0 == pointer)
+            if (IntPtr.Zero == pointer)
             {
                 throw new ApplicationException("WZC manager unable to get preferred list.");
             }

@@ -33,8 +33,7 @@ namespace Normero.SupplicantManagement
 				throw new ApplicationException(String.Format("Unable to get wireless network interfaces.  Error code:  {0}", ret));
 			}
 			
-			object a = Marshal.PtrToStructure(inPtr, typeof(IntelPROSetWrapper.IntelAdapterList));
-			return (IntelPROSetWrapper.IntelAdapterList)a;
+			return (IntelPROSetWrapper.IntelAdapterList)Marshal.PtrToStructure(inPtr, typeof(IntelPROSetWrapper.IntelAdapterList));
 		}
 
 		private IntelPROSetWrapper.IntelAssociationInfo GetAssociationInfo(UInt32 hAdapter)
@@ -88,8 +87,7 @@ namespace Normero.SupplicantManagement
 				throw new ApplicationException(String.Format("Unable to get wireless network scan list.  Error code:  {0}", ret));
 			}
 			
-			object a = Marshal.PtrToStructure(cachedScanList, typeof(IntelPROSetWrapper.IntelScanList));
-			return (IntelPROSetWrapper.IntelScanList)a;
+			return (IntelPROSetWrapper.IntelScanList)Marshal.PtrToStructure(cachedScanList, typeof(IntelPROSetWrapper.IntelScanList));
 		}
 		
 		private IntelPROSetWrapper.IntelWlanProfile GetCurrentProfile(uint adapter)
@@ -279,7 +277,6 @@ namespace Normero.SupplicantManagement
 		public void RemoveFromPreferredList(List<SSID> ssids)
 		{
 			CProfileMgr pm = new CProfileMgr();
-			new ASCIIEncoding();
 			int ret = pm.Open();
 			if (ret != ProfileManagerSuccess)
 			{
@@ -589,7 +586,7 @@ namespace Normero.SupplicantManagement
 					IntelPROSetWrapper.IntelScanListEntry entry = scanList.network[i];
 					// When the multicast level is zero, the unicast level is used for
 					// classification instead.
-					if (entry.multicastEncryptionLevel == 0)
+					if (entry.multicastEncryptionLevel == IntelPROSetWrapper.IntelEncryptionBitmap.None)
 					{
 						entry.multicastEncryptionLevel = entry.unicastEncryptionLevel;
 					}
@@ -597,7 +594,7 @@ namespace Normero.SupplicantManagement
 					if (entry.szSsid.Length > 0)
 					{
 						WirelessNetworkProfile profile = ProfileFromSSIDAuthenticationEncryption(entry.szSsid, entry.authLevel, entry.multicastEncryptionLevel);
-						profile.SignalStrength = (int)entry.sRssi;
+						profile.SignalStrength = entry.sRssi;
 						profile.BSSID = new BSSID(entry.btBssid);
 						networks.Add(profile);
 					}

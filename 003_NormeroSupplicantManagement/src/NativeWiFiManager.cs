@@ -53,8 +53,7 @@ namespace Normero.SupplicantManagement
 
             // The header and its first embedded entry are copied out into a managed struct before
             // the native buffer is freed, so reading firstInterfaceInfo after FreeMemory is valid.
-            object wlanInterfaces = Marshal.PtrToStructure(interfaces, typeof(NativeWiFiWrapper.InterfaceInfoList));
-            NativeWiFiWrapper.InterfaceInfoList interfaceList = (NativeWiFiWrapper.InterfaceInfoList)wlanInterfaces;
+            NativeWiFiWrapper.InterfaceInfoList interfaceList = (NativeWiFiWrapper.InterfaceInfoList)Marshal.PtrToStructure(interfaces, typeof(NativeWiFiWrapper.InterfaceInfoList));
 
             NativeWiFiWrapper.FreeMemory(interfaces);
 
@@ -314,8 +313,7 @@ namespace Normero.SupplicantManagement
 
             // The struct is copied before the native buffer is freed, so the returned value does
             // not point into freed memory.
-            object wlanConnectionAttributes = Marshal.PtrToStructure(value, typeof(NativeWiFiWrapper.ConnectionAttributes));
-            NativeWiFiWrapper.ConnectionAttributes connectionAttributes = (NativeWiFiWrapper.ConnectionAttributes)wlanConnectionAttributes;
+            NativeWiFiWrapper.ConnectionAttributes connectionAttributes = (NativeWiFiWrapper.ConnectionAttributes)Marshal.PtrToStructure(value, typeof(NativeWiFiWrapper.ConnectionAttributes));
 
             NativeWiFiWrapper.FreeMemory(value);
 
@@ -420,8 +418,7 @@ namespace Normero.SupplicantManagement
                     throw new ApplicationException(String.Format("Unable to retrieve scan list.  Error:  {0}", result));
                 }
 
-                object bssList = Marshal.PtrToStructure(bssListPointer, typeof(NativeWiFiWrapper.BSSList));
-                NativeWiFiWrapper.BSSList nativeBSSList = (NativeWiFiWrapper.BSSList)bssList;
+                NativeWiFiWrapper.BSSList nativeBSSList = (NativeWiFiWrapper.BSSList)Marshal.PtrToStructure(bssListPointer, typeof(NativeWiFiWrapper.BSSList));
 
                 long entrySize = Marshal.SizeOf(typeof(NativeWiFiWrapper.BSSEntry));
                 // The list struct already contains one embedded entry at its end, so the array
@@ -431,8 +428,7 @@ namespace Normero.SupplicantManagement
 
                 for (int i = 0; i < nativeBSSList.numbefOfItems; i++)
                 {
-                    bssList = Marshal.PtrToStructure(probableScanEntriesPointer, typeof(NativeWiFiWrapper.BSSEntry));
-                    NativeWiFiWrapper.BSSEntry bssEntry = (NativeWiFiWrapper.BSSEntry)bssList;
+                    NativeWiFiWrapper.BSSEntry bssEntry = (NativeWiFiWrapper.BSSEntry)Marshal.PtrToStructure(probableScanEntriesPointer, typeof(NativeWiFiWrapper.BSSEntry));
 
                     if (bssEntry.ssid.length > 0)
                     {
@@ -483,8 +479,7 @@ namespace Normero.SupplicantManagement
                 throw new ApplicationException(String.Format("Unable to retrieve scan list.  Error:  {0}", result));
             }
 
-            object scanList = Marshal.PtrToStructure(availableNetworkListPointer, typeof(NativeWiFiWrapper.AvailableNetworkList));
-            NativeWiFiWrapper.AvailableNetworkList nativeAvailableNetworkList = (NativeWiFiWrapper.AvailableNetworkList)scanList;
+            NativeWiFiWrapper.AvailableNetworkList nativeAvailableNetworkList = (NativeWiFiWrapper.AvailableNetworkList)Marshal.PtrToStructure(availableNetworkListPointer, typeof(NativeWiFiWrapper.AvailableNetworkList));
 
             long entrySize = Marshal.SizeOf(typeof(NativeWiFiWrapper.AvailableNetwork));
             // Same layout as the BSS list: the header ends with its first entry, so the array
@@ -495,8 +490,7 @@ namespace Normero.SupplicantManagement
 
             for (int i = 0; i < nativeAvailableNetworkList.itemCount; i++)
             {
-                scanList = Marshal.PtrToStructure(probableScanEntriesPointer, typeof(NativeWiFiWrapper.AvailableNetwork));
-                NativeWiFiWrapper.AvailableNetwork availableNetwork = (NativeWiFiWrapper.AvailableNetwork)scanList;
+                NativeWiFiWrapper.AvailableNetwork availableNetwork = (NativeWiFiWrapper.AvailableNetwork)Marshal.PtrToStructure(probableScanEntriesPointer, typeof(NativeWiFiWrapper.AvailableNetwork));
 
                 // We don't want ad-hoc networks
                 if (availableNetwork.bssType == NativeWiFiWrapper.BSSType.Infrastructure)
@@ -546,8 +540,7 @@ namespace Normero.SupplicantManagement
                 throw new ApplicationException(String.Format("Unable to retrieve profile list.  Error:  {0}", result));
             }
 
-            object profileList = Marshal.PtrToStructure(profileListPointer, typeof(NativeWiFiWrapper.ProfileInfoList));
-            NativeWiFiWrapper.ProfileInfoList interfaceList = (NativeWiFiWrapper.ProfileInfoList)profileList;
+            NativeWiFiWrapper.ProfileInfoList interfaceList = (NativeWiFiWrapper.ProfileInfoList)Marshal.PtrToStructure(profileListPointer, typeof(NativeWiFiWrapper.ProfileInfoList));
 
             return interfaceList;
         }
@@ -571,8 +564,7 @@ namespace Normero.SupplicantManagement
 
             for (int i = 0; i < interfaceList.itemCount; i++)
             {
-                object profileInfo = Marshal.PtrToStructure(probableProfileInfoPointer, typeof(NativeWiFiWrapper.ProfileInfo));
-                NativeWiFiWrapper.ProfileInfo dot11Profile = (NativeWiFiWrapper.ProfileInfo)profileInfo;
+                NativeWiFiWrapper.ProfileInfo dot11Profile = (NativeWiFiWrapper.ProfileInfo)Marshal.PtrToStructure(probableProfileInfoPointer, typeof(NativeWiFiWrapper.ProfileInfo));
 
                 WirelessNetworkProfile network = new WirelessNetworkProfile();
 

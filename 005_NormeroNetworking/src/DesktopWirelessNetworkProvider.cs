@@ -35,7 +35,6 @@ namespace Normero.Networking
                 return false;
             }
 
-            Boolean same = false;
             Hashtable clone = new Hashtable();
             foreach (Guid guid in a)
             {
@@ -54,9 +53,7 @@ namespace Normero.Networking
                 clone.Remove(guid);
             }
 
-            same = clone.Count == 0;
-            
-            return same;
+            return clone.Count == 0;
         }
 
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1716:IdentifiersShouldNotMatchKeywords", MessageId = "0#")]

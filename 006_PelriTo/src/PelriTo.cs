@@ -285,7 +285,7 @@ namespace PelriTo
                         // slightly.
                         for (int v = 0; v <= 2; v++ )
                         {
-                            TimeTrigger tt = (TimeTrigger)td.Triggers.Add(new TimeTrigger());
+                            TimeTrigger tt = td.Triggers.Add(new TimeTrigger());
                             DateTime n = DateTime.Now;
                             switch (v)
                             {

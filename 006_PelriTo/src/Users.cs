@@ -110,9 +110,7 @@ namespace PelriTo
         {
             List<Data> uds = new List<Data>();
 
-            IntPtr server = IntPtr.Zero;
-
-            server = OpenServer(ServerName);
+            IntPtr server = OpenServer(ServerName);
 
             try
             {

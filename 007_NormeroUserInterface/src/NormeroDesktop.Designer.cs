@@ -1169,7 +1169,7 @@ offIcon};
         {
             set
             {
-                this.downloadProgressBar.Value = (int)value;
+                this.downloadProgressBar.Value = value;
             }
         }
 

@@ -54,7 +54,7 @@ namespace Normero.ConnectionHandling
                     if (ssid != null)
                     {
                         ProfileList scanList = this.supplicantManager.GetScanList();
-                        network = scanList[ssid] as WirelessNetworkProfile;
+                        network = scanList[ssid];
                     }
                 }
                 catch { }
@@ -293,7 +293,7 @@ namespace Normero.ConnectionHandling
                             if (inDbScanNetworks.ContainsMatch(scanNetwork.SSID) &&
                                 !this.previousScanList.ContainsMatch(scanNetwork.SSID))
                             {
-                                WirelessNetworkProfile profile = inDbScanNetworks[scanNetwork.SSID] as WirelessNetworkProfile;
+                                WirelessNetworkProfile profile = inDbScanNetworks[scanNetwork.SSID];
                                 Connect.Log(string.Format("SCAN: {0} has appeared in the scan list matching {1}.", scanNetwork, profile));
                                 // Compare only the bare security type, not the encryption (the supplicant will select the correct cipher).
                                 if (scanNetwork.Security.FindBestMatch(profile.Security) != Security.Type.Unspecified)
@@ -313,7 +313,7 @@ namespace Normero.ConnectionHandling
                             {
                                 if (inDbScanNetworks.ContainsMatch(addedNetwork.SSID))
                                 {
-                                    WirelessNetworkProfile profile = inDbScanNetworks[addedNetwork.SSID] as WirelessNetworkProfile;
+                                    WirelessNetworkProfile profile = inDbScanNetworks[addedNetwork.SSID];
 
                                     // Hidden-SSID profiles are exempt because a hidden network
                                     // need not appear in a scan. Counting them as gone would force
@@ -439,12 +439,12 @@ namespace Normero.ConnectionHandling
 						}
                         if (this.addedNetworks.ContainsMatch(preferredNetwork.SSID))
                         {
-                            added = this.addedNetworks[preferredNetwork.SSID] as WirelessNetworkProfile;
+                            added = this.addedNetworks[preferredNetwork.SSID];
                             Connect.Log(string.Format("PURGE: {0}{1} found in added list.", preferredNetwork, FormatBooleanList(added.Personal, "personal")));
                         }
                         if (networksToAdd != null && networksToAdd.ContainsMatch(preferredNetwork.SSID))
                         {
-                            toAdd = networksToAdd[preferredNetwork.SSID] as WirelessNetworkProfile;
+                            toAdd = networksToAdd[preferredNetwork.SSID];
                             Connect.Log(string.Format("PURGE: {0}{1} found in to-add list.", preferredNetwork, FormatBooleanList(toAdd.Personal, "personal")));
                         }
                         try
@@ -593,7 +593,7 @@ namespace Normero.ConnectionHandling
                                     // Remove the failed profile from the added list and place in the tried list
                                     if (this.addedNetworks.ContainsMatch(connectedSSID))
                                     {
-                                        WirelessNetworkProfile profile = this.addedNetworks[connectedSSID] as WirelessNetworkProfile;
+                                        WirelessNetworkProfile profile = this.addedNetworks[connectedSSID];
                                         this.addedNetworks.Remove(connectedSSID);
                                         // Saved immediately, so the persisted added list no longer
                                         // holds the failed network even if a later step fails. The
@@ -697,7 +697,7 @@ namespace Normero.ConnectionHandling
                         bool matches = false;
                         if (fullyMatchingScanList.ContainsMatch(scanNetwork.SSID))
                         {
-                            WirelessNetworkProfile fullyMatchingScanProfile = fullyMatchingScanList[scanNetwork.SSID] as WirelessNetworkProfile;
+                            WirelessNetworkProfile fullyMatchingScanProfile = fullyMatchingScanList[scanNetwork.SSID];
                             Connect.Log(string.Format("REBUILD: Matches {0}{1} (security = {2}) in profile list.",
                                                       FormatBooleanList(fullyMatchingScanProfile.Personal, "personal", fullyMatchingScanProfile.HiddenSSID, "hidden"), fullyMatchingScanProfile, fullyMatchingScanProfile.Security));
 

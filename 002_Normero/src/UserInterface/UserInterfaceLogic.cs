@@ -659,8 +659,7 @@ namespace Normero.UserInterface
                 isDisposed = true;
                 connection.Dispose();
 
-                bool stopped = false;
-                stopped = Manager.Stop();
+                bool stopped = Manager.Stop();
                 Connect.Log("USERINTERFACE: ProfileManager Stop: " + stopped);
             }
         }
