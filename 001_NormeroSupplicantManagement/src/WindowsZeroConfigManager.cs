@@ -467,7 +467,7 @@ namespace Normero.SupplicantManagement
         {
             Network network = new Network();
             uint ssidLength;
-            byte[] bssidBytes = new byte[6];
+            byte[] bssidBytes = new byte[BSSID.FixedLength];
             IntPtr ptr;
             byte[] ssidBytes;
 

@@ -170,11 +170,11 @@ namespace Normero.ConnectionHandling
 		ssidLength = ssid.Length;
 		ssidBytes = ssid.Bytes;
 		// 32 bytes is the 802.11 SSID limit and the size of the ssid field in Network.
-		if (ssidLength > 32)
+		if (ssidLength > SSID.maxLength)
 		{
 		    throw new System.ArgumentException(
 			String.Format("SSID \"{0}\" longer than {1} bytes.", 
-				      ssid, 32), "ssid");
+				      ssid, SSID.maxLength), "ssid");
 		}
 	    }
 	    else
@@ -190,7 +190,7 @@ namespace Normero.ConnectionHandling
 		{
 		    throw new System.ArgumentException(
 			String.Format("BSSID \"{0}\" not {1} bytes.", 
-				      bssid, 6), "bssid");
+				      bssid, BSSID.FixedLength), "bssid");
 		}
 	    }
 	    else
