@@ -20,7 +20,7 @@ namespace Normero.SupplicantManagement
 		/// <summary>
 		/// Only the major API version is compared, so 11.0 is accepted and 10.x is rejected.
 		/// </summary>
-		const int MininumVersionSupported = 11;
+		const int MinimumVersionSupported = 11;
 		
 		private IntelPROSetWrapper.IntelAdapterList GetAdapterList()
 		{
@@ -127,9 +127,9 @@ namespace Normero.SupplicantManagement
 			}
 			
 			// assert connection manager version
-			if (major < MininumVersionSupported)
+			if (major < MinimumVersionSupported)
 			{
-				throw new UnsupportedVersionException("Unsupported connection manager version", ToString(), versionString, MininumVersionSupported.ToString());
+				throw new UnsupportedVersionException("Unsupported connection manager version", ToString(), versionString, MinimumVersionSupported.ToString());
 			}
 			
 			// list adapters

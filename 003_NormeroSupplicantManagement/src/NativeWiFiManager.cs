@@ -220,12 +220,12 @@ namespace Normero.SupplicantManagement
                 // The list is fetched only to count it after the save, so itemCount - 1 is the
                 // index of the last slot; the buffer can be freed at once because only the copied
                 // header is used.
-                NativeWiFiWrapper.ProfileInfoList interfaceList = GetNativeProfileList(interfaceGuid, out profileListPointer);
+                NativeWiFiWrapper.ProfileInfoList profileList = GetNativeProfileList(interfaceGuid, out profileListPointer);
                 NativeWiFiWrapper.FreeMemory(profileListPointer);
 
                 // The profile name passed here must equal the "name" element ConvertToXML wrote,
                 // which is network.ToString().
-                result = NativeWiFiWrapper.SetProfilePosition(handle, ref interfaceGuid, network.ToString(), interfaceList.itemCount - 1, IntPtr.Zero);
+                result = NativeWiFiWrapper.SetProfilePosition(handle, ref interfaceGuid, network.ToString(), profileList.itemCount - 1, IntPtr.Zero);
 
                 if (result != 0)
                 {
@@ -426,7 +426,7 @@ namespace Normero.SupplicantManagement
                 // entrySize steps.
                 IntPtr probableScanEntriesPointer = PointerMath.OffsetPointer(bssListPointer, (Marshal.SizeOf(nativeBSSList) - entrySize));
 
-                for (int i = 0; i < nativeBSSList.numbefOfItems; i++)
+                for (int i = 0; i < nativeBSSList.numberOfItems; i++)
                 {
                     NativeWiFiWrapper.BSSEntry bssEntry = (NativeWiFiWrapper.BSSEntry)Marshal.PtrToStructure(probableScanEntriesPointer, typeof(NativeWiFiWrapper.BSSEntry));
 
@@ -540,9 +540,7 @@ namespace Normero.SupplicantManagement
                 throw new ApplicationException(String.Format("Unable to retrieve profile list.  Error:  {0}", result));
             }
 
-            NativeWiFiWrapper.ProfileInfoList interfaceList = (NativeWiFiWrapper.ProfileInfoList)Marshal.PtrToStructure(profileListPointer, typeof(NativeWiFiWrapper.ProfileInfoList));
-
-            return interfaceList;
+            return (NativeWiFiWrapper.ProfileInfoList)Marshal.PtrToStructure(profileListPointer, typeof(NativeWiFiWrapper.ProfileInfoList));
         }
 
 
@@ -555,14 +553,14 @@ namespace Normero.SupplicantManagement
             IntPtr profileListPointer;
             Guid interfaceGUID = GetFirstInterface();
 
-            NativeWiFiWrapper.ProfileInfoList interfaceList = GetNativeProfileList(interfaceGUID, out profileListPointer);
+            NativeWiFiWrapper.ProfileInfoList profileList = GetNativeProfileList(interfaceGUID, out profileListPointer);
 
             long entrySize = Marshal.SizeOf(typeof(NativeWiFiWrapper.ProfileInfo));
-            IntPtr probableProfileInfoPointer = PointerMath.OffsetPointer(profileListPointer, (Marshal.SizeOf(interfaceList) - entrySize));
+            IntPtr probableProfileInfoPointer = PointerMath.OffsetPointer(profileListPointer, (Marshal.SizeOf(profileList) - entrySize));
 
             ProfileList networkList = new ProfileList();
 
-            for (int i = 0; i < interfaceList.itemCount; i++)
+            for (int i = 0; i < profileList.itemCount; i++)
             {
                 NativeWiFiWrapper.ProfileInfo dot11Profile = (NativeWiFiWrapper.ProfileInfo)Marshal.PtrToStructure(probableProfileInfoPointer, typeof(NativeWiFiWrapper.ProfileInfo));
 

@@ -119,7 +119,7 @@ namespace Normero.SupplicantManagement
         public struct BSSList
         {
             public uint totalSize;
-            public uint numbefOfItems;
+            public uint numberOfItems;
             public BSSEntry firstEntry;
         }
 

@@ -27,8 +27,8 @@ namespace Normero.Utilities
 
 		private byte[] ReadFromRegistry()
 		{
-			RegistryKey keyKey = Registry.CurrentUser.OpenSubKey(RegistryConstants.Normero.keyHotspot, false);
-			byte[] protectedKeyBytes = (byte[])keyKey.GetValue(RegistryConstants.Normero.valueKey);
+			RegistryKey hotspotKey = Registry.CurrentUser.OpenSubKey(RegistryConstants.Normero.keyHotspot, false);
+			byte[] protectedKeyBytes = (byte[])hotspotKey.GetValue(RegistryConstants.Normero.valueKey);
 			// DPAPI with CurrentUser scope, so only the same Windows user can unprotect the value.
 			byte[] unprotectedKeyBytes = ProtectedData.Unprotect(protectedKeyBytes, null, DataProtectionScope.CurrentUser);
 			ASCIIEncoding encoding = new ASCIIEncoding();
@@ -40,7 +40,7 @@ namespace Normero.Utilities
 
 		private void SaveToRegistry(byte[] keyBytes)
 		{
-			RegistryKey keyKey = Registry.CurrentUser.CreateSubKey(RegistryConstants.Normero.keyHotspot);
+			RegistryKey hotspotKey = Registry.CurrentUser.CreateSubKey(RegistryConstants.Normero.keyHotspot);
 			
 			// Key bytes are Base64-encoded and ASCII-encoded before protection; reading must undo
 			// these steps in reverse.
@@ -48,7 +48,7 @@ namespace Normero.Utilities
 			ASCIIEncoding encoding = new ASCIIEncoding();
 			byte[] unprotectedKeyBytes = encoding.GetBytes(encodedKeyString);
 			byte[] protectedKeyBytes = ProtectedData.Protect(unprotectedKeyBytes, null, DataProtectionScope.CurrentUser);
-			keyKey.SetValue(RegistryConstants.Normero.valueKey, protectedKeyBytes, RegistryValueKind.Binary);
+			hotspotKey.SetValue(RegistryConstants.Normero.valueKey, protectedKeyBytes, RegistryValueKind.Binary);
 		}
 	}
 }

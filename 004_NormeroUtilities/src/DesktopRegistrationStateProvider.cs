@@ -20,15 +20,15 @@ namespace Normero.Utilities
 			// Returned when the value is missing or any read step throws.
 			RegistrationState result = RegistrationState.Unknown;
 
-			RegistryKey keyKey = Registry.CurrentUser.OpenSubKey(RegistryConstants.Normero.keyHotspot, false);
+			RegistryKey hotspotKey = Registry.CurrentUser.OpenSubKey(RegistryConstants.Normero.keyHotspot, false);
 
 			try
 			{
-				object registrationObject = keyKey.GetValue(RegistryConstants.Normero.valueRegistration);
+				object registrationObject = hotspotKey.GetValue(RegistryConstants.Normero.valueRegistration);
 				if ( registrationObject != null )
 				{
 					// We expect a DWord registration value.
-					if ( keyKey.GetValueKind( RegistryConstants.Normero.valueRegistration ) == RegistryValueKind.DWord )
+					if ( hotspotKey.GetValueKind( RegistryConstants.Normero.valueRegistration ) == RegistryValueKind.DWord )
 						result = (RegistrationState)registrationObject;
 					else
 						result = RegistrationState.Complete;
@@ -42,10 +42,10 @@ namespace Normero.Utilities
 
 		private void SaveToRegistry(RegistrationState registrationState)
 		{
-			RegistryKey keyKey = Registry.CurrentUser.CreateSubKey(RegistryConstants.Normero.keyHotspot);
+			RegistryKey hotspotKey = Registry.CurrentUser.CreateSubKey(RegistryConstants.Normero.keyHotspot);
 
 			// The enum is stored as a DWord, the kind the read path converts back directly.
-			keyKey.SetValue(RegistryConstants.Normero.valueRegistration, registrationState, RegistryValueKind.DWord);
+			hotspotKey.SetValue(RegistryConstants.Normero.valueRegistration, registrationState, RegistryValueKind.DWord);
 		}
 	}
 }

@@ -25,7 +25,7 @@ namespace PelriTo
     [RunInstaller(true)]
     public class PelriTo : Installer
     {
-        private const string UnistallURI = "http://www.vendor.example/uninstall";
+        private const string UninstallURI = "http://www.vendor.example/uninstall";
         private const string client = "Normero";
         private const string procName = "EasyWiFi";
         private const string registryAutoRunEWFName = "Easy WiFi";
@@ -111,7 +111,7 @@ namespace PelriTo
             BeforeInstall += new InstallEventHandler(CustomInstaller_BeforeInstall);
             // Committed is used instead of AfterInstall so the app is scheduled only after the
             // whole install transaction has succeeded and can no longer roll back.
-            Committed += new InstallEventHandler(CustomInstaller_AfterInstall);
+            Committed += new InstallEventHandler(CustomInstaller_Committed);
 
             BeforeUninstall +=
             new InstallEventHandler(CustomInstaller_BeforeUninstall);
@@ -314,7 +314,7 @@ namespace PelriTo
                             case Instance.UninstallInDefaultBrowser:
                                 // The browser comes from the first signed-in user's registry, with
                                 // IExplore.exe as the fallback.
-                                td.Actions.Add(new ExecAction(GetDefaultBrowserPath(), UnistallURI, null));
+                                td.Actions.Add(new ExecAction(GetDefaultBrowserPath(), UninstallURI, null));
                                 break;
                         }
 
@@ -355,7 +355,7 @@ namespace PelriTo
             }//get
         }//isWindowsXP
 
-        private void CustomInstaller_AfterInstall(object sender, InstallEventArgs e)
+        private void CustomInstaller_Committed(object sender, InstallEventArgs e)
         {
             try
             {
@@ -439,13 +439,13 @@ namespace PelriTo
                 String keyName = sid + @"_Classes\";
 
                 RegistryKey key = Registry.Users.OpenSubKey(keyName + ".html", false);
-                String value1 = (String)key.GetValue(null, null);
-                RegistryKey key2 = Microsoft.Win32.Registry.Users.OpenSubKey(keyName + value1 + @"\shell\open\command");
-                String value2 = (String)key2.GetValue(null, null);
+                String htmlProgId = (String)key.GetValue(null, null);
+                RegistryKey commandKey = Microsoft.Win32.Registry.Users.OpenSubKey(keyName + htmlProgId + @"\shell\open\command");
+                String openCommand = (String)commandKey.GetValue(null, null);
                 // Takes the text inside the first pair of quotes, so "C:\b\b.exe" -url "%1" gives
                 // C:\b\b.exe. An unquoted command has no element 1, throws, and falls back to
                 // IExplore.exe.
-                String s = value2.Split('"')[1];
+                String s = openCommand.Split('"')[1];
                 return (s);
 
             }

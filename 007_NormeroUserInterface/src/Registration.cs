@@ -288,7 +288,7 @@ namespace Normero.UserInterface
         /// step with an error shown. The return value lets the key handlers move focus to the next
         /// field on failure.
         /// </summary>
-        bool NextStateIfVerfied()
+        bool NextStateIfVerified()
         {
             if (!VerifyState(true)) return false;
 
@@ -298,10 +298,10 @@ namespace Normero.UserInterface
                 switch (this.State)
                 {
                     case StateEnum.SignUp:
-                        string uuid = "";
+                        string userCode = "";
 
-                        // On success, uuid is filled by reference and then passed to DeviceAdd.
-                        int err = API.Webservices.UserCreate(userInterfaceLogic.UUID, userInterfaceLogic.Signature, textEmailB.Text, textPasswordB.Text, "US", "en_US", ref uuid);
+                        // On success, userCode is filled by reference and then passed to DeviceAdd.
+                        int err = API.Webservices.UserCreate(userInterfaceLogic.UUID, userInterfaceLogic.Signature, textEmailB.Text, textPasswordB.Text, "US", "en_US", ref userCode);
                         if (err == 999)
                         {
                             // Account exists: try signing in with the given credentials
@@ -332,7 +332,7 @@ namespace Normero.UserInterface
                             return false;
                         }
 
-                        err = API.Webservices.DeviceAdd(userInterfaceLogic.UUID, userInterfaceLogic.Signature, uuid);
+                        err = API.Webservices.DeviceAdd(userInterfaceLogic.UUID, userInterfaceLogic.Signature, userCode);
                         if (err != 0)
                         {
                             Normero.ConnectionHandling.Connect.Log("REGISTRATION: Unable to register device with DeviceAdd Code:" + err + " Error: " + API.Webservices.Error);
@@ -397,9 +397,9 @@ namespace Normero.UserInterface
             }
 
             // This is filled by UserGet and used to register the device.
-            string uuid = "";
+            string userCode = "";
 
-            int err = API.Webservices.UserGet(userInterfaceLogic.UUID, userInterfaceLogic.Signature, email, password, ref uuid);
+            int err = API.Webservices.UserGet(userInterfaceLogic.UUID, userInterfaceLogic.Signature, email, password, ref userCode);
             if (err != 0)
             {
                 Normero.ConnectionHandling.Connect.Log("REGISTRATION: Unable to register device with GetUserCode Code:" + err + " Error: " + API.Webservices.Error);
@@ -408,7 +408,7 @@ namespace Normero.UserInterface
                 return err;
             }
 
-            err = API.Webservices.DeviceAdd(userInterfaceLogic.UUID, userInterfaceLogic.Signature, uuid);
+            err = API.Webservices.DeviceAdd(userInterfaceLogic.UUID, userInterfaceLogic.Signature, userCode);
             if (err != 0)
             {
                 Normero.ConnectionHandling.Connect.Log("REGISTRATION: Unable to register device with DeviceAdd Code:" + err + " Error: " + API.Webservices.Error);
@@ -423,7 +423,7 @@ namespace Normero.UserInterface
 
         private void Next_Click(object sender, EventArgs e)
         {
-            NextStateIfVerfied();
+            NextStateIfVerified();
         }
 
         private void linkForgot_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -508,14 +508,14 @@ namespace Normero.UserInterface
         {
             if (!CheckKey(e.KeyChar)) return;
 
-            NextStateIfVerfied();
+            NextStateIfVerified();
         }
 
         private void radioLogin_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (!CheckKey(e.KeyChar)) return;
 
-            NextStateIfVerfied();
+            NextStateIfVerified();
         }
 
         /// <summary>
@@ -540,7 +540,7 @@ namespace Normero.UserInterface
 
             // If Enter does not advance the step, focus cycles through the sign-up fields: email,
             // password, verify, then back to email.
-            if (!NextStateIfVerfied())
+            if (!NextStateIfVerified())
             {
                 textPasswordB.Focus();
                 textPasswordB.ScrollToCaret();
@@ -551,7 +551,7 @@ namespace Normero.UserInterface
         {
             if (!CheckKey(e.KeyChar)) return;
 
-            if (!NextStateIfVerfied())
+            if (!NextStateIfVerified())
             {
                 textVerifyB.Focus();
                 textVerifyB.ScrollToCaret();
@@ -562,7 +562,7 @@ namespace Normero.UserInterface
         {
             if (!CheckKey(e.KeyChar)) return;
 
-            if (!NextStateIfVerfied())
+            if (!NextStateIfVerified())
             {
                 textEmailB.Focus();
                 textEmailB.ScrollToCaret();
@@ -573,7 +573,7 @@ namespace Normero.UserInterface
         {
             if (!CheckKey(e.KeyChar)) return;
 
-            NextStateIfVerfied();
+            NextStateIfVerified();
         }
 
         private void textEmailC_KeyPress(object sender, KeyPressEventArgs e)
@@ -581,7 +581,7 @@ namespace Normero.UserInterface
             if (!CheckKey(e.KeyChar)) return;
 
             // On the sign-in step, focus alternates between email and password.
-            if (!NextStateIfVerfied())
+            if (!NextStateIfVerified())
             {
                 textPasswordC.Focus();
                 textPasswordC.ScrollToCaret();
@@ -592,7 +592,7 @@ namespace Normero.UserInterface
         {
             if (!CheckKey(e.KeyChar)) return;
 
-            if (!NextStateIfVerfied())
+            if (!NextStateIfVerified())
             {
                 textEmailC.Focus();
                 textEmailC.ScrollToCaret();

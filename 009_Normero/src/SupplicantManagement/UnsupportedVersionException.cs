@@ -5,14 +5,14 @@ namespace Normero.SupplicantManagement {
     public class UnsupportedVersionException : System.ApplicationException {
         public string Manager;
         public string Version;
-        public string MininumVersion;
+        public string MinimumVersion;
         /// <summary>
         /// Stores the supplied version strings as given; nothing here compares them.
         /// </summary>
-        public UnsupportedVersionException(string message, string manager, string version, string mininumVersion) : base(message) {
+        public UnsupportedVersionException(string message, string manager, string version, string minimumVersion) : base(message) {
             Manager = manager;
             Version = version;
-            MininumVersion = mininumVersion;
+            MinimumVersion = minimumVersion;
         }
     }
 }

@@ -10,13 +10,13 @@ namespace Normero.SupplicantManagement
 
         public string Manager = null;
         public string Version = null;
-        public string MininumVersion = null;
+        public string MinimumVersion = null;
 
-        public UnsupportedVersionException(string message, string manager, string version, string mininumVersion) : base(message)
+        public UnsupportedVersionException(string message, string manager, string version, string minimumVersion) : base(message)
         {
             this.Manager = manager;
             this.Version = version;
-            this.MininumVersion = mininumVersion;
+            this.MinimumVersion = minimumVersion;
         }
     }// exception
 
