@@ -16,7 +16,7 @@ $(OUT)/lib%.so: stubs/%.c stubs/world.h
 	@mkdir -p $(OUT)
 	gcc -shared -fPIC -O2 -Wall -o $@ $<
 
-# 006's Users.cs imports wtsapi32 also as "Wtsapi32.dll" (names are case-sensitive here); Mono probes libWtsapi32.dll.so,
+# PelriTo's Users.cs imports wtsapi32 also as "Wtsapi32.dll" (names are case-sensitive here); Mono probes libWtsapi32.dll.so,
 # a name that a copy to tests/out (which folds case) keeps apart from libwtsapi32.so.
 $(OUT)/libWtsapi32.dll.so: $(OUT)/libwtsapi32.so
 	ln -sf libwtsapi32.so $@

@@ -1,4 +1,4 @@
-/* Stand-in for the Intel PROSet wireless API library (IntelPROSetAPI) that 003's IntelPROSetWrapper
+/* Stand-in for the Intel PROSet wireless API library (IntelPROSetAPI) that IntelPROSetWrapper
  * imports: the adapter, its association, its cached scan list, applying a profile and leaving the network,
  * computed from the simulated world (stubs/world.h). Present only where the world's [adapter] api is
  * proset; its version is [adapter] proset_version ("major[.minor]"). The one adapter is PROSet-enabled,

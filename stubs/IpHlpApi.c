@@ -1,5 +1,5 @@
 /* Stand-in for IpHlpApi.dll, the Windows IP helper API (GetIpForwardTable, GetAdaptersInfo, GetBestInterface), as
- * 005's IPHelperWrapper declares them; built as libIpHlpApi.so. It answers from the simulated world (world.h):
+ * NormeroNetworking's IPHelperWrapper declares them; built as libIpHlpApi.so. It answers from the simulated world (world.h):
  * the one [adapter] (guid, index, ip, mac) holds its address only while the state file names a connected
  * network (else 0.0.0.0, as a disassociated wireless card); its subnet is ip/24, its gateway the subnet's .1.
  * Routes: loopback 127.0.0.0/8 on interface 1 always; while connected the default, subnet and host routes. */

@@ -1,5 +1,5 @@
 /* Stand-in for PROSetProfileMgr, the native half of Intel PROSet's SWIG module (its profile manager): the
- * CSharp_* entry points that 003's IntelPROSetManager reaches, with SWIG's calling conventions (objects
+ * CSharp_* entry points that IntelPROSetManager reaches, with SWIG's calling conventions (objects
  * arrive as pointers, strings as UTF-8, returned strings malloc'd). The preferred profiles are kept in
  * the state file of the simulated world (stubs/world.h), one line "proset.profile.N=fields" each, in
  * preference order. Not vendor code. */

@@ -1,5 +1,5 @@
 /* Stand-in for WZC.dll, the native helper over the Windows Zero Configuration service (and its NDIS query)
- * that 001's WindowsZeroConfigWrapper imports; built as libWZC.so. Not vendor code. The adapter is the
+ * that WindowsZeroConfigWrapper imports; built as libWZC.so. Not vendor code. The adapter is the
  * simulated one of world.h: the helper initialises and answers the NDIS query when [adapter] api is wzc or
  * ndis; the Zero Config service itself (connected network, lists, changes) answers only under wzc. The preferred list lives in the state file (wzc_preferred=entries separated by
  * ';', each "hex SSID,authentication mode,privacy,hex key"). Adding networks joins the first visible one

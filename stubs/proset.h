@@ -1,6 +1,6 @@
 /* Stand-in support: the Intel PROSet SDK's profile record INTEL_WLAN_PROFILE with the fields the client
  * uses, as the two PROSet stand-ins share it (PROSetProfileMgr.c fills it, IntelPROSetAPI.c applies it),
- * and the reader of the profile store that PROSetProfileMgr.c keeps (include world.h first). Not vendor code. Enum values as 003's INTEL_AUTHMODE, INTEL_ALGORITHM, INTEL_USER_ALGORITHM. */
+ * and the reader of the profile store that PROSetProfileMgr.c keeps (include world.h first). Not vendor code. Enum values as NormeroSupplicantManagement's INTEL_AUTHMODE, INTEL_ALGORITHM, INTEL_USER_ALGORITHM. */
 #ifndef NORMERO_PROSET_H
 #define NORMERO_PROSET_H
 enum { eOpen = 1, eShared, eWpa, eWpa_Psk, eRsn, eRsn_Psk };

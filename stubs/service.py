@@ -1,6 +1,6 @@
 #!/usr/bin/env python3
 """Stand-in for the vendor's web service (not vendor code), one small HTTP server on 127.0.0.1:
-- /ws/rest?method=ds.*  the REST API that 002 Webservices calls (accounts, devices, credentials; kept in memory),
+- /ws/rest?method=ds.*  the REST API that Webservices calls (accounts, devices, credentials; kept in memory),
 - /profile?start|next=ID&max=N[&personal=1][&dsnet=1]  the profile feed that Reader pages through, answered
   in the XML Parser reads, from a journal file of add/upd/delete/deleteall entries (stubs/profiles.xml),
 - /download/NAME  the files in stubs/download/ (the software update), sent slowly so progress can be seen.

@@ -1,4 +1,4 @@
-/* Stand-in for wlanapi.dll, the Windows Native Wifi API (the WLAN AutoConfig service), that 003's
+/* Stand-in for wlanapi.dll, the Windows Native Wifi API (the WLAN AutoConfig service), that
  * NativeWiFiWrapper imports; built as libwlanapi.so. Not vendor code. It runs the simulated adapter of
  * world.h: the service is there only when [adapter] api=nativewifi (WlanOpenHandle fails otherwise), with one
  * interface named by the adapter's guid. The scan (BSS list, available networks) is the world's [network]

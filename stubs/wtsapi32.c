@@ -1,4 +1,4 @@
-/* Stand-in for wtsapi32.dll (Windows Terminal Services sessions), as 006_PelriTo/src/Users.cs calls it.
+/* Stand-in for wtsapi32.dll (Windows Terminal Services sessions), as PelriTo/src/Users.cs calls it.
  * This machine has one active console session, that of the current Unix user, beside the user-less
  * services session; the domain is the host name up to its first dot. Only "localhost", "." , NULL/"" or
  * this machine's host name can be opened. Built into bin/libwtsapi32.so, linked as bin/libWtsapi32.dll.so;

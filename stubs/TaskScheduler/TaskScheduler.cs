@@ -1,5 +1,5 @@
 // Stand-in for Microsoft.Win32.TaskScheduler.dll of the TaskScheduler package, which drives the Windows Task
-// Scheduler service through COM and cannot run here. It holds only the members 006_PelriTo calls, and
+// Scheduler service through COM and cannot run here. It holds only the members PelriTo calls, and
 // RegisterTaskDefinition records each registered task as one line of the task file ($NORMERO_TASKS, default
 // normero-tasks.txt in the temp folder): name, user, logon type, triggers (start/end), actions, tab-separated.
 // A task of the same name is replaced (TaskCreation.Update) or refused (Create alone), as the service does.
