@@ -917,16 +917,16 @@ namespace Normero.ConnectionHandling
                     // A missing Software, Version or URL element throws NullReferenceException,
                     // and a malformed URL throws UriFormatException. The outer catch then drops
                     // the notification, and no SoftwareUpdateAvailable event is raised.
-                    XmlNode profileNode = xmldoc.SelectSingleNode("/Software");
+                    XmlNode softwareNode = xmldoc.SelectSingleNode("/Software");
 
-                    softwareUpdate.version = profileNode["Version"].InnerText.Trim();
-                    softwareUpdate.uri = new Uri(profileNode["URL"].InnerText.Trim());
+                    softwareUpdate.version = softwareNode["Version"].InnerText.Trim();
+                    softwareUpdate.uri = new Uri(softwareNode["URL"].InnerText.Trim());
 
                     try
                     {
                         // DescriptionURL is optional. If it is missing, the previous
                         // descriptionURL value is kept.
-                        softwareUpdate.descriptionURL = profileNode["DescriptionURL"].InnerText.Trim();
+                        softwareUpdate.descriptionURL = softwareNode["DescriptionURL"].InnerText.Trim();
                     }
                     catch
                     {
