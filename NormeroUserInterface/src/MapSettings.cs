@@ -14,7 +14,6 @@ namespace Normero.UserInterface
     /// </summary>
     public class MapSettings
     {
-        private const string runKeyName = "Software\\Microsoft\\Windows\\CurrentVersion\\Run";
         private VendorBranding vendorBranding;
         private ToolStripMenuItem autoLogin, useTheEasyWiFiNetwork, useAnyOpenNetwork, playSound, autoStart;
 
@@ -43,14 +42,14 @@ namespace Normero.UserInterface
             if (this.autoStart.Checked)
             {
                 // CreateSubKey, as the key may not exist yet (a fresh profile under Mono).
-                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(runKeyName))
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(RegistryConstants.Microsoft.keyRun))
                 {
                     key.SetValue(this.vendorBranding.VendorApplicationName, Program.AutoStartPathQuoted);
                 }
             }
             else
             {
-                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(runKeyName, true))
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(RegistryConstants.Microsoft.keyRun, true))
                 {
                     if (key != null)
                     {
@@ -71,7 +70,7 @@ namespace Normero.UserInterface
             this.useAnyOpenNetwork.Checked = Settings.TryNewLocations;
             this.playSound.Checked = Settings.PlaySoundOnConnect;
 
-            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(runKeyName))
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(RegistryConstants.Microsoft.keyRun))
             {
                 this.autoStart.Checked = key != null && key.GetValue(this.vendorBranding.VendorApplicationName) != null;
             }
