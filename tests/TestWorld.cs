@@ -81,8 +81,9 @@ namespace Normero.Tests
             return (Connection)typeof(UserInterfaceLogic).GetField("connection", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(logic);
         }
 
-        /// <summary>A selector's scan poll runs on after the program ends, and UserInterfaceLogic and NetworkSelector never
-        /// unsubscribe from the settings' events (one per program): stops the poll and drops the subscribers.</summary>
+        /// <summary>UserInterfaceLogic never unsubscribes from the settings' events (one per program), and a selector that is
+        /// not disposed (its Dispose purges the preferred list) keeps its scan poll and subscriptions: stops the poll and drops
+        /// the subscribers.</summary>
         public static void Detach(NetworkSelector selector)
         {
             ((IDisposable)typeof(NetworkSelector).GetField("scanListPollingTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(selector)).Dispose();

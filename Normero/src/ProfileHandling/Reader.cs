@@ -247,8 +247,8 @@ namespace Normero.ProfileHandling
 			    {
 				Logger.Do(0,"ProfileUpdateLoop: Exception in ProfileUpdateLoop with transaction : " + e.Message); 
 				transaction.Rollback();
-				// Rethrown so the caller signals the failure instead of requesting the same batch again.
 				stream.Close();
+				// Rethrown so the caller signals the failure instead of requesting the same batch again.
 				throw;
 			    }
 			}
