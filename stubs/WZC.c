@@ -92,17 +92,12 @@ static void hmac_sha1(const uint8_t *k, size_t kn, const uint8_t *m, size_t mn, 
 	sha1(buf, 84, out);
 }
 
-/* The 32-byte WPA key: 64 hex digits as they stand, else PBKDF2-HMAC-SHA1(pass, ssid, 4096). */
+/* The 32-byte WPA key of a pass phrase: PBKDF2-HMAC-SHA1(pass, ssid, 4096). */
 static void wpa_key(const char *pass, const uint8_t *ssid, size_t sl, uint8_t *out)
 {
 	uint8_t s[36], u[20], t[20];
 	size_t pl = strlen(pass);
 	int b, i, j;
-	if (pl == 64 && strspn(pass, "0123456789abcdefABCDEF") == 64) {
-		for (i = 0; i < 32; i++)
-			sscanf(pass + 2 * i, "%2hhx", &out[i]);
-		return;
-	}
 	for (b = 1; b <= 2; b++) {
 		memcpy(s, ssid, sl);
 		s[sl] = s[sl + 1] = s[sl + 2] = 0, s[sl + 3] = (uint8_t)b;

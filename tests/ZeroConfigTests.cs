@@ -63,6 +63,19 @@ namespace Normero.Tests
             Assert.Equal(TestWorld.Ssid("Office"), wzc.ConnectedSSID);
             wzc.Disconnect();
             Assert.False(wzc.Connected);
+
+            // Keys given as hex text: 26 digits are the 13 WEP key bytes, 64 digits the WPA key itself.
+            TestWorld.Use(dir, "[adapter]\nguid=" + Guid0 + "\nindex=7\nip=192.0.2.10\napi=wzc" +
+                "\n[network]\nssid=Lab\nbssid=00:1A:2B:00:00:04\nsignal=70\nsecurity=wep\nkey=Lab13keyBytes\n" +
+                "[network]\nssid=Bookstore\nbssid=00:1A:2B:00:00:05\nsignal=50\nsecurity=wpa2psk\nkey=bookpassphrase\n", "");
+            scan = wzc.GetScanList();
+            byte[] psk = new System.Security.Cryptography.Rfc2898DeriveBytes("bookpassphrase", Encoding.ASCII.GetBytes("Bookstore"), 4096).GetBytes(32);
+            scan[TestWorld.Ssid("Lab")].Key = Encoding.ASCII.GetBytes(BitConverter.ToString(Encoding.ASCII.GetBytes("Lab13keyBytes")).Replace("-", ""));
+            scan[TestWorld.Ssid("Bookstore")].Key = Encoding.ASCII.GetBytes(BitConverter.ToString(psk).Replace("-", ""));
+            wzc.AddToPreferredList(new List<WirelessNetworkProfile> { scan[TestWorld.Ssid("Lab")], scan[TestWorld.Ssid("Bookstore")] });
+            Assert.Equal(TestWorld.Ssid("Lab"), wzc.ConnectedSSID);
+            wzc.Disconnect();
+            Assert.Equal(TestWorld.Ssid("Bookstore"), wzc.ConnectedSSID);
         }
 
         [Fact]

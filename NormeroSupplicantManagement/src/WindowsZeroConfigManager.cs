@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
+using System.Text;
 using Normero.Networking;
 
 namespace Normero.SupplicantManagement
@@ -330,9 +331,9 @@ namespace Normero.SupplicantManagement
                                 26 == profile.Key.Length)
                             {
                                 // 10 or 26 characters are treated as hex text, so the key is half
-                                // as many bytes: 26 characters give 13 key bytes. The material
-                                // itself is not copied here.
+                                // as many bytes: 26 characters give 13 key bytes.
                                 lanConfig.keyLength = (uint)(profile.Key.Length / 2);
+                                ProfileStore.ParseHexString(Encoding.ASCII.GetString(profile.Key)).CopyTo(lanConfig.keyMaterial, 0);
                             }
                             else if (5 == profile.Key.Length ||
                                      13 == profile.Key.Length)
@@ -351,6 +352,7 @@ namespace Normero.SupplicantManagement
                                 // A 64-character hex key gives 32 bytes, the whole keyMaterial
                                 // array.
                                 lanConfig.keyLength = (uint)profile.Key.Length / 2;
+                                ProfileStore.ParseHexString(Encoding.ASCII.GetString(profile.Key)).CopyTo(lanConfig.keyMaterial, 0);
                             }
 
                             lanConfig.eapolParameters.enable8021x = 1;
@@ -377,8 +379,8 @@ namespace Normero.SupplicantManagement
                         if (WindowsZeroConfigWrapper.AuthenticationType.WPAPSK == info.authenticationType ||
                             WindowsZeroConfigWrapper.AuthenticationType.WPA2PSK == info.authenticationType)
                         {
-                            // This test uses ||, so any key length passes it.
-                            if (profile.Key.Length >= 8 ||
+                            // Only a passphrase (8 to 63 characters) is turned into the key here.
+                            if (profile.Key.Length >= 8 &&
                                 profile.Key.Length <= 63)
                             {
                                 // One extra zero byte ends the passphrase, since PasswordToKey
