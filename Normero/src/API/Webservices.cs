@@ -118,8 +118,14 @@ namespace Normero.API
 		// Setting XmlResolver to null stops the parser from fetching external entities or DTDs
 		// referenced by the response.
 		xml.XmlResolver = null;
-		xml.Load(response.GetResponseStream());
-		response.Close();
+		try
+		{
+		    xml.Load(response.GetResponseStream());
+		}
+		finally
+		{
+		    response.Close();
+		}
 		XmlElement xe = xml.DocumentElement;
 
 		// A missing status attribute or missing element throws NullReferenceException, which the
@@ -157,8 +163,14 @@ namespace Normero.API
 		
 		XmlDocument xml = new XmlDocument();
 		xml.XmlResolver = null;
-		xml.Load(response.GetResponseStream());
-		response.Close();
+		try
+		{
+		    xml.Load(response.GetResponseStream());
+		}
+		finally
+		{
+		    response.Close();
+		}
 		XmlElement xe = xml.DocumentElement;
 
 		if (xe.Attributes["status"].Value == "fail")
@@ -203,8 +215,14 @@ namespace Normero.API
 		
 		XmlDocument xml = new XmlDocument();
 		xml.XmlResolver = null;
-		xml.Load(response.GetResponseStream());
-		response.Close();
+		try
+		{
+		    xml.Load(response.GetResponseStream());
+		}
+		finally
+		{
+		    response.Close();
+		}
 		XmlElement xe = xml.DocumentElement;
 		
 		
@@ -258,8 +276,14 @@ namespace Normero.API
 		
 		XmlDocument xml = new XmlDocument();
 		xml.XmlResolver = null;
-		xml.Load(response.GetResponseStream());
-		response.Close();
+		try
+		{
+		    xml.Load(response.GetResponseStream());
+		}
+		finally
+		{
+		    response.Close();
+		}
 		XmlElement xe = xml.DocumentElement;
 
 		if (xe.Attributes["status"].Value == "fail")
@@ -323,8 +347,14 @@ namespace Normero.API
 		
 		XmlDocument xml = new XmlDocument();
 		xml.XmlResolver = null;
-		xml.Load(response.GetResponseStream());
-		response.Close();
+		try
+		{
+		    xml.Load(response.GetResponseStream());
+		}
+		finally
+		{
+		    response.Close();
+		}
 		XmlElement xe = xml.DocumentElement;
 
 		if (xe.Attributes["status"].Value == "fail")
@@ -377,8 +407,14 @@ namespace Normero.API
 		
 		XmlDocument xml = new XmlDocument();
 		xml.XmlResolver = null;
-		xml.Load(response.GetResponseStream());
-		response.Close();
+		try
+		{
+		    xml.Load(response.GetResponseStream());
+		}
+		finally
+		{
+		    response.Close();
+		}
 		XmlElement xe = xml.DocumentElement;
 
 		if (xe.Attributes["status"].Value == "fail")
@@ -447,8 +483,14 @@ namespace Normero.API
 		
 		XmlDocument xml = new XmlDocument();
 		xml.XmlResolver = null;
-		xml.Load(response.GetResponseStream());
-		response.Close();
+		try
+		{
+		    xml.Load(response.GetResponseStream());
+		}
+		finally
+		{
+		    response.Close();
+		}
 		XmlElement xe = xml.DocumentElement;
 		
 		
@@ -498,8 +540,14 @@ namespace Normero.API
 		
 		XmlDocument xml = new XmlDocument();
 		xml.XmlResolver = null;
-		xml.Load(response.GetResponseStream());
-		response.Close();
+		try
+		{
+		    xml.Load(response.GetResponseStream());
+		}
+		finally
+		{
+		    response.Close();
+		}
 		XmlElement xe = xml.DocumentElement;
 		
 		
