@@ -143,6 +143,16 @@ namespace Normero.Tests
             Settings.ProfileFeedURI = $"http://127.0.0.1:{((IPEndPoint)closed.LocalEndpoint).Port}/profile?";
             Assert.True(Manager.Start(connection, connection.Identity, logic.VersionString));
             Assert.Equal(new List<State> { State.UpdateProfileFailed }, Updated());
+            // So does an answer that is not a feed, then one that is not the service's XML, each time, as each leaves the connection free.
+            Settings.ProfileFeedURI = service.Address + "/download/EasyWiFiSetup.sh?";
+            for (int i = 0; i < 6; i++)
+            {
+                if (i == 3)
+                    Settings.WebServiceURI = service.Address + "/download/EasyWiFiSetup.sh?method=";
+                Assert.True(Manager.Start(connection, connection.Identity, logic.VersionString));
+                Assert.Equal(new List<State> { State.UpdateProfileFailed }, Updated());
+            }
+            Settings.WebServiceURI = service.Address + "/ws/rest?method=";
 
             // After the first load, each batch is stored in a transaction of its own.
             Settings.ProfileFeedURI = service.Address + "/profile?";

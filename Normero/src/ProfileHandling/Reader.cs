@@ -256,7 +256,15 @@ namespace Normero.ProfileHandling
 		}
 		else
 		{
-		    Parser.Do(stream, ref profile);
+		    try
+		    {
+			Parser.Do(stream, ref profile);
+		    }
+		    catch
+		    {
+			stream.Close();
+			throw;
+		    }
 		    Logger.Do(1, "ProfileUpdateLoop: Returned Profile: " + profile.ToString());
 		    if (profile.next.Length > 0)
 			InternalDB.UpdateJid(profile.next);
