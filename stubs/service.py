@@ -3,7 +3,8 @@
 - /ws/rest?method=ds.*  the REST API that Webservices calls (accounts, devices, credentials; kept in memory),
 - /profile?start|next=ID&max=N[&personal=1][&dsnet=1]  the profile feed that Reader pages through, answered
   in the XML Parser reads, from a journal file of add/upd/delete/deleteall entries (stubs/profiles.xml),
-- /download/NAME  the files in stubs/download/ (the software update), sent slowly so progress can be seen.
+- /download/NAME  the files in stubs/download/ (the software update), sent slowly so progress can be seen, with a
+  second's stall after the first part, as a busy line has.
 Usage: service.py [PORT [PROFILES.xml]]; PORT 0 picks a free port. Prints the port, then serves.
 """
 import hashlib, os, sys, time, threading
@@ -108,7 +109,7 @@ class Handler(BaseHTTPRequestHandler):
             self.wfile.write(body[i:i + 256])
             self.wfile.flush()
             if ctype != "text/xml":
-                time.sleep(0.03)
+                time.sleep(1 if i == 0 else 0.03)
 
     def do_GET(self):
         url = urlsplit(self.path)

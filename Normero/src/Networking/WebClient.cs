@@ -215,9 +215,10 @@ namespace Normero.Networking
                 stream = response.GetResponseStream();
                 if (stream.CanTimeout)
                 {
-                    // Half-second read timeout keeps the loop returning to the cancel check; a
-                    // stalled server surfaces as an IOException and ends as a failure.
-                    stream.ReadTimeout = 500;
+                    // A read waits as long as the request waited for its response, so a pause on
+                    // a busy line passes; a stalled server surfaces as an IOException and ends as
+                    // a failure.
+                    stream.ReadTimeout = request.Timeout;
                 }
 
                 byte[] buffer = new byte[4096];
